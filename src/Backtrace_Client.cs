@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Component with no behaviour.
+/// </summary>
+public class Backtrace_Client : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using TMPro;
+
+public class DoorEigenschaften : MonoBehaviour
+{
+    public bool WirklicherEingang;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using TMPro;
+
+public class DoorEigenschaftenScript : MonoBehaviour
+{
+    public bool WirklicherEingang;
+}
