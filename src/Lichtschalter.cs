@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Photon.Pun;
 using UnityEngine.SceneManagement;
-using Unity.Collections;
 
 /// <summary>
 /// Switch state lives in Lichtan. LateUpdate forces it off for a blown fuse or a broken switch,

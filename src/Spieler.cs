@@ -8,16 +8,11 @@ using UnityEngine.Scripting;
 using UnityEngine.SceneManagement;
 using JetBrains.Annotations;
 using UnityEngine.UI;
-using DarkTonic.MasterAudio;
 using UnityEngine.AI;
-using Invector;
-using PlayerMovementExample;
 using System.IO;
 using UnityEngine.Animations.Rigging;
 using Hashtable = ExitGames.Client.Photon.Hashtable;
 using TMPro;
-using Invector.vCharacterController;
-using Invector.vCharacterController.vActions;
 using System;
 using UnityEngine.Rendering;
 

@@ -7,7 +7,6 @@ using UnityEngine.Windows.Speech;
 using UnityEngine.SceneManagement;
 using Photon.Pun;
 using Photon.Realtime;
-using Photon.Chat;
 using ExitGames.Client.Photon;
 using UnityEngine.Animations.Rigging;
 

@@ -4,11 +4,9 @@ using UnityEngine;
 using Photon.Pun;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using Photon.Chat;
 using UnityEngine.Networking;
 using System;
 using UnityEngine.Rendering;
-using Unity.Collections;
 using TMPro;
 using Random = UnityEngine.Random;
 
