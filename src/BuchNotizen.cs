@@ -850,14 +850,14 @@ public class BuchNotizen : MonoBehaviour
     {
         PV.RPC("RPC_Notizen", RpcTarget.All, Notes.text);
 
-        PV.RPC("RPC_EMF", RpcTarget.All, EMF);
-        PV.RPC("RPC_EMF5", RpcTarget.All, EMF5);
-        PV.RPC("RPC_Temp", RpcTarget.All, Temp);
-        PV.RPC("RPC_Minus", RpcTarget.All, Minus);
-        PV.RPC("RPC_BMelder", RpcTarget.All, BMelder);
-        PV.RPC("RPC_Ghostbox", RpcTarget.All, Ghostbox);
-        PV.RPC("RPC_Fingerprint", RpcTarget.All, Fingerprint);
-        PV.RPC("RPC_Orb", RpcTarget.All, Orb);
+        PV.RPC("RPC_EMF", RpcTarget.All, INT_EMF);
+        PV.RPC("RPC_EMF5", RpcTarget.All, INT_EMF5);
+        PV.RPC("RPC_Temp", RpcTarget.All, INT_Temp);
+        PV.RPC("RPC_Minus", RpcTarget.All, INT_Minus);
+        PV.RPC("RPC_BMelder", RpcTarget.All, INT_BMelder);
+        PV.RPC("RPC_Ghostbox", RpcTarget.All, INT_Ghostbox);
+        PV.RPC("RPC_Fingerprint", RpcTarget.All, INT_Fingerprint);
+        PV.RPC("RPC_Orb", RpcTarget.All, INT_Orb);
 
         SetzeGewähltenGeist();
     }
@@ -870,14 +870,14 @@ public class BuchNotizen : MonoBehaviour
     // Local
     public void BeweiseSenden()
     {
-        PV.RPC("RPC_EMF", RpcTarget.All, EMF);
-        PV.RPC("RPC_EMF5", RpcTarget.All, EMF5);
-        PV.RPC("RPC_Temp", RpcTarget.All, Temp);
-        PV.RPC("RPC_Minus", RpcTarget.All, Minus);
-        PV.RPC("RPC_BMelder", RpcTarget.All, BMelder);
-        PV.RPC("RPC_Ghostbox", RpcTarget.All, Ghostbox);
-        PV.RPC("RPC_Fingerprint", RpcTarget.All, Fingerprint);
-        PV.RPC("RPC_Orb", RpcTarget.All, Orb);
+        PV.RPC("RPC_EMF", RpcTarget.All, INT_EMF);
+        PV.RPC("RPC_EMF5", RpcTarget.All, INT_EMF5);
+        PV.RPC("RPC_Temp", RpcTarget.All, INT_Temp);
+        PV.RPC("RPC_Minus", RpcTarget.All, INT_Minus);
+        PV.RPC("RPC_BMelder", RpcTarget.All, INT_BMelder);
+        PV.RPC("RPC_Ghostbox", RpcTarget.All, INT_Ghostbox);
+        PV.RPC("RPC_Fingerprint", RpcTarget.All, INT_Fingerprint);
+        PV.RPC("RPC_Orb", RpcTarget.All, INT_Orb);
         SetzeGewähltenGeist();
         
 

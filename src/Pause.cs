@@ -39,14 +39,6 @@ public class Pause : MonoBehaviour
         AutoFarbe = int.Parse(DataToSave.Load("Autofarbe_Benutzt", "0"));
         Versionsnummer = Application.version;
 
-        foreach (GameObject SpielerTemp in GameObject.FindGameObjectsWithTag("Player"))
-        {
-            if (SpielerTemp.transform.GetComponent<PhotonView>().IsMine)
-            {
-                Spieler = SpielerTemp;
-            }
-        }
-
         PhotonRoom.room.Lade_SpielerName = SpielerName;
         PhotonRoom.room.Lade_Outfit = Outfit;
         PhotonRoom.room.Lade_Geld = Geld;
@@ -56,10 +48,18 @@ public class Pause : MonoBehaviour
 
     /// <summary>
     /// Saves name, outfit and money. They are taken from the own player first, so a save made
-    /// without opening the menu (autosave, going online) does not write old values.
+    /// without opening the menu (autosave, going online) does not write old values; without an own
+    /// player the values held are saved.
     /// </summary>
     public void NurSpeichern()
     {
+        foreach (GameObject SpielerTemp in GameObject.FindGameObjectsWithTag("Player"))
+        {
+            if (SpielerTemp.transform.GetComponent<PhotonView>().IsMine)
+            {
+                Spieler = SpielerTemp;
+            }
+        }
         if (Spieler != null)
         {
             SpielerName = Spieler.transform.GetComponent<Spieler>().Spielername;

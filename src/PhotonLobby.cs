@@ -23,7 +23,6 @@ public class PhotonLobby : MonoBehaviourPunCallbacks
     /// for a region change leaves it false.
     /// </summary>
     public bool ModusWechsel;
-    public bool SteamLäuft;
 
     void Start()
     {
@@ -182,7 +181,7 @@ public class PhotonLobby : MonoBehaviourPunCallbacks
     /// </summary>
     public void Steam_Lobby_Check()
     {
-        SteamLäuft = SteamAPI.Init();
+        bool SteamLäuft = SteamAPI.Init();
         if (SteamLäuft)
         {
             PhotonNetwork.NickName = SteamFriends.GetPersonaName();

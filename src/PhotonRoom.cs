@@ -254,7 +254,7 @@ public class PhotonRoom : MonoBehaviourPunCallbacks, IInRoomCallbacks
         PlayerSpawn = GameObject.Find("PlayerSpawner");
         // Each client spawns its own player through the network; the prefab path is
         // "EigenePreFabs/Spieler_Alle".
-        GameObject SpielerTemp = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Spieler_Alle"), PlayerSpawn.transform.position, new Quaternion(0f, 0f, 0f, 0f), 0);
+        GameObject SpielerTemp = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Spieler_Alle"), PlayerSpawn.transform.position, new Quaternion(0f, 0f, 0f, 1f), 0);
 
         // Saved money defaults to 700; a value that is not a number makes int.Parse throw.
         Lade_Geld = int.Parse(DataToSave.Load("Geld", "700"));
@@ -277,7 +277,7 @@ public class PhotonRoom : MonoBehaviourPunCallbacks, IInRoomCallbacks
 
                 if (SpielerTemp.transform.GetComponent<PhotonView>().IsMine)
                 {
-                    DataToSave.Save("Spielername", NameDesNeuenSpielers);
+                    DataToSave.Save("SpielerName", NameDesNeuenSpielers);
                 }
             }
             else
@@ -286,7 +286,7 @@ public class PhotonRoom : MonoBehaviourPunCallbacks, IInRoomCallbacks
 
                 if (SpielerTemp.transform.GetComponent<PhotonView>().IsMine)
                 {
-                    DataToSave.Save("Spielername", "Trottel");
+                    DataToSave.Save("SpielerName", "Trottel");
                 }
             }
         }
@@ -363,9 +363,11 @@ public class PhotonRoom : MonoBehaviourPunCallbacks, IInRoomCallbacks
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Salz = Liste_Inventar_Auto_Salz;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Kreide = Liste_Inventar_Auto_Kreide;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_BMelder = Liste_Inventar_Auto_BMelder;
+        AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Thermo = Liste_Inventar_Auto_Thermo;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_FZ = Liste_Inventar_Auto_FZ;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Benzin = Liste_Inventar_Auto_Benzin;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Schaufel = Liste_Inventar_Auto_Schaufel;
+        AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Katana = Liste_Inventar_Auto_Katana;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_ExoBuch = Liste_Inventar_Auto_ExoBuch;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Radio = Liste_Inventar_Auto_Radio;
         AutoInvTemp.transform.GetComponent<AutoInventar>().Liste_Inventar_Auto_Weihwasser = Liste_Inventar_Auto_Weihwasser;

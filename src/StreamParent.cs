@@ -95,8 +95,8 @@ public class StreamParent : MonoBehaviour
         // them back with DateTime.Parse, so writing and parsing must share a culture.
         UhrzeitStart = DateTime.UtcNow.AddHours(2).ToString();
         // The end is set to the zero-length TimeSpan string. UpdateStreamerData compares against
-        // the same expression to treat the stream as ongoing.
-        UhrzeiEnde = (DateTime.UtcNow.AddHours(2) - DateTime.UtcNow.AddHours(2)).ToString();
+        // the same value to treat the stream as ongoing.
+        UhrzeiEnde = TimeSpan.Zero.ToString();
         Stream_Live = true;
         UpdateStreamerData();
 
@@ -136,7 +136,7 @@ public class StreamParent : MonoBehaviour
 
         // A duration is computed only when both times are real timestamps. Otherwise the live flag
         // picks "ongoing" or "ended".
-        if (UhrzeitStart != "" && UhrzeiEnde != "" && UhrzeiEnde != "0" && UhrzeiEnde != (DateTime.UtcNow.AddHours(2) - DateTime.UtcNow.AddHours(2)).ToString())
+        if (UhrzeitStart != "" && UhrzeiEnde != "" && UhrzeiEnde != "0" && UhrzeiEnde != TimeSpan.Zero.ToString())
         {
             ZeitString = VersucheEndZeit();
         }

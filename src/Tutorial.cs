@@ -78,7 +78,7 @@ public class Tutorial : MonoBehaviour
 
         if (Aufgabe == 19)
         {
-            StartCoroutine(TutorialZusatzHinweis("In the house you will find 5 pieces of paper. If three of the notes contain the same name, you know which grave to light. Note that you can open some drawers. \nNow go through the house with your items and collect evidence. When the EMF device goes off, log this in the journal on the evidence page. When you are sure which creature it is, you can get the tools from the trunk and light the correct grave in the backyard. \nUse the journal if you need further help. \nnWhen you have lit the grave, finish the mission by opening the pause menu and clicking Finish Mission there. \nPress Space to continue the tutorial."));
+            StartCoroutine(TutorialZusatzHinweis("In the house you will find 5 pieces of paper. If three of the notes contain the same name, you know which grave to light. Note that you can open some drawers. \nNow go through the house with your items and collect evidence. When the EMF device goes off, log this in the journal on the evidence page. When you are sure which creature it is, you can get the tools from the trunk and light the correct grave in the backyard. \nUse the journal if you need further help. \nWhen you have lit the grave, finish the mission by opening the pause menu and clicking Finish Mission there. \nPress Space to continue the tutorial."));
         }
 
         // The saved flag makes Start destroy the tutorial in later sessions.

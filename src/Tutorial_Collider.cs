@@ -26,11 +26,11 @@ public class Tutorial_Collider : MonoBehaviour
         {
             Einzublenden.gameObject.SetActive(true);
             Auszublenden.gameObject.SetActive(false);
-            // Stufe is only ever raised, so re-entering an earlier trigger never moves the
-            // tutorial back.
-            if(TutorialObj.transform.GetComponent<Tutorial>().Stufe < ZielStufe)
+            // ZielStufe is the task this zone completes (1 trunk, 15 driver's door, 19 house). It
+            // counts only while it is the current task, so re-entering a zone never skips ahead.
+            if(TutorialObj && TutorialObj.transform.GetComponent<Tutorial>().AktuelleAufgabe == ZielStufe)
             {
-                TutorialObj.transform.GetComponent<Tutorial>().Stufe = ZielStufe;
+                TutorialObj.transform.GetComponent<Tutorial>().AufgabeErledigt(ZielStufe);
             }
         }
     }

@@ -37,7 +37,7 @@ public class Tutorial_Kaufen : MonoBehaviour
     {
 
         // Überprüfung, ob Tutorial im Gange ist.
-        if (!Tut)
+        if (Tut)
         {
             TutorialImGange = true;
         }
@@ -74,10 +74,13 @@ public class Tutorial_Kaufen : MonoBehaviour
                     Auszublenden.SetActive(false);
                 }
 
-                // Moves Stufe only from 2 to 3, and at most once per object.
-                if (!EinkaufenTutAbgeschlossen && Tut.transform.GetComponent<Tutorial>().Stufe == 2)
+                // Completes the purchase tasks 3 to 9 once, so task 10 becomes current.
+                if (!EinkaufenTutAbgeschlossen && Tut.transform.GetComponent<Tutorial>().AktuelleAufgabe >= 3)
                 {
-                    Tut.transform.GetComponent<Tutorial>().Stufe = 3;
+                    while (Tut.transform.GetComponent<Tutorial>().AktuelleAufgabe <= 9)
+                    {
+                        Tut.transform.GetComponent<Tutorial>().AufgabeErledigt(Tut.transform.GetComponent<Tutorial>().AktuelleAufgabe);
+                    }
                     EinkaufenTutAbgeschlossen = true;
                 }
             }
