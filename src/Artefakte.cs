@@ -197,20 +197,20 @@ public class Artefakte : MonoBehaviour
         // own.
         if (PhotonNetwork.IsMasterClient)
         {
-            // Random.Range with ints excludes the upper bound, so with Count - 1 the last
-            // remaining entry is never chosen; with 10 artefacts, indices 0 to 8 are possible.
-            Gewählter_artefakt_0_Obj = AlleArtefakte_Nutzung[Random.Range(0, AlleArtefakte_Nutzung.Count - 1)];
+            // Random.Range with ints excludes the upper bound, so with 10 artefacts indices 0 to 9
+            // are possible.
+            Gewählter_artefakt_0_Obj = AlleArtefakte_Nutzung[Random.Range(0, AlleArtefakte_Nutzung.Count)];
             // Removing the pick stops the next draw from choosing the same artefact twice.
             AlleArtefakte_Nutzung.RemoveAt(AlleArtefakte_Nutzung.IndexOf(Gewählter_artefakt_0_Obj));
-            Gewählter_artefakt_1_Obj = AlleArtefakte_Nutzung[Random.Range(0, AlleArtefakte_Nutzung.Count - 1)];
+            Gewählter_artefakt_1_Obj = AlleArtefakte_Nutzung[Random.Range(0, AlleArtefakte_Nutzung.Count)];
             AlleArtefakte_Nutzung.RemoveAt(AlleArtefakte_Nutzung.IndexOf(Gewählter_artefakt_1_Obj));
-            Gewählter_artefakt_2_Obj = AlleArtefakte_Nutzung[Random.Range(0, AlleArtefakte_Nutzung.Count - 1)];
+            Gewählter_artefakt_2_Obj = AlleArtefakte_Nutzung[Random.Range(0, AlleArtefakte_Nutzung.Count)];
             AlleArtefakte_Nutzung.RemoveAt(AlleArtefakte_Nutzung.IndexOf(Gewählter_artefakt_2_Obj));
-            Gewählter_artefakt_0_Pos = AlleArtefakte_Positionen_Nutzung[Random.Range(0, AlleArtefakte_Positionen_Nutzung.Count - 1)];
+            Gewählter_artefakt_0_Pos = AlleArtefakte_Positionen_Nutzung[Random.Range(0, AlleArtefakte_Positionen_Nutzung.Count)];
             AlleArtefakte_Positionen_Nutzung.RemoveAt(AlleArtefakte_Positionen_Nutzung.IndexOf(Gewählter_artefakt_0_Pos));
-            Gewählter_artefakt_1_Pos = AlleArtefakte_Positionen_Nutzung[Random.Range(0, AlleArtefakte_Positionen_Nutzung.Count - 1)];
+            Gewählter_artefakt_1_Pos = AlleArtefakte_Positionen_Nutzung[Random.Range(0, AlleArtefakte_Positionen_Nutzung.Count)];
             AlleArtefakte_Positionen_Nutzung.RemoveAt(AlleArtefakte_Positionen_Nutzung.IndexOf(Gewählter_artefakt_1_Pos));
-            Gewählter_artefakt_2_Pos = AlleArtefakte_Positionen_Nutzung[Random.Range(0, AlleArtefakte_Positionen_Nutzung.Count - 1)];
+            Gewählter_artefakt_2_Pos = AlleArtefakte_Positionen_Nutzung[Random.Range(0, AlleArtefakte_Positionen_Nutzung.Count)];
             AlleArtefakte_Positionen_Nutzung.RemoveAt(AlleArtefakte_Positionen_Nutzung.IndexOf(Gewählter_artefakt_2_Pos));
 
             int Zufall1 = AlleArtefakte.IndexOf(Gewählter_artefakt_0_Obj);

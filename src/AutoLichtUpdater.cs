@@ -19,7 +19,8 @@ public class AutoLichtUpdater : MonoBehaviour
 
     void Start()
     {
-     
+        // No quality is a level yet, so the stored one (0 too) is applied on the first check.
+        QualiSchatten = -1;
     }
     public void UpdateSchatten()
     {
@@ -71,7 +72,6 @@ public class AutoLichtUpdater : MonoBehaviour
         else
         {
             // Settings are applied only when the stored quality differs from the current one.
-            // QualiSchatten starts at 0, so a stored 0 is never applied by this branch.
             if (QualiSchatten != OptionenGO.transform.GetComponent<OptionenBuffer>().SchattenQuali)
             {
                 QualiSchatten = OptionenGO.transform.GetComponent<OptionenBuffer>().SchattenQuali;

@@ -244,13 +244,14 @@ public class BuchNotizen : MonoBehaviour
 	}
 
     /// <summary>
-    /// Rechecks once per frame until TranslationCount reaches 18, and restarts itself until then.
+    /// Rechecks once per frame until TranslationCount reaches 19 (the "not selected" entry and 18
+    /// creatures), and restarts itself until then.
     /// If the translations never complete, it keeps polling for as long as the object lives.
     /// </summary>
     public IEnumerator CreateDropDownLoop()
     {
         yield return new WaitForEndOfFrame();
-        if (TranslationCount >= 18)
+        if (TranslationCount >= 19)
         {
             // The counter is reset before the maps are rebuilt, so the next language change counts
             // its own translations from zero.

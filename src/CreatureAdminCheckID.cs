@@ -59,11 +59,6 @@ public class CreatureAdminCheckID : MonoBehaviour
     {
         if (ToggleBar)
         {
-            if (Input.GetKeyDown(KeyCode.Space))
-            {
-                Toggle = !Toggle;
-            }
-
             if (Toggle)
             {
                 // If Steam fails to initialise, the panel stays hidden.
@@ -120,6 +115,12 @@ public class CreatureAdminCheckID : MonoBehaviour
 
     private void Update()
     {
+        // The Space key is read every frame, since GetKeyDown holds for one frame only.
+        if (ToggleBar && Input.GetKeyDown(KeyCode.Space))
+        {
+            Toggle = !Toggle;
+        }
+
         // Runs every 60th frame rather than every frame.
         if (Time.frameCount % 60 == 0)
         {

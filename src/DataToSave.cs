@@ -234,7 +234,7 @@ public class DataToSave : MonoBehaviour
 
         Save("Spiel_Sprache", "English");
         Save("AllgemeinLaut", "1");
-        Save("MusikLaut", " 0.8f");
+        Save("MusikLaut", "0.8");
         Save("MausEmpfindlichkeit", "100");
         Save("forwardKey", "W");
         Save("backwardKey", "S");
@@ -252,7 +252,7 @@ public class DataToSave : MonoBehaviour
         Save("Grafik_allgemein", "3");
         Save("Grafik_Schatten", "3");
         Save("Grafik_GodRays", "0");
-        Save("Fadenkreuz_Size", "0.5f");
+        Save("Fadenkreuz_Size", "0.5");
         Save("Fadenkreuz_Symbol", "0");
         Save("Fadenkreuz_Farbe", "1");
         Save("Hover_Text", "1");

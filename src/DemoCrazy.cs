@@ -173,7 +173,7 @@ public class DemoCrazy : MonoBehaviour
                         DateTime Election_Ende = new DateTime(int.Parse(TimeTo[0]), int.Parse(TimeTo[1]), int.Parse(TimeTo[2]));
 
 
-                        if(DateTime.UtcNow.AddHours(1)  >= Election_Ende)
+                        if(DateTime.UtcNow.AddHours(2)  >= Election_Ende)
                         {
                             Abstimmung_Beendet = true;
                         }
@@ -240,7 +240,7 @@ public class DemoCrazy : MonoBehaviour
                                 ZählerAbstimmung = int.Parse(TextAusSeite[10]);
 
 
-                                if (TextAusSeite.Length > 10)
+                                if (TextAusSeite.Length > 11)
                                 {
                                     Debug.Log("TextAusSeite[10]: " + TextAusSeite[10]);
                                     Debug.Log("TextAusSeite.Length " + TextAusSeite.Length);
@@ -308,6 +308,8 @@ public class DemoCrazy : MonoBehaviour
             }
         }
 
+        // The button follows the reply; OnEnable could only show the previous result.
+        DemoCrazyButton.SetActive(AbstimmungFindetStatt);
     }
 
 

@@ -356,12 +356,13 @@ public class Geist : MonoBehaviour
     {
         ZufallAussehenModel_3 = Zufall_3;
         ZufallAussehenModel_2 = Zufall_2;
-        transform.GetComponent<PhotonView>().RPC("RPC_GeistEigenschaften", RpcTarget.AllViaServer);
+        RPC_GeistEigenschaften();
     }
 
     /// <summary>
     /// Plays a random breath for the spirit's age or gender with a 50% chance. Old spirits and
-    /// children use separate clip sets; a gender other than "m" or "w" plays nothing.
+    /// children use separate clip sets; a gender other than "m" or "w" plays nothing. The power and
+    /// the fear event are paid only when the roll lets the breath go out.
     /// </summary>
     public void StarteHauch()
     {
@@ -371,6 +372,8 @@ public class Geist : MonoBehaviour
             {
                 if(Random.value > 0.5)
                 {
+                    Macht_Verwendbar = Macht_Verwendbar - Macht_Preis_Hauch;
+                    Start_SpookyEvent(15);
                     if(Alter == 1)
                     {
                         int RandomSchrei = Random.Range(0, GeistHauch_K.Length);
@@ -529,9 +532,7 @@ public class Geist : MonoBehaviour
                         Pool_A_1.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_A_1.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_W;
-                        // The excluded upper bound means the last burning scream in the list is
-                        // never chosen.
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                     }
 
@@ -541,7 +542,7 @@ public class Geist : MonoBehaviour
                         Pool_A_1.transform.GetChild(1).gameObject.SetActive(true);
                         Anim = Pool_A_1.transform.GetChild(1).transform.GetComponent<Animator>();
                         Schreie = Schreie_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     }
                 }
@@ -558,7 +559,7 @@ public class Geist : MonoBehaviour
                         Pool_Kind.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Kind.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_K_W;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_K.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_K.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_K[RandomValue_Verbrennen];
                     }
                     if (Geschlecht == "m" && !Pool_Kind.transform.GetChild(1).gameObject.activeSelf)
@@ -567,7 +568,7 @@ public class Geist : MonoBehaviour
                         Pool_Kind.transform.GetChild(1).gameObject.SetActive(true);
                         Anim = Pool_Kind.transform.GetChild(1).transform.GetComponent<Animator>();
                         Schreie = Schreie_K_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_K.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_K.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_K[RandomValue_Verbrennen];
                     }
                     Alter = 1;
@@ -585,7 +586,7 @@ public class Geist : MonoBehaviour
                         Pool_Alt.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Alt.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_W;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                     }
 
@@ -595,7 +596,7 @@ public class Geist : MonoBehaviour
                         Pool_Alt.transform.GetChild(1).gameObject.SetActive(true);
                         Anim = Pool_Alt.transform.GetChild(1).transform.GetComponent<Animator>();
                         Schreie = Schreie_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     }
                 }
@@ -615,7 +616,7 @@ public class Geist : MonoBehaviour
                     Anim = Pool_Dschinn.transform.GetChild(0).transform.GetComponent<Animator>();
                     SkinChangeObj = Pool_Dschinn.transform.GetChild(0).transform.GetChild(1).gameObject;
                     Schreie = Schreie_W;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                     VerbrennenSchreiObj.volume = 0;
                 }
@@ -627,7 +628,7 @@ public class Geist : MonoBehaviour
                     Anim = Pool_Dschinn.transform.GetChild(1).transform.GetComponent<Animator>();
                     SkinChangeObj = Pool_Dschinn.transform.GetChild(1).transform.GetChild(1).gameObject;
                     Schreie = Schreie_M;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     VerbrennenSchreiObj.volume = 0;
                 }
@@ -648,7 +649,7 @@ public class Geist : MonoBehaviour
                         Pool_Nachtmahr.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Nachtmahr.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_NM;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                     }
 
@@ -658,7 +659,7 @@ public class Geist : MonoBehaviour
                         Pool_Nachtmahr.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Nachtmahr.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_NM;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                     }
                 }
@@ -676,7 +677,7 @@ public class Geist : MonoBehaviour
                         Pool_Domowoj.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Domowoj.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_NM;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                     }
 
@@ -686,7 +687,7 @@ public class Geist : MonoBehaviour
                         Pool_Domowoj.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Domowoj.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_NM;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                     }
                 }  
@@ -709,7 +710,7 @@ public class Geist : MonoBehaviour
                     Pool_BabaYaga.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_BabaYaga.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_W;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                 }
             }
@@ -726,7 +727,7 @@ public class Geist : MonoBehaviour
                     Pool_Drak.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_Drak.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_NM;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                 }
                 if (Geschlecht == "m" && !Pool_Drak.transform.GetChild(0).gameObject.activeSelf)
@@ -735,7 +736,7 @@ public class Geist : MonoBehaviour
                     Pool_Drak.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_Drak.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_NM;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                 }
             }
@@ -754,7 +755,7 @@ public class Geist : MonoBehaviour
                     Pool_Nonne.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_Nonne.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_W;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                 }
             }
@@ -773,7 +774,7 @@ public class Geist : MonoBehaviour
                         Pool_B_1.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_B_1.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_W;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                     }
 
@@ -783,7 +784,7 @@ public class Geist : MonoBehaviour
                         Pool_B_1.transform.GetChild(1).gameObject.SetActive(true);
                         Anim = Pool_B_1.transform.GetChild(1).transform.GetComponent<Animator>();
                         Schreie = Schreie_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     }
                 }
@@ -801,7 +802,7 @@ public class Geist : MonoBehaviour
                         Pool_B_2.transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_B_2.transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_W;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                     }
 
@@ -811,7 +812,7 @@ public class Geist : MonoBehaviour
                         Pool_B_2.transform.GetChild(1).gameObject.SetActive(true);
                         Anim = Pool_B_2.transform.GetChild(1).transform.GetComponent<Animator>();
                         Schreie = Schreie_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     }
                 }           
@@ -831,7 +832,7 @@ public class Geist : MonoBehaviour
                     Pool_Phantom.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_Phantom.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_M;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                 }
             }
@@ -853,7 +854,7 @@ public class Geist : MonoBehaviour
                         Pool_Formwandler.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Formwandler.transform.GetChild(0).transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     }
                 }
@@ -866,7 +867,7 @@ public class Geist : MonoBehaviour
                         Pool_Formwandler.transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(true);
                         Anim = Pool_Formwandler.transform.GetChild(0).transform.GetChild(0).transform.GetComponent<Animator>();
                         Schreie = Schreie_M;
-                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                        int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                         VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
                     }
                 }
@@ -887,7 +888,7 @@ public class Geist : MonoBehaviour
                     Pool_Arachne.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_Arachne.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_W;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
                 }
             }
@@ -906,7 +907,7 @@ public class Geist : MonoBehaviour
                     Pool_Ghul.transform.GetChild(0).gameObject.SetActive(true);
                     Anim = Pool_Ghul.transform.GetChild(0).transform.GetComponent<Animator>();
                     Schreie = Schreie_NM;
-                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count - 1);
+                    int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_MO.Count);
                     VerbrennenSchreiObj.clip = Verbrennen_Schreie_MO[RandomValue_Verbrennen];
                 } 
             }
@@ -2067,9 +2068,8 @@ public class Geist : MonoBehaviour
 
         Dauer_CoolDown_ZerstoertLampen = 60;
 
-        // Random.Range with int bounds excludes the upper bound, so with two movement kinds this
-        // is always 0 and the last entry in the list is never chosen.
-        ZufallBewegung = Random.Range(0, BewegungsArten.Count - 1);
+        // Random.Range with int bounds excludes the upper bound, so every entry can be chosen.
+        ZufallBewegung = Random.Range(0, BewegungsArten.Count);
 
 
 
@@ -2091,7 +2091,7 @@ public class Geist : MonoBehaviour
 
     public IEnumerator Fkt_Arachne_Spinnen()
     {
-        PhotonNetwork.Instantiate(Path.Combine("MultiplayerInst", "Spiders"), new Vector3(transform.position.x, transform.position.y, transform.position.z), new Quaternion(0,0,0,0));
+        PhotonNetwork.Instantiate(Path.Combine("MultiplayerInst", "Spiders"), new Vector3(transform.position.x, transform.position.y, transform.position.z), new Quaternion(0,0,0,1));
         yield return new WaitForSeconds(3);
     }
 
@@ -2134,7 +2134,7 @@ public class Geist : MonoBehaviour
     {
         if(BOOL)
         {
-            if(Geist_Typ == "Arachne")
+            if(Geist_Typ == "Arachne" && PhotonNetwork.IsMasterClient)
             {
                 StartCoroutine(Fkt_Arachne_Spinnen());
             }
@@ -2204,6 +2204,7 @@ public class Geist : MonoBehaviour
         {
             Speed = RPC_Speed*1.10f;
         }
+        Agent.speed = Speed;
 
         ReichweiteSpielerAngriffTrigger = 2.07f;
         if (Schwierigkeitsgrad == 1)
@@ -2266,7 +2267,7 @@ public class Geist : MonoBehaviour
         Orb.SetActive(false);
         float timer2 = Random.Range(10, 50);
         yield return new WaitForSeconds(timer2);
-        StartCoroutine(OrbFunktion());
+        StartCoroutine("OrbFunktion");
     }
 
     public IEnumerator MerkePosSpielerCoolDown()
@@ -2714,9 +2715,8 @@ public class Geist : MonoBehaviour
             if (AlleZiele.Length != 0)
             {
                 ToDo = "Suche neues Ziel";
-                // The excluded upper bound means the last target is never chosen, and with a
-                // single target it is always index 0.
-                Zufall = UnityEngine.Random.Range(0, AlleZiele.Length - 1);
+                // The excluded upper bound is the count, so every target can be chosen.
+                Zufall = UnityEngine.Random.Range(0, AlleZiele.Length);
                 AktuellesZiel = AlleZiele[Zufall].gameObject;
 
                 ToDo = "Gehe zum neuen Ziel";
@@ -2746,8 +2746,8 @@ public class Geist : MonoBehaviour
     }
 
     /// <summary>
-    /// Only one shot is handled at a time; the RPC clears the flag again once the shot has had an
-    /// effect. Silver hits also increase local expert counters, which are capped at 30.
+    /// Only one shot is handled at a time; the RPC clears the flag again once the shot is handled,
+    /// with or without an effect. Silver hits also increase local expert counters, which are capped at 30.
     /// </summary>
     public void MitFlinteAngeschossen(int ArtDerMunition)
     {
@@ -2887,7 +2887,7 @@ public class Geist : MonoBehaviour
             
         }
 
-        
+        angeschossen = false;
 
     }
 
@@ -3035,10 +3035,9 @@ public class Geist : MonoBehaviour
         {
             if(!JaNein)
             {
-                // StopCoroutine with a new enumerator does not stop a running cooldown, so two
-                // cooldowns can overlap.
-                StopCoroutine(CoolDownJagd());
-                StartCoroutine(CoolDownJagd());
+                // A running cooldown is stopped first, so two cooldowns never overlap.
+                StopCoroutine("CoolDownJagd");
+                StartCoroutine("CoolDownJagd");
             }
         }
     }
@@ -3065,7 +3064,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 1;
                 InnerPoolNR = 0;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Hemd(gestreift)")
@@ -3073,7 +3072,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 1;
                 InnerPoolNR = 1;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Jacke")
@@ -3081,7 +3080,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 1;
                 InnerPoolNR = 2;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Anzug")
@@ -3089,7 +3088,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 1;
                 InnerPoolNR = 3;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(schwarz)")
@@ -3097,7 +3096,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 0;
                 InnerPoolNR = 0;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Party-Outfit")
@@ -3105,7 +3104,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 0;
                 InnerPoolNR = 1;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Bikerjacke")
@@ -3113,7 +3112,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 0;
                 InnerPoolNR = 2;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(pink)")
@@ -3121,7 +3120,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 0;
                 InnerPoolNR = 3;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(grün)")
@@ -3129,7 +3128,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 2;
                 InnerPoolNR = 0;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Abendkleid")
@@ -3137,7 +3136,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 2;
                 InnerPoolNR = 1;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(weiß)")
@@ -3145,7 +3144,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 2;
                 InnerPoolNR = 2;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(leo)")
@@ -3153,7 +3152,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 2;
                 InnerPoolNR = 3;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Hemd(blau) 2")
@@ -3161,7 +3160,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 3;
                 InnerPoolNR = 0;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Anzug 2")
@@ -3169,7 +3168,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 3;
                 InnerPoolNR = 1;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Shirt")
@@ -3177,7 +3176,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 3;
                 InnerPoolNR = 2;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Hemd(gestreift) 2")
@@ -3185,7 +3184,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 3;
                 InnerPoolNR = 3;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(asymmetrisch)")
@@ -3193,7 +3192,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 4;
                 InnerPoolNR = 0;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Kleid(lila)")
@@ -3201,7 +3200,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 4;
                 InnerPoolNR = 1;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Top(Schmetterling)")
@@ -3209,7 +3208,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 4;
                 InnerPoolNR = 2;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Kleid(schwarzrot)")
@@ -3217,7 +3216,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 4;
                 InnerPoolNR = 3;
                 Schreie = Schreie_W;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_W.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_W[RandomValue_Verbrennen];
             }
             if (Aussehen == "Jeansjacke")
@@ -3225,7 +3224,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 5;
                 InnerPoolNR = 0;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Anzug 3")
@@ -3233,7 +3232,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 5;
                 InnerPoolNR = 1;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Hemd(blau) 3")
@@ -3241,7 +3240,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 5;
                 InnerPoolNR = 2;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
             if (Aussehen == "Hemd(gestreift) 3")
@@ -3249,7 +3248,7 @@ public class Geist : MonoBehaviour
                 OuterPoolNR = 5;
                 InnerPoolNR = 3;
                 Schreie = Schreie_M;
-                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count - 1);
+                int RandomValue_Verbrennen = Random.Range(0, Verbrennen_Schreie_M.Count);
                 VerbrennenSchreiObj.clip = Verbrennen_Schreie_M[RandomValue_Verbrennen];
             }
 
@@ -3429,8 +3428,7 @@ public class Geist : MonoBehaviour
                 ÄndereFormNachTeleportFunktion(false);
             }
         }
-
-        if (BereitsTeleportiert && JagdModus == false)
+        else if (BereitsTeleportiert && JagdModus == false)
         {
             Agent.Warp(PreTeleportPos_Geist);
             TeleportierterSpieler.transform.GetComponent<Teleport>().TeleportAusTraumland(PreTeleportPos_Spieler);
@@ -3657,16 +3655,15 @@ public class Geist : MonoBehaviour
                 {
                     Macht_Verwendbar = Macht_Verwendbar + Macht;
                     Macht = 0;
-                    // StopCoroutine with a freshly created enumerator does not stop the running
-                    // one, so Macht_Neues_Ziel may still reset the flag later on its own.
-                    StopCoroutine(Macht_Neues_Ziel());
+                    // The running Macht_Neues_Ziel is stopped, so only the next one resets the flag.
+                    StopCoroutine("Macht_Neues_Ziel");
                     Macht_NeuesZielGesetzt = false;
                 }
 
                 if (!Macht_NeuesZielGesetzt)
                 {
                     Macht_NeuesZielGesetzt = true;
-                    StartCoroutine(Macht_Neues_Ziel());
+                    StartCoroutine("Macht_Neues_Ziel");
                 }
 
                 if(ZeigtBeweise)
@@ -3682,7 +3679,7 @@ public class Geist : MonoBehaviour
                                     EMF_Verfügbar = false;
                                     int ZeitEMF = UnityEngine.Random.Range(5, 20);
                                     ZeigeEMFJetzt(ZeitEMF);
-                                    Macht -= Macht_Preis_EMF;
+                                    Macht_Verwendbar -= Macht_Preis_EMF;
                                 }
                                 else
                                 {
@@ -3775,7 +3772,7 @@ public class Geist : MonoBehaviour
             {
                 if (!Orb_aktiviert)
                 {
-                    StartCoroutine(OrbFunktion());
+                    StartCoroutine("OrbFunktion");
                 }
                 if (Orb.layer != 16)
                 {
@@ -3787,7 +3784,7 @@ public class Geist : MonoBehaviour
                 if (Orb.activeSelf)
                 {
                     Orb.SetActive(false);
-                    StopCoroutine(OrbFunktion());
+                    StopCoroutine("OrbFunktion");
                 }
             }
         }
@@ -4174,9 +4171,8 @@ public class Geist : MonoBehaviour
                                 AlleGemerktenPos.RemoveAt(AlleGemerktenPos.Count - 1);
                                 Destroy(Letzte);
 
-                                // This assigns the same list, not a copy, so both names refer to
-                                // one list from here on.
-                                LetzteBekanntePositionenSpieler = AlleGemerktenPos;
+                                // A copy, so the two lists stay apart.
+                                LetzteBekanntePositionenSpieler = new List<GameObject>(AlleGemerktenPos);
 
                                 AktuellesZiel = null;
                                 Agent.ResetPath();
@@ -4532,15 +4528,11 @@ public class Geist : MonoBehaviour
                                     if(Macht_Verwendbar >= Macht_Preis_BlutSchrift)
                                     {
                                         AlleSpieler = GameObject.FindGameObjectsWithTag("Player");
-                                        // The excluded upper bound means the last player in the
-                                        // array is never named.
-                                        int Zufall1 = UnityEngine.Random.Range(0, AlleSpieler.Length - 1);
+                                        int Zufall1 = UnityEngine.Random.Range(0, AlleSpieler.Length);
                                         string Spielername = AlleSpieler[Zufall1].transform.GetComponent<Spieler>().Spielername;
                                         obj.transform.parent.transform.GetComponent<MeshRenderer>().enabled = true;
-                                        // The same excluded upper bound means the last text in
-                                        // each list is never chosen.
-                                        string Random_Text_1 = Wand_Texte_1[UnityEngine.Random.Range(0, Wand_Texte_1.Count - 1)];
-                                        string Random_Text_2 = Wand_Texte_2[UnityEngine.Random.Range(0, Wand_Texte_2.Count - 1)];
+                                        string Random_Text_1 = Wand_Texte_1[UnityEngine.Random.Range(0, Wand_Texte_1.Count)];
+                                        string Random_Text_2 = Wand_Texte_2[UnityEngine.Random.Range(0, Wand_Texte_2.Count)];
                                         obj.transform.GetComponent<WandSchrift>().Wand_Text_1 = Random_Text_1;
                                         obj.transform.GetComponent<WandSchrift>().Wand_Text_2 = Random_Text_2;
                                         obj.transform.GetComponent<WandSchrift>().Spielername = Spielername;
@@ -4669,7 +4661,7 @@ public class Geist : MonoBehaviour
                 }
             }
 
-            if (HP <= 0)
+            if (HP <= 0 && !Zerstört)
             {
                 Angezündet();
             }
@@ -5266,8 +5258,6 @@ public class Geist : MonoBehaviour
                         if(Macht_Verwendbar >= Macht_Preis_Hauch)
                         {
                             StarteHauch();
-                            Macht_Verwendbar = Macht_Verwendbar - Macht_Preis_Hauch;
-                            Start_SpookyEvent(15);
                         }
                         
                     }

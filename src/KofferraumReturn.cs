@@ -36,17 +36,26 @@ public class KofferraumReturn : MonoBehaviour
         }
 
         // The hand-off is flagged inside the trigger callback and carried out here, on the master
-        // only. The flag is cleared before the call so the RPC is sent once per flag. If
-        // ObjZuBesitz is null, the flag stays set.
-        if (PhotonNetwork.IsMasterClient && MussNochZuBesitzGeaddedWerden && ObjZuBesitz != null)
+        // only, once the limit check has marked the item as returned (Returnable false). The flag
+        // is cleared before the call so the RPC is sent once per flag. If ObjZuBesitz is null, the
+        // flag stays set.
+        if (PhotonNetwork.IsMasterClient && MussNochZuBesitzGeaddedWerden && ObjZuBesitz != null && !ObjZuBesitz.transform.GetComponent<Drop>().Returnable)
         {
             MussNochZuBesitzGeaddedWerden = false;
             FKT_MussNochZuBesitzGeaddedWerden(ObjZuBesitz);
         }
     }
 
+    /// <summary>
+    /// The item does not fit: "Kofferraum voll" / "Trunk full" stands above it for three seconds.
+    /// </summary>
     public IEnumerator SchriftGehtNicht(GameObject OBJ)
     {
+        AktuellerText = new GameObject("SchriftGehtNicht");
+        AktuellerText.transform.position = OBJ.transform.position + new Vector3(0f, 0.3f, 0f);
+        AktuellerText.AddComponent<TextMeshPro>().font = Schrift_Asset;
+        AktuellerText.GetComponent<TextMeshPro>().text = SpracheObj.transform.GetComponent<spracheinstellungen>().Sprache == "Deutsch" ? "Kofferraum voll" : "Trunk full";
+        Destroy(AktuellerText, 3);
         yield return new WaitForSeconds(3);
     }
 
@@ -121,8 +130,8 @@ public class KofferraumReturn : MonoBehaviour
                 if (other.transform.GetComponent<Drop>().Munition == other.transform.GetComponent<Drop>().Maxmunition)
                 {
                     Debug.Log("Host: Kofferraum / Kofferraumtest hat erkannt: " + other.gameObject.name + " Munition ist MaxMunition");
-                    // The hand-off is queued here, before and apart from the per-item limit checks
-                    // below.
+                    // The hand-off is queued here. Update carries it out only once a limit check
+                    // below has called Retruned.
                     MussNochZuBesitzGeaddedWerden = true;
                     ObjZuBesitz = other.gameObject;
                     if (gameObject.activeSelf)
@@ -144,8 +153,8 @@ public class KofferraumReturn : MonoBehaviour
                             }
                             else
                             {
-                                // When the limit is reached the item stays where it is.
-                                // SchriftGehtNicht only waits three seconds.
+                                // When the limit is reached the item stays where it is and
+                                // SchriftGehtNicht says so.
                                 StartCoroutine(SchriftGehtNicht(other.gameObject));
                             }
                         }

@@ -118,6 +118,7 @@ public class LiveOverlayScript : MonoBehaviour
                         // The response lists entries split by '*', each written as language#name.
                         // Empty entries, such as the one after a trailing '*', are skipped.
                         GefundenerStreamer = webRequest.downloadHandler.text.Split('*');
+                        StreamInDieserSpracheGefunden = false;
 
                         foreach (string GefundenerStreamerX in GefundenerStreamer)
                         {

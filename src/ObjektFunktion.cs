@@ -342,8 +342,8 @@ public class ObjektFunktion : MonoBehaviour
     }
 
     /// <summary>
-    /// After two seconds, takes one use from the knife only; for any other tool it does nothing. It
-    /// is not started from this class.
+    /// After two seconds, takes one use from the knife only; for any other tool it does nothing. The
+    /// knife's use key starts it.
     /// </summary>
     public IEnumerator MinutionEntfernenNachZeit()
     {
@@ -676,10 +676,8 @@ public class ObjektFunktion : MonoBehaviour
                             RaycastHit hit;
                             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-                            // The three inverted masks are added as integers, not combined with
-                            // bit operators, so the final mask is not simply "all layers except
-                            // these three".
-                            if (Physics.Raycast(ray, out hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                            // The mask hits every layer except these three.
+                            if (Physics.Raycast(ray, out hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                             {
                                 if (hit.transform.gameObject.tag != "Geist" && hit.transform.gameObject.tag != "Trigger"
                                             && hit.transform.gameObject.tag != "Player")
@@ -765,7 +763,7 @@ public class ObjektFunktion : MonoBehaviour
                             // This first raycast has no mask and its result is overwritten by the
                             // masked cast below.
                             Physics.Raycast(SetupRay, out SetupRay_Hit, distance);
-                            if (Physics.Raycast(SetupRay, out SetupRay_Hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                            if (Physics.Raycast(SetupRay, out SetupRay_Hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                             {
                                 // Floors ("SetupGround"), salt, ghosts, players and walls tagged
                                 // NoSetupOnWall are refused; the sensor faces along the surface
@@ -783,7 +781,7 @@ public class ObjektFunktion : MonoBehaviour
                         }
                         else
                         {
-                            if (Physics.Raycast(SetupRay, out SetupRay_Hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                            if (Physics.Raycast(SetupRay, out SetupRay_Hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                             {
                                 if(SetupRay_Hit.transform.gameObject.tag != "NoSetupOnWall" && SetupRay_Hit.transform.gameObject.tag != "SetupGround" && SetupRay_Hit.transform.gameObject.tag != "Salz"
                                 && SetupRay_Hit.transform.gameObject.tag != "Geist" && SetupRay_Hit.transform.gameObject.tag != "GeistInteractive" && SetupRay_Hit.transform.gameObject.tag != "Player")
@@ -866,7 +864,7 @@ public class ObjektFunktion : MonoBehaviour
                         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                         Physics.Raycast(ray, out hit, distance);
 
-                        if (Physics.Raycast(ray, out hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                        if (Physics.Raycast(ray, out hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                         {
                             if(hit.transform.gameObject.tag == "SetupGround")
                             {
@@ -912,7 +910,7 @@ public class ObjektFunktion : MonoBehaviour
                         RaycastHit hit;
                         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-                        if (Physics.Raycast(ray, out hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                        if (Physics.Raycast(ray, out hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                         {
                             if (hit.transform.gameObject.tag == "SetupGround")
                             {
@@ -932,7 +930,7 @@ public class ObjektFunktion : MonoBehaviour
                         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                         Physics.Raycast(ray, out hit, distance);
 
-                        if (Physics.Raycast(ray, out hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                        if (Physics.Raycast(ray, out hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                         {
                             // Audio.isPlaying doubles as a cooldown: no new salt while the pouring
                             // sound plays.
@@ -1006,7 +1004,7 @@ public class ObjektFunktion : MonoBehaviour
                         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
                         Physics.Raycast(ray, out hit, distance);
 
-                        if (Physics.Raycast(ray, out hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                        if (Physics.Raycast(ray, out hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                         {
                             if (hit.transform.gameObject.tag == "SetupGround")
                             {
@@ -1026,7 +1024,7 @@ public class ObjektFunktion : MonoBehaviour
                         RaycastHit hit;
                         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-                        if (Physics.Raycast(ray, out hit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                        if (Physics.Raycast(ray, out hit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                         {
                             if (hit.transform.gameObject.tag == "SetupGround")
                             {
@@ -1910,7 +1908,7 @@ public class ObjektFunktion : MonoBehaviour
                             RaycastHit RaycastHit;
                             Ray Ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-                            if (Physics.Raycast(Ray, out RaycastHit, distanceMesser, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                            if (Physics.Raycast(Ray, out RaycastHit, distanceMesser, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                             {
                                 // Only ghosts and players react to the knife; other tags leave no
                                 // decal.
@@ -1945,6 +1943,7 @@ public class ObjektFunktion : MonoBehaviour
 
                             }
                             StartCoroutine(Use());
+                            StartCoroutine(MinutionEntfernenNachZeit());
                             Audio.Play();
                         }
                     }
@@ -2051,7 +2050,7 @@ public class ObjektFunktion : MonoBehaviour
                 // This first raycast has no mask and its result is overwritten below.
                 Physics.Raycast(TeppichRay, out TeppichRayHit, distance);
 
-                if (Physics.Raycast(TeppichRay, out TeppichRayHit, distance, ~LayerMask.GetMask("Fallschutz") + ~Triggers + ~FallschutzLM))
+                if (Physics.Raycast(TeppichRay, out TeppichRayHit, distance, ~(LayerMask.GetMask("Fallschutz") | Triggers | FallschutzLM)))
                 {
                     if (TeppichRayHit.transform.gameObject.tag == "Teppich")
                     {

@@ -35,7 +35,7 @@ public class SalzVerbindung : MonoBehaviour
                             // midpoint of the two piles.
                             distMin = currentDist;
                             Mittelpunkt = (transform.position + go.transform.position) / 2;
-                            GameObject SalzverbindungsObj = Instantiate(SalzVerbindungPrefab, Mittelpunkt, new Quaternion(0, 0, 0, 0));
+                            GameObject SalzverbindungsObj = Instantiate(SalzVerbindungPrefab, Mittelpunkt, new Quaternion(0, 0, 0, 1));
                             SalzverbindungsObj.name = "MittelSalzhaufen";
                         }
                     }

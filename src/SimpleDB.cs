@@ -187,10 +187,16 @@ public class SimpleDB : MonoBehaviour
             using (var command = connection.CreateCommand())
             {
                 string Spalte = SpaltenName(ZielSpracheX);
-                command.CommandText = "INSERT INTO Sprachen (Codierung, " + Spalte + ") VALUES (@Codierung, @Translation) ON CONFLICT (Codierung) DO UPDATE SET " + Spalte + "= @Translation;";
+                // Codierung has no key in the table, so an existing row is updated first; only when
+                // none matched is a new row added, numbered in `Count` (which may not be NULL).
+                command.CommandText = "UPDATE Sprachen SET " + Spalte + " = @Translation WHERE Codierung = @Codierung;";
                 command.Parameters.AddWithValue("@Codierung", CodierungX);
                 command.Parameters.AddWithValue("@Translation", TranslationX);
-                command.ExecuteNonQuery();
+                if (command.ExecuteNonQuery() == 0)
+                {
+                    command.CommandText = "INSERT INTO Sprachen (`Count`, Codierung, " + Spalte + ") VALUES ((SELECT COUNT(*) + 1 FROM Sprachen), @Codierung, @Translation);";
+                    command.ExecuteNonQuery();
+                }
             }
             connection.Close();
         }
@@ -215,8 +221,8 @@ public class SimpleDB : MonoBehaviour
             if(Sprache_Buffer != SpracheEingestellt )
             {
                 Sprache_Buffer = SpracheEingestellt;
-                StopCoroutine(ReadLocalDB_Language(SpracheEingestellt));
-                StartCoroutine(ReadLocalDB_Language(SpracheEingestellt));
+                StopCoroutine("ReadLocalDB_Language");
+                StartCoroutine("ReadLocalDB_Language", SpracheEingestellt);
             }
         }
     }

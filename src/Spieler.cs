@@ -445,10 +445,10 @@ public class Spieler : MonoBehaviour
     {
 
 
-        PV.RPC("RPC_Trigger_Animation_Spieler", RpcTarget.AllViaServer, "Inter_Stop");
 
         if (!TotObjErstellt)
         {
+            PV.RPC("RPC_Trigger_Animation_Spieler", RpcTarget.AllViaServer, "Inter_Stop");
             transform.GetComponent<SteuerungInventar>().Aktiver_Inventarslot = 0;
 
             transform.GetComponent<SteuerungInventar>().Soll_An_Funktion("TL_Soll_An", false);
@@ -657,7 +657,7 @@ public class Spieler : MonoBehaviour
     {
         if(Anim != null)
         {
-            Anim.ResetTrigger("Trigger");
+            Anim.SetTrigger(Trigger);
         }
     }
 
@@ -798,6 +798,7 @@ public class Spieler : MonoBehaviour
     public void RPC_OutfitAnpassen(int OutfitNummer, int Geschlecht)
     {
         transform.GetComponent<movementplayer>().Geschlecht = Geschlecht;
+        transform.GetComponent<Steuerrung>().OutfitNummer = OutfitNummer;
 
         if (transform.GetComponent<Steuerrung>().OutfitNummer == 1)
         {
@@ -1352,7 +1353,7 @@ public class Spieler : MonoBehaviour
     {
         if (SceneManager.GetActiveScene().name != "MainMenu" && SceneManager.GetActiveScene().name != "Loading" && SceneManager.GetActiveScene().name != "MainMenuAfterStart")
         {
-            StopCoroutine(EinbildungenStarten());
+            StopCoroutine("EinbildungenStarten");
 
             if (Einbildungen == null)
             {
@@ -1682,6 +1683,11 @@ public class Spieler : MonoBehaviour
                         Geist = GameObject.FindGameObjectWithTag("Geist");
                     }
 
+                    if (Geist != null)
+                    {
+                        Geist.transform.GetComponent<Geist>().GeistVerliertMacht(10);
+                    }
+
                     Angst_Buffer = Angst;
                 }
 
@@ -1703,7 +1709,7 @@ public class Spieler : MonoBehaviour
                     {
                         if (!EinbildungenGestartet)
                         {
-                            StartCoroutine(EinbildungenStarten());
+                            StartCoroutine("EinbildungenStarten");
                             EinbildungenGestartet = true;
                         }
                     }
@@ -1711,7 +1717,7 @@ public class Spieler : MonoBehaviour
                     {
                         if (EinbildungenGestartet)
                         {
-                            StopCoroutine(EinbildungenStarten());
+                            StopCoroutine("EinbildungenStarten");
                             StartCoroutine(EinbildungenBeenden());
                             EinbildungenGestartet = false;
                         }
@@ -1726,7 +1732,7 @@ public class Spieler : MonoBehaviour
 
                     if (EinbildungenGestartet)
                     {
-                        StopCoroutine(EinbildungenStarten());
+                        StopCoroutine("EinbildungenStarten");
                         StartCoroutine(EinbildungenBeenden());
                         EinbildungenGestartet = false;
                     }

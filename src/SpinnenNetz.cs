@@ -23,8 +23,8 @@ public class SpinnenNetz : MonoBehaviour
     }
 
     /// <summary>
-    /// Freezes the player for five seconds and then restores the cached speed. If the web burns or
-    /// is destroyed first, the coroutine stops with it and the player is not restored.
+    /// Freezes the player for five seconds and then restores the cached speed. A web that burns
+    /// meanwhile is left for this to remove (see Verbrannt), so the player is always restored.
     /// </summary>
     public IEnumerator SpielerGefangenNehmen()
     {
@@ -53,12 +53,13 @@ public class SpinnenNetz : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaves three seconds for the burn effect before the master removes the web.
+    /// Leaves three seconds for the burn effect before the master removes the web, unless it holds a
+    /// player, whom SpielerGefangenNehmen releases before removing it.
     /// </summary>
     public IEnumerator Verbrannt()
     {
         yield return new WaitForSeconds(3);
-        if (PhotonNetwork.IsMasterClient)
+        if (PhotonNetwork.IsMasterClient && GefangenerSpieler == null)
         {
             PhotonNetwork.Destroy(gameObject);
         }

@@ -246,14 +246,14 @@ public class Stats : MonoBehaviour
 
 
         // Level is derived as (XP + 150) / 150 with integer division, so every full 150 XP adds
-        // one level. For example, 150 XP gives 300 / 150 = 2, 449 XP gives 599 / 150 = 3, and 1500
-        // XP gives 1650 / 150 = 11. This path has no upper bound and adds no " / 10" suffix.
+        // one level, up to 10. For example, 150 XP gives 300 / 150 = 2, 449 XP gives 599 / 150 = 3,
+        // and 1500 XP gives 10. This path adds no " / 10" suffix.
         if(xpgeladen >= 150) {
-           Level_Text.transform.GetComponent<Text>().text = ((xpgeladen + 150) / 150).ToString();
+           Level_Text.transform.GetComponent<Text>().text = Mathf.Min((xpgeladen + 150) / 150, 10).ToString();
         }
         else { Level_Text.transform.GetComponent<Text>().text = "1"; }
-        // XP is shown raw here, with no upper limit and no " / 1350" suffix.
-        XP_Text.transform.GetComponent<Text>().text = xpgeladen.ToString();
+        // XP is shown up to 1350 here, with no " / 1350" suffix.
+        XP_Text.transform.GetComponent<Text>().text = Mathf.Min(xpgeladen, 1350).ToString();
 
 
         

@@ -2031,8 +2031,8 @@ public class Steuerrung : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets and sends only the flags one to four, each through its own buffered RPC. The flags five
-    /// to twentyfour are left unchanged.
+    /// Sets and sends only the flags one to four, each through its own buffered RPC (Fuenf also
+    /// sets five locally). The flags five to twentyfour are left unchanged otherwise.
     /// </summary>
     public void Spieler_Kleidung_Eins()
     {
@@ -2097,7 +2097,7 @@ public class Steuerrung : MonoBehaviour
     }
     public void Spieler_Kleidung_Fuenf()
     {
-        Kleidung = "Anzug";
+        Kleidung = "Top(schwarz)";
         one = false;
         GetComponent<PhotonView>().RPC("RPC_one", RpcTarget.AllBufferedViaServer, one);
 
@@ -2107,13 +2107,15 @@ public class Steuerrung : MonoBehaviour
         three = false;
         GetComponent<PhotonView>().RPC("RPC_three", RpcTarget.AllBufferedViaServer, three);
 
-        four = true;
+        four = false;
         GetComponent<PhotonView>().RPC("RPC_four", RpcTarget.AllBufferedViaServer, four);
+
+        five = true;
     }
 
     /// <summary>
     /// Used in the Loading scene. It restores the camera and the child at path 1/0/6 and hides the
-    /// menus. Only the shop's Benutzer is cleared here.
+    /// menus. The shop, clothing and car-colour stations are released (Benutzer cleared).
     /// </summary>
     public void AlleFensterSchließen()
     {
@@ -2127,13 +2129,19 @@ public class Steuerrung : MonoBehaviour
             transform.GetChild(1).transform.GetChild(0).transform.GetChild(6).gameObject.SetActive(true);
         }
 
+        menu.SetActive(false);
         LVLAuswahl.SetActive(false);
+        KleidungKaufenMenu.SetActive(false);
+        KleidungKaufenMenu.transform.parent.transform.GetComponent<KleidungKaufen>().Benutzer = null;
         JoinHUD.SetActive(false);
         Buch.SetActive(false);
         KaufMenu.transform.parent.transform.GetComponent<Kaufen>().Benutzer = null;
         KaufMenu.SetActive(false);
         Fazit.SetActive(false);
         AutoMenu.SetActive(false);
+        AutoMenu.transform.parent.transform.GetComponent<AutoFarbe>().Benutzer = null;
+        PausenMenu.SetActive(false);
+        Interaktionsmenu.SetActive(false);
         DemoCrazyMenu.SetActive(false);
     }
 

@@ -2602,13 +2602,7 @@ public class SteuerungInventar : MonoBehaviour
                     Dropobj.gameObject.name = BezeichnungObj;
                     PV.RPC("RPC_RenameDrop", RpcTarget.AllViaServer, Dropobj.gameObject.transform.GetComponent<PhotonView>().ViewID, BezeichnungObj, 666, gameObject.GetComponent<PhotonView>().ViewID, MunitionsArt);
                 }
-                else
-                {
-                    Dropobj.gameObject.name = Bezeichnung;
-                    PV.RPC("RPC_RenameDrop", RpcTarget.AllViaServer, Dropobj.gameObject.transform.GetComponent<PhotonView>().ViewID, Bezeichnung, MuntionAnzahl, gameObject.GetComponent<PhotonView>().ViewID, MunitionsArt);
-                }
-
-                if (Bezeichnung == "Exobuch")
+                else if (Bezeichnung == "Exobuch")
                 {
                     string BezeichnungObj = "ExoBuch";
                     Dropobj.gameObject.name = BezeichnungObj;
@@ -2691,13 +2685,7 @@ public class SteuerungInventar : MonoBehaviour
                     Dropobj.gameObject.name = BezeichnungObj;
                     PV.RPC("RPC_RenameDrop", RpcTarget.AllViaServer, Dropobj.gameObject.transform.GetComponent<PhotonView>().ViewID, BezeichnungObj, 666, gameObject.GetComponent<PhotonView>().ViewID, MunitionsArt);
                 }
-                else
-                {
-                    Dropobj.gameObject.name = Bezeichnung;
-                    PV.RPC("RPC_RenameDrop", RpcTarget.AllViaServer, Dropobj.gameObject.transform.GetComponent<PhotonView>().ViewID, Bezeichnung, MuntionAnzahl, gameObject.GetComponent<PhotonView>().ViewID, MunitionsArt);
-                }
-
-                if (Bezeichnung == "Exobuch")
+                else if (Bezeichnung == "Exobuch")
                 {
                     string BezeichnungObj = "ExoBuch";
                     Dropobj.gameObject.name = BezeichnungObj;
@@ -2717,6 +2705,7 @@ public class SteuerungInventar : MonoBehaviour
 
     public void Soll_An_Funktion(string Was, bool Bool) 
     {
+        PV.RPC("RPC_Soll_An", RpcTarget.AllViaServer, Was, Bool);
     }
     /// <summary>
     /// Sets one of the three "should be on" flags chosen by name. Other names are ignored.

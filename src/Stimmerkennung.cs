@@ -249,9 +249,9 @@ public class Stimmerkennung : MonoBehaviour
                             ErfahrungExperte();
                         }
 
-                        // This check runs after the pentagram check. It reads Exorzismus_Stufe
-                        // again, so it only advances as well if the stage is still 0.
-                        if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
+                        // Only when the pentagram check did not apply. Exorzismus sends an RPC, so
+                        // the stage read here would still be the old one.
+                        else if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
                         {
                             if (Geist.transform.GetComponent<Geist>().Exorzismus_Stufe == 0)
                             {
@@ -304,7 +304,7 @@ public class Stimmerkennung : MonoBehaviour
                             ErfahrungExperte();
                         }
 
-                        if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
+                        else if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
                         {
                             if (Geist.transform.GetComponent<Geist>().Exorzismus_Stufe == 1)
                             {
@@ -356,7 +356,7 @@ public class Stimmerkennung : MonoBehaviour
                             ErfahrungExperte();
                         }
 
-                        if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
+                        else if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
                         {
                             if (Geist.transform.GetComponent<Geist>().Exorzismus_Stufe == 2)
                             {
@@ -437,7 +437,7 @@ public class Stimmerkennung : MonoBehaviour
                             ErfahrungExperte();
                         }
 
-                        if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
+                        else if (Geist.transform.GetComponent<Geist>().BereitsTeleportiert == true && Geist.transform.GetComponent<Geist>().ExoNachTeleport == true && Spieler.transform.GetComponent<Teleport>().teleportiert == true)
                         {
                             if (Geist.transform.GetComponent<Geist>().Exorzismus_Stufe == 3)
                             {

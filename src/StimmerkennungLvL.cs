@@ -1839,8 +1839,8 @@ public class StimmerkennungLvL : MonoBehaviour
             afterHitCount = 5;
         }
         
-        // From here on the raw keyword is compared. An accented spelling such as "estúpido" or
-        // "coño" only matches if the recognizer itself returned that exact text.
+        // From here on the raw keyword is compared, in the spelling it was registered with
+        // ("estupido", "conjo").
         if(Sprache.text == "hui")
         {
             afterHitCount = 5;
@@ -1961,7 +1961,7 @@ public class StimmerkennungLvL : MonoBehaviour
             afterHitCount = 5;
         }
         
-        if(Sprache.text == "coño")
+        if(Sprache.text == "conjo")
         {
             afterHitCount = 5;
         }
@@ -2006,7 +2006,7 @@ public class StimmerkennungLvL : MonoBehaviour
             afterHitCount = 5;
         }
 
-        if(Sprache.text == "estúpido")
+        if(Sprache.text == "estupido")
         {
             afterHitCount = 5;
         }
@@ -2021,7 +2021,7 @@ public class StimmerkennungLvL : MonoBehaviour
             afterHitCount = 5;
         }
 
-        if(Sprache.text == "espíritu")
+        if(Sprache.text == "espiritu")
         {
             afterHitCount = 5;
         }

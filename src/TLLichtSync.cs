@@ -98,8 +98,8 @@ public class TLLichtSync : MonoBehaviour
     }
 
     /// <summary>
-    /// One flicker cycle. The light follows its switch, goes off after 1 s, and after another 1 s
-    /// LichtFlackernGestartet is cleared so Update can start the next cycle.
+    /// One flicker cycle. The light follows its switch, goes off after 1 to 2 s, and after another
+    /// 1 to 2 s LichtFlackernGestartet is cleared so Update can start the next cycle.
     /// </summary>
     public IEnumerator NeuLichtFlackern()
     {
@@ -146,8 +146,8 @@ public class TLLichtSync : MonoBehaviour
 
 
 
-        // The int overload with an exclusive max, so this is always 1 s.
-        float WaitForSeconds = Random.Range(1, 2);
+        // The float overload, so this is 1 to 2 s.
+        float WaitForSeconds = Random.Range(1f, 2f);
         yield return new WaitForSeconds(WaitForSeconds);
 
         // The light is turned off whichever way the switch stands; only the guard handling
@@ -193,7 +193,7 @@ public class TLLichtSync : MonoBehaviour
 
 
 
-        float WaitForSeconds2 = Random.Range(1, 2);
+        float WaitForSeconds2 = Random.Range(1f, 2f);
         yield return new WaitForSeconds(WaitForSeconds2);
 
 
@@ -263,7 +263,7 @@ public class TLLichtSync : MonoBehaviour
                         if (!LichtFlackernGestartet)
                         {
                             LichtFlackernGestartet = true;
-                            StartCoroutine(NeuLichtFlackern());
+                            StartCoroutine("NeuLichtFlackern");
 
                         }
                     }
@@ -275,7 +275,7 @@ public class TLLichtSync : MonoBehaviour
                         if (LichtFlackernGestartet)
                         {
                             LichtFlackernGestartet = false;
-                            StopCoroutine(NeuLichtFlackern());
+                            StopCoroutine("NeuLichtFlackern");
                             this.GetComponent<Light>().enabled = false;
 
                         }
@@ -289,7 +289,7 @@ public class TLLichtSync : MonoBehaviour
                         if (!LichtFlackernGestartet)
                         {
                             LichtFlackernGestartet = true;
-                            StartCoroutine(NeuLichtFlackern());
+                            StartCoroutine("NeuLichtFlackern");
 
                         }
                     }
@@ -299,7 +299,7 @@ public class TLLichtSync : MonoBehaviour
                         if (LichtFlackernGestartet)
                         {
                             LichtFlackernGestartet = false;
-                            StopCoroutine(NeuLichtFlackern());
+                            StopCoroutine("NeuLichtFlackern");
                             this.GetComponent<Light>().enabled = false;
                         }
                     }
@@ -312,7 +312,7 @@ public class TLLichtSync : MonoBehaviour
                         if (!LichtFlackernGestartet)
                         {
                             LichtFlackernGestartet = true;
-                            StartCoroutine(NeuLichtFlackern());
+                            StartCoroutine("NeuLichtFlackern");
 
                         }
                     }
@@ -322,7 +322,7 @@ public class TLLichtSync : MonoBehaviour
                         if (LichtFlackernGestartet)
                         {
                             LichtFlackernGestartet = false;
-                            StopCoroutine(NeuLichtFlackern());
+                            StopCoroutine("NeuLichtFlackern");
                             this.GetComponent<Light>().enabled = false;
                         }
                     }
@@ -340,7 +340,7 @@ public class TLLichtSync : MonoBehaviour
                 if (this.GetComponent<Light>().enabled)
                 {
                     this.GetComponent<Light>().enabled = false;
-                    StopCoroutine(NeuLichtFlackern());
+                    StopCoroutine("NeuLichtFlackern");
                 }
                 
             }
@@ -350,7 +350,7 @@ public class TLLichtSync : MonoBehaviour
                 if (this.GetComponent<Light>().enabled)
                 {
                     this.GetComponent<Light>().enabled = false;
-                    StopCoroutine(NeuLichtFlackern());
+                    StopCoroutine("NeuLichtFlackern");
                 }
 
             }
@@ -360,7 +360,7 @@ public class TLLichtSync : MonoBehaviour
                 if (this.GetComponent<Light>().enabled)
                 {
                     this.GetComponent<Light>().enabled = false;
-                    StopCoroutine(NeuLichtFlackern());
+                    StopCoroutine("NeuLichtFlackern");
                 }
 
             }

@@ -35,7 +35,7 @@ public class TastenBelegungUI : MonoBehaviour
 
     public void OnGUI()
     {
-        // Stored for WaitForKey, which polls the last GUI event seen here.
+        // The last GUI event seen here; a key or mouse button ends the wait in WaitForKey.
         keyEvent = Event.current;
 
 
@@ -322,13 +322,13 @@ public class TastenBelegungUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Polls the last GUI event that OnGUI stored and ends on a keyboard event. The binding is then
+    /// Waits until OnGUI has taken a key or mouse button (waitingForKey cleared). The binding is then
     /// whatever newKey holds at that moment.
     /// </summary>
     public IEnumerator WaitForKey()
     {
         // mit yield return pausiert man schon mittendrin in IEnumerator, also wird hier gewartet bis Key gedrückt wurde
-        while (!keyEvent.isKey)
+        while (waitingForKey)
         {
             yield return null;
         }

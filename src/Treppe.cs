@@ -43,9 +43,9 @@ public class Treppe : MonoBehaviour
             Geist = GameObject.FindGameObjectWithTag("Geist");
         }
 
-        // Players are searched only while the array is empty. Players who join after the first
-        // find are not added.
-        if(Spieler.Length == 0) {
+        // Players are searched while the array is empty or its first player has left; each scan
+        // also takes the current players, so joins and leaves are followed.
+        if(Spieler.Length == 0 || Spieler[0] == null) {
             Spieler = GameObject.FindGameObjectsWithTag("Player");
         }
         else
@@ -64,6 +64,7 @@ public class Treppe : MonoBehaviour
     // in Reichweite ist, spielt sich der Treppen-Sound ab.
     void BerechnungDistanz()
     {
+        Spieler = GameObject.FindGameObjectsWithTag("Player");
         if(Geist != null)
         {
             if (Vector3.Distance(Geist.transform.position, transform.position) <= MaxDistanzSound)

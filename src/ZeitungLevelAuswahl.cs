@@ -1218,13 +1218,13 @@ public class ZeitungLevelAuswahl : MonoBehaviour
 		GeistÜbersichtImGange = true;
 
 		int ZufälligerWert = Random.Range(10, 100);
-		yield return new WaitForSeconds(ZufälligerWert / 100);
+		yield return new WaitForSeconds(ZufälligerWert / 100f);
 
 		// Reseeding from the current millisecond (0 to 999) allows at most 1000 distinct
 		// sequences. Two clients reseeding in the same millisecond get the same picks.
 		Random.InitState(System.DateTime.Now.Millisecond);
 		int ZufälligerWert_1 = Random.Range(10, 100);
-		yield return new WaitForSeconds(ZufälligerWert_1 / 100);
+		yield return new WaitForSeconds(ZufälligerWert_1 / 100f);
 
 		// With both lists empty nothing is placed and the run only clears the in-progress flag.
 		// ÜbersichtZurücksetzen refills them with 15 entries each.
@@ -1870,7 +1870,7 @@ public class ZeitungLevelAuswahl : MonoBehaviour
 					{
 						go.SetActive(true);
 						// Every player object needs a Spieler component.
-						go.transform.GetComponent<Spieler>().TeleportZumSpawnSpieler();
+						StartCoroutine(go.transform.GetComponent<Spieler>().TeleportZumSpawnSpieler());
 
 
 
@@ -1922,12 +1922,12 @@ public class ZeitungLevelAuswahl : MonoBehaviour
 			Sprache = GameObject.Find("Spracheinstellungen").transform.GetComponent<spracheinstellungen>().Sprache;
 
 		}
-		if (String_Rookie == "" || String_Hunter == "" || String_Winchester == "" || String_Rookie.Length < 1 || String_Rookie.Length < 1 ||
-			String_Rookie.Length < 1 || Sprache != Sprache_Buffer)
+		if (String_Rookie == "" || String_Hunter == "" || String_Winchester == "" || String_Rookie.Length < 1 || String_Hunter.Length < 1 ||
+			String_Winchester.Length < 1 || Sprache != Sprache_Buffer)
         {
 			String_Rookie = "";
-			String_Rookie = "";
-			String_Rookie = "";
+			String_Hunter = "";
+			String_Winchester = "";
 			Sprache_Buffer = Sprache;
 			StartCoroutine(ErstelleSchwierigkeitsgradeSpracheEinfügen());
 

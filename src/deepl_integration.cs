@@ -602,8 +602,8 @@ public class deepl_integration : MonoBehaviour
 
         string Sprache = SpracheX;
 
-        // The text and the target language go straight into the query string.
-        string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+        // The text goes into the query string URL-escaped, the target language as it is.
+        string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
         WWW www = new WWW(url);
         yield return www;
         
@@ -654,7 +654,7 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL gestartet");
                     
                     string Sprache = SpracheX;
-                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 
                     WWW www = new WWW(url);
                     yield return www;
@@ -689,7 +689,7 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL gestartet");
                     
                     string Sprache = SpracheX;
-                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 
                     WWW www = new WWW(url);
                     yield return www;
@@ -722,7 +722,7 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL gestartet");
                     
                     string Sprache = SpracheX;
-                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 
                     WWW www = new WWW(url);
                     yield return www;
@@ -755,7 +755,7 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL gestartet");
                     
                     string Sprache = SpracheX;
-                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 
                     WWW www = new WWW(url);
                     yield return www;
@@ -787,7 +787,7 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL gestartet");
                     
                     string Sprache = SpracheX;
-                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 
                     WWW www = new WWW(url);
                     yield return www;
@@ -819,7 +819,7 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL gestartet");
                     
                     string Sprache = SpracheX;
-                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                    string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 
                     WWW www = new WWW(url);
                     yield return www;
@@ -903,25 +903,22 @@ public class deepl_integration : MonoBehaviour
 
         Debug.Log("FKT EintragInDatenbank Übersetzung vor Bearbeitung vor Eintrag: " + ÜbersetzungX);
         string ÜbersetzungX2 = ÜbersetzungX;
-        // Each replacement below starts from the untouched ÜbersetzungX, so only the result of the
-        // last matching rule is sent.
+        // Each replacement below works on the result of the one before, so every matching rule
+        // applies.
         if(ÜbersetzungX.Contains("<")){
-            ÜbersetzungX2 = ÜbersetzungX.Replace("<", " ");
+            ÜbersetzungX2 = ÜbersetzungX2.Replace("<", " ");
         }
         if(ÜbersetzungX.Contains(">")){
-            ÜbersetzungX2 = ÜbersetzungX.Replace(">", " ");
+            ÜbersetzungX2 = ÜbersetzungX2.Replace(">", " ");
         }
         if(ÜbersetzungX.Contains("&")){
-            ÜbersetzungX2 = ÜbersetzungX.Replace("&", " ");
+            ÜbersetzungX2 = ÜbersetzungX2.Replace("&", " ");
         }
         if(ÜbersetzungX.Contains(@"""")){
-            ÜbersetzungX2 = ÜbersetzungX.Replace(@"""", @"-");
+            ÜbersetzungX2 = ÜbersetzungX2.Replace(@"""", @"-");
         }
         if(ÜbersetzungX.Contains(@"'")){
-            ÜbersetzungX2 = ÜbersetzungX.Replace(@"'", @"\'");
-        }
-        if(ÜbersetzungX.Contains(@"'")){
-            ÜbersetzungX2 = ÜbersetzungX.Replace("'", @"\'");
+            ÜbersetzungX2 = ÜbersetzungX2.Replace(@"'", @"\'");
         }
         yield return new WaitForEndOfFrame();
         Debug.Log("FKT EintragInDatenbank Übersetzung nach Bearbeitung vor Eintrag: " + ÜbersetzungX2);
@@ -1290,7 +1287,7 @@ public class deepl_integration : MonoBehaviour
                                 
                                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -1353,7 +1350,7 @@ public class deepl_integration : MonoBehaviour
 
                             Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
     
-                            string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                            string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                             using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                                 yield return webRequestDeepL.SendWebRequest();
                                     
@@ -1410,7 +1407,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -1461,7 +1458,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -1522,7 +1519,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -1642,7 +1639,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -1860,7 +1857,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2024,7 +2021,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2095,7 +2092,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2160,7 +2157,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2218,7 +2215,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2299,7 +2296,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2391,7 +2388,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: TranslateStringZettel FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2463,7 +2460,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2526,7 +2523,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2627,7 +2624,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     
@@ -2731,7 +2728,7 @@ public class deepl_integration : MonoBehaviour
                 
                 Debug.Log("deepl_integration string test: FrageBeiDeepL gestartet durch Objekt: " + this.transform.gameObject.name);
 
-                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + ToBeTranslated + "&target_lang=" + Sprache;
+                string url = "https://api.deepl.com/v2/translate?auth_key=" + DeepLAuthKey + "&text=" + UnityWebRequest.EscapeURL(ToBeTranslated) + "&target_lang=" + Sprache;
                 using (UnityWebRequest webRequestDeepL = UnityWebRequest.Get(url)){
                     yield return webRequestDeepL.SendWebRequest();
                                     

@@ -11,7 +11,8 @@ public class StartTests
         {
             Engine.Step(60);
             Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-            Assert.NotNull(GameObject.Find("Fortschritt").GetComponent<fortschritt>());
+            Assert.NotNull(GameObject.Find("Levelauswahl").GetComponent<ZeitungLevelAuswahl>());
+            Assert.Empty(Engine.Exceptions);
             DataToSave.Save("Geld", "1234");
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "SaveData.ppp")));
             Engine.Step(5);

@@ -160,7 +160,6 @@ namespace UnityEngine
             ProcessDestroys();
             ProcessLoads();
             if (QuitRequested) HandleQuit();
-            Input.EndFrame();
             s_Scripts.RemoveAll(m => m.m_Destroyed); s_Colliders.RemoveAll(c => c.m_Destroyed); s_Cameras.RemoveAll(c => c.m_Destroyed);
         }
         static bool Live(MonoBehaviour mb) => !mb.m_Destroyed && mb.m_InEffect && mb.m_Started;
@@ -388,7 +387,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls `name` on every script of the object (with `value` if the method takes one parameter).</summary>
-        internal static bool SendMessageTo(GameObject g, string name, object value, bool onlyActive)
+        internal static bool SendMessageTo(GameObject g, string name, object value)
         {
             bool found = false;
             foreach (var c in g.m_Components.ToArray())

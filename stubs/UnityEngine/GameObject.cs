@@ -133,19 +133,22 @@ namespace UnityEngine
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+        /// <summary>Calls the method on every script of this object; inactive objects get no messages.</summary>
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            if (!Engine.SendMessageTo(this, methodName, value, false) && options == SendMessageOptions.RequireReceiver)
+            if (!activeInHierarchy) return;
+            if (!Engine.SendMessageTo(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
         public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            bool any = false; for (var t = transform; t != null; t = t.m_Parent) any |= Engine.SendMessageTo(t.gameObject, methodName, value, false);
+            if (!activeInHierarchy) return;
+            bool any = false; for (var t = transform; t != null; t = t.m_Parent) any |= Engine.SendMessageTo(t.gameObject, methodName, value);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
         public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            bool any = false; foreach (var g in Descendants(false).ToArray()) any |= Engine.SendMessageTo(g, methodName, value, false);
+            bool any = false; foreach (var g in Descendants(false).ToArray()) any |= Engine.SendMessageTo(g, methodName, value);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
         }
 

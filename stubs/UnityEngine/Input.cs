@@ -48,7 +48,6 @@ namespace UnityEngine
             Smooth("Horizontal", Raw("Horizontal"));
             Smooth("Vertical", Raw("Vertical"));
         }
-        internal static void EndFrame() { }
         static void Smooth(string axis, float target)
         {
             s_Axes.TryGetValue(axis, out var v); float dt = Time.FrameDelta;

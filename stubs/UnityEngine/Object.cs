@@ -14,7 +14,6 @@ namespace UnityEngine
         [NonSerialized] internal int m_InstanceID = ++s_NextId;
         [NonSerialized] internal bool m_Destroyed;
         [NonSerialized] internal string m_Name = "";
-        [NonSerialized] public HideFlags hideFlags;
 
         public string name
         {
@@ -75,8 +74,6 @@ namespace UnityEngine
         internal Object ShallowClone() { var o = (Object)MemberwiseClone(); o.m_InstanceID = ++s_NextId; o.m_Destroyed = false; return o; }
     }
 
-    [Flags] public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
     /// <summary>Instantiate: copies a GameObject hierarchy the way Unity's serializer does. Engine types keep all their
     /// fields; script fields follow Unity's rules (public or [SerializeField], serializable types). References to objects
     /// inside the copied hierarchy point to their copies; arrays, lists and serializable classes are copied.</summary>
@@ -92,7 +89,7 @@ namespace UnityEngine
             {
                 var copy = original.ShallowClone(); copy.m_Name = original.m_Name + "(Clone)";
                 var map0 = new Dictionary<object, object>(ReferenceEqualityComparer.Instance) { [original] = copy };
-                CopyFields(original, copy, map0, true, 0);
+                CopyFields(original, copy, map0, 0);
                 return copy;
             }
             var srcGo = original as GameObject ?? ((Component)original).gameObject;
@@ -137,7 +134,7 @@ namespace UnityEngine
         static void CopyComponent(Component src, Component dst, Dictionary<object, object> map)
         {
             if (src is Transform) return;
-            CopyFields(src, dst, map, false, 0);
+            CopyFields(src, dst, map, 0);
             if (dst is MonoBehaviour mb) Serializer.ApplyDefaults(mb);
         }
 
@@ -161,7 +158,7 @@ namespace UnityEngine
         }
 
         /// <summary>Copies the serialized fields of src into dst (engine types: all fields).</summary>
-        internal static void CopyFields(object src, object dst, Dictionary<object, object> map, bool engineOwned, int depth)
+        internal static void CopyFields(object src, object dst, Dictionary<object, object> map, int depth)
         {
             foreach (var f in Fields(src.GetType()))
                 f.SetValue(dst, CopyValue(f.GetValue(src), map, f.DeclaringType.Assembly == Engine_, depth + 1));
@@ -200,7 +197,7 @@ namespace UnityEngine
             if (t.IsValueType && !HasRefs(t)) return v;
             object copy = RuntimeHelpers.GetUninitializedObject(t);
             if (!t.IsValueType) map[v] = copy;
-            CopyFields(v, copy, map, t.Assembly == Engine_, depth);
+            CopyFields(v, copy, map, depth);
             return copy;
         }
 
@@ -239,7 +236,7 @@ namespace UnityEngine
         internal static bool IsSerializedField(FieldInfo f)
         {
             if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute))) return false;
-            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField)) && !f.IsDefined(typeof(SerializeReference))) return false;
+            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField))) return false;
             return IsSerializableType(f.FieldType);
         }
 

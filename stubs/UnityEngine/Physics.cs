@@ -298,9 +298,9 @@ namespace UnityEngine
         static void To(Collider self, Collider other, string msg)
         {
             if (!self.Usable) return;
-            Engine.SendMessageTo(self.m_GameObject, msg, other, true);
+            Engine.SendMessageTo(self.m_GameObject, msg, other);
             var rb = self.attachedRigidbody;
-            if (rb != null && !ReferenceEquals(rb.m_GameObject, self.m_GameObject)) Engine.SendMessageTo(rb.m_GameObject, msg, other, true);
+            if (rb != null && !ReferenceEquals(rb.m_GameObject, self.m_GameObject)) Engine.SendMessageTo(rb.m_GameObject, msg, other);
         }
     }
 
@@ -315,7 +315,6 @@ namespace UnityEngine
         public RenderTexture targetTexture;
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
-        public Rect rect = new Rect(0, 0, 1, 1);
         public bool allowHDR = true, allowMSAA = true, useOcclusionCulling = true;
 
         /// <summary>The first enabled camera on an active object tagged "MainCamera".</summary>

@@ -66,6 +66,8 @@ namespace UnityEngine.Networking
             this.url = url; this.method = method; this.downloadHandler = downloadHandler; this.uploadHandler = uploadHandler;
         }
 
+        /// <summary>Escapes a text for a URL query, as a form does (spaces become +).</summary>
+        public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
         public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, "GET", new DownloadHandlerBuffer(), null);
         public static UnityWebRequest Post(string uri, WWWForm formData)
         {
