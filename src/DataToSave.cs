@@ -16,12 +16,12 @@ public class DataToSave : MonoBehaviour
     public Dictionary<string, string> DataDictionary = new Dictionary<string, string>();
 
     /// <summary>
-    /// The dictionary is replaced with an empty one first. Reads made before SetupWait finishes
-    /// therefore see defaults rather than saved values.
+    /// The saved dictionary is read at once, so a Save made before SetupWait finishes (e.g.
+    /// DynamicResolution's "Skalierung" in its Start) adds to the save instead of overwriting it.
     /// </summary>
     void Start()
     {
-        DataDictionary = new Dictionary<string, string>();
+        DataDictionary = SaveSystem.LoadData()?.DataDictionary ?? new Dictionary<string, string>();
         // Steam must be initialised before PlayerPrefsToPPP asks for the persona name.
         SteamAPI.Init();
         Setup();

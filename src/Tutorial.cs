@@ -164,6 +164,8 @@ public class Tutorial : MonoBehaviour
         {
             // Tutorial_Kaufen and Tutorial_Stats test whether this object still exists.
             Destroy(gameObject);
+            // Destroy waits for the frame's end; Update would meanwhile look up task 0 of the empty list.
+            enabled = false;
         }
     }
 

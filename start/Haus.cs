@@ -44,6 +44,8 @@ public static class Haus
             ["Küche"] = Raum(erkennung, "Küche", 6, 0, 8, 16),
         };
         Raum(erkennung, "Draußen", 0, -11, 8, 2);
+        // Just inside the front door: entering the house completes the intro mission's task 19.
+        Szenen.TutorialZone("TutorialEingang", 0, -7, 19);
 
         // The fuse: the switch collider sits two levels below Sicherung.
         var sicherung = Bau.Obj("Sicherung_Fuse").Bei(1.8f, 1.5f, -6);

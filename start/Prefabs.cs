@@ -167,6 +167,13 @@ public static class Prefabs
         var egoFolgen = egoCam.Mit<InventarAußenFollow>();
         egoFolgen.FollowObjekte = new List<GameObject>(mp.SpielerCharakter);
         egoFolgen.AußenInventarAktiv = true;
+        // 15: the player's voice in the voice chat and its volume slider (SprachChatSlider) for the other players' pause menu.
+        var sprachchat = K(s, "Sprachchat");
+        var lautstärke = Bau.Ui<Slider>("Lautstärke", sprachchat);
+        lautstärke.value = 1;
+        var scs = lautstärke.gameObject.Mit<SprachChatSlider>();
+        scs.Spieler = s; scs.SpielerAudioSource = sprachchat.Mit<AudioSource>();
+        lautstärke.onValueChanged.AddListener(_ => scs.LautStärkeAnpassenSpieler());
 
         // Spieler
         sp.NamensSchild = schild; sp.Anim = mp.Anims[0]; sp.EigenerCharacter = modell; sp.EigeneCam = kamera; sp.Inventar = inventar;
@@ -397,8 +404,9 @@ public static class Prefabs
         }
         var lack = auto.Mit<MatChangeTest>();
         auto.Mit<MeshRenderer>().materials = Mats();
-        lack.Alle_Mats = Enumerable.Range(0, 10).Select(_ => new Material()).ToList();
+        lack.Alle_Mats = Enumerable.Range(1, 10).Select(i => new Material { name = "Lack_" + i }).ToList();
         var kofferraum = K(auto, "Kofferraum").An(0, 1, -2.2f).Box(1.2f, 0.6f, 0.6f, true);
+        kofferraum.layer = 2; // "Ignore Raycast": clicks reach the items lying inside the trunk volume
         kofferraum.Mit<MeshRenderer>().materials = Mats();
         lack.KofferRaumObj = kofferraum;
         kofferraum.Mit<PhotonView>();

@@ -53,6 +53,9 @@ public static class Szenen
         Bau.Obj("SP").Bei(-2, 1, 0).Box(0.5f, 4, 0.5f);
         Bau.Obj("Host").Bei(2, 1, 0).Box(0.5f, 4, 0.5f);
         Bau.Obj("Join").Bei(0, 1, -2).Box(0.5f, 4, 0.5f);
+        // Tutorial zones (layer "Ignore Raycast", clicks pass through): the trunk completes task 1, the driver's door task 15.
+        TutorialZone("TutorialKofferraum", 0, 1.2f, 1);
+        TutorialZone("TutorialFahrertür", -1.2f, 0, 15);
         Bau.Obj("Karte").Tag("Map");
         var logo = Bau.Obj("Logo").Bei(0, 3, 5);
         logo.Mit<MeshRenderer>();
@@ -90,7 +93,10 @@ public static class Szenen
         sprache.Mit<OptionenBuffer>();
         Dauer("SprachenRessourceObj").Mit<SprachenRessource>();
         Dauer("DeepLTranslationCache").Mit<deepl_übersetzung>();
-        Dauer("DynamicResolution").Mit<DynamicResolution>();
+        // The render scale, and RenderResolution's keys L/K for a 640 x 480 window and back.
+        var auflösung = Dauer("DynamicResolution");
+        auflösung.Mit<DynamicResolution>();
+        auflösung.Mit<RenderResolution>();
         Dauer("AlleSpielerCams").Mit<AddToAdvancedRenderSystem>();
         var pp = Dauer("PostProcessing");
         var volume = Bau.Obj("BesoffenVolume", pp).Mit<Volume>();
@@ -127,7 +133,9 @@ public static class Szenen
         lo.EinzublendenderStreamerTXT = Bau.Text("Streamer", Bau.Obj("Einblendung", live).Aus());
         var stream = Bau.Obj("StreamParent", hauptmenü);
         var sp = stream.Mit<StreamParent>();
-        Bau.Obj("Streamer", stream).Aus();
+        var streamer = Bau.Obj("Streamer", stream).Aus();
+        Bau.Knopf("StreamStarten", streamer, sp.StartStream);
+        Bau.Knopf("StreamBeenden", streamer, sp.EndStream);
         sp.LiveRedBG = Bau.Obj("LiveRedBG", stream).Aus();
 
         var netz = Dauer("PhotonNetzwerk");
@@ -187,6 +195,7 @@ public static class Szenen
         hud.SchriftAuftragBeenden.Mit<Text>();
         hud.SchriftLeaveLobby.Mit<Text>();
         p.Optionen = Optionen(seite, pause.GetComponent<Optionen_Steuerung>());
+        Bau.Knopf("OptionenKnopf", seite, () => p.Optionen.SetActive(true));
         // The community vote: its button (shown while a vote runs) opens and closes the vote window beside the page.
         p.DemoCrazyMenu = Bau.Obj("DemoCrazyMenu", pause).Aus();
         var knopf = Bau.Knopf("DemoCrazyMenuButton", seite, () => p.DemoCrazyMenu.SetActive(!p.DemoCrazyMenu.activeSelf));
@@ -291,6 +300,17 @@ public static class Szenen
             "Japanisch", "Niederländisch", "Schwedisch" })
             Bau.Knopf(name, sprachen, () => se.SpracheWählen(name));
         return opt;
+    }
+
+    /// <summary>A trigger zone of the tutorial completing task stufe when the player walks in; it swaps its two hints.</summary>
+    public static void TutorialZone(string name, float x, float z, int stufe)
+    {
+        var zone = Bau.Obj(name).Bei(x, 1, z).Box(1.2f, 2, 0.6f, true);
+        zone.layer = 2;
+        var tc = zone.Mit<Tutorial_Collider>();
+        tc.ZielStufe = stufe;
+        tc.Einzublenden = Bau.Obj("Einblenden", zone).Aus();
+        tc.Auszublenden = Bau.Obj("Ausblenden", zone);
     }
 
     /// <summary>A slider from min to max whose changes go to handler.</summary>
@@ -504,7 +524,20 @@ public static class Szenen
             var sperre = Bau.Text("Level", eintrag).gameObject.Mit<Kauf_ab_Spielerlevel>();
             sperre.BildVomObjekt = bild;
             sperre.Kaufen_Overlay = kaufenKnopf.gameObject;
+            sperre.Frei_ab_Spielerlevel = e == "Flinte" || e == "Katana" || e == "ExoBuch" ? 3 : 1; // placeholder levels: weapons and the book later
             Bau.Text("Anzahl", eintrag).gameObject.Mit<AnzahlBesitz>().Kaufen = kaufen;
+        }
+        // The tutorial's shopping list (tasks 3-9): each entry strikes itself through once bought; with all five bought
+        // "Liste" gives way to "Erledigt". Tutorial() sets their Tut.
+        var liste = Bau.Obj("TutorialListe", fenster).Mit<Tutorial_Kaufen>();
+        liste.Einzukaufen = "Nüscht";
+        liste.Einzublenden = Bau.Obj("Erledigt", liste.gameObject).Aus();
+        liste.Auszublenden = Bau.Obj("Liste", liste.gameObject);
+        foreach (var e in new[] { "Taschenlampe", "EMF", "Thermo", "Benzin", "Feuerzeug" })
+        {
+            var tk = Bau.Obj(e, liste.Auszublenden).Mit<Tutorial_Kaufen>();
+            Bau.Obj("Grau", tk.gameObject);
+            tk.Einzukaufen = e; tk.Shop = kaufen; tk.TM = tk.gameObject.Mit<TextMeshPro>();
         }
         return kaufen;
     }
@@ -562,6 +595,7 @@ public static class Szenen
         t.AufgabeAufDisplay = Bau.Text("Aufgabe", tut);
         t.HinweisBG = Bau.Obj("HinweisBG", tut).Aus();
         t.HinweisAufDisplay = Bau.Text("Hinweis", t.HinweisBG);
+        foreach (var tk in Object.FindObjectsOfType<Tutorial_Kaufen>(true)) tk.Tut = tut;
     }
 
     /// <summary>"MetaEvents": the community event, with its display.</summary>
