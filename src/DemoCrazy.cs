@@ -164,7 +164,8 @@ public class DemoCrazy : MonoBehaviour
 
                     string[] TextAusSeite = webRequest.downloadHandler.text.Split('*');
 
-                    if (TextAusSeite.Length != 0)
+                    // No vote running: the reply is empty, which splits into one empty part.
+                    if (TextAusSeite.Length > 1)
                     {
                         string[] TimeFrom = TextAusSeite[2].Split('-');
                         string[] TimeTo = TextAusSeite[3].Split('-');

@@ -3031,6 +3031,7 @@ public class Geist : MonoBehaviour
     public void JagdViaServer(float AggroL, bool JaNein)
     {
         transform.GetComponent<PhotonView>().RPC("RPC_JagdViaServer", RpcTarget.AllViaServer, AggroL, JaNein);
+        transform.GetComponent<PhotonView>().RPC("RPC_Tür", RpcTarget.AllViaServer, JaNein);
         if(PhotonNetwork.IsMasterClient)
         {
             if(!JaNein)

@@ -155,6 +155,8 @@ public class GeistCreator : MonoBehaviour
     /// </summary>
     public void ChooseNames()
     {
+        // A spawned creature already carries the true name; new names would be on no grave.
+        if (Geist != null) return;
         // The Strip lists are set to the Original objects, not copies, so the five RemoveAt calls
         // per list below work directly on the Originals.
         M_Vornamen_Liste_Strip = M_Vornamen_Liste_Original;

@@ -1107,11 +1107,12 @@ public class ObjektFunktion : MonoBehaviour
             }
             if (this.gameObject.name == "EMFInnen")
             {
-                // FindGameObjectWithTag returns null if there is no ghost, so this throws in
-                // scenes without one.
+                // FindGameObjectWithTag returns null if there is no ghost; in scenes without one
+                // (menu, Loading) the meter then reads nothing this frame.
                 if (Geist == null)
                 {
-                    Geist = GameObject.FindGameObjectWithTag("Geist").transform.gameObject;
+                    Geist = GameObject.FindGameObjectWithTag("Geist");
+                    if (Geist == null) return;
                 }
                 // Child indices are fixed: 6 is the needle, 9 holds the lamps with "off" at even
                 // and "on" at odd index, 2 and 3 are the on and off display.

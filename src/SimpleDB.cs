@@ -218,7 +218,8 @@ public class SimpleDB : MonoBehaviour
                 SpracheEingestellt = SprachObj.transform.GetComponent<spracheinstellungen>().SprachKürzel;
             }
 
-            if(Sprache_Buffer != SpracheEingestellt )
+            // Only once a database exists: on the first start it comes with the download.
+            if(Sprache_Buffer != SpracheEingestellt && (dbFileFound || dbVorhanden))
             {
                 Sprache_Buffer = SpracheEingestellt;
                 StopCoroutine("ReadLocalDB_Language");

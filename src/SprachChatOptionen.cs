@@ -46,7 +46,8 @@ public class SprachChatOptionen : MonoBehaviour
         // The recorder must be set before UpdateButtons, because setting the toggles may fire
         // their callbacks.
         PhotonNetworkObj = GameObject.Find("PhotonVoice");
-        PhotonNetworkObj.transform.GetComponent<Recorder>().TransmitEnabled = SprachchatAnAus;
+        // With push-to-talk saved, the microphone stays muted until the key is pressed.
+        PhotonNetworkObj.transform.GetComponent<Recorder>().TransmitEnabled = SprachchatAnAus && !PTT;
 
         UpdateButtons();
 

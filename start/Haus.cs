@@ -24,9 +24,18 @@ public static class Haus
         stimme.View(666);
         stimme.Mit<StimmerkennungLvL>();
 
+        // The mission's progress: it cuts itself loose in Awake and settles in the menu after the mission.
+        var fortschritt = Bau.Obj("Fortschritt", Bau.Obj("Mission"));
+        fortschritt.View();
+        fortschritt.Mit<deepl_integration>();
+        // What the mission pays (the inspector's values): each evidence answered right, and the creature named right.
+        var lohn = fortschritt.Mit<fortschritt>();
+        lohn.GeldBeweis = 20;
+        lohn.KorrekterGeist = 100;
+
         Bau.Obj("Boden").Bei(0, -0.1f, -5).Box(40, 0.2f, 50).Tag("SetupGround");
         Bau.Obj("PlayerSpawner").Bei(0, 0, -15);
-        Bau.Obj("AutoSpawnTeleport").Bei(4, 0, -17).Mit<AutoSpawnTeleport>();
+        Bau.Obj("AutoSpawnTeleport").Bei(2, 0, -14).Mit<AutoSpawnTeleport>();
         Bau.Obj("SpawnGhost").Bei(-6, 0, 2);
         Bau.Obj("PlayerSpawnTP").Bei(60, 0, 60);
         Bau.Obj("GeistSpawnTP").Bei(62, 0, 60);
@@ -55,7 +64,7 @@ public static class Haus
 
         // Light switches (and the TV): each switch is child 5 of its group (Lichtschalter takes that child's view).
         var schalter = Bau.Obj("Lichtschalter");
-        foreach (var z in zimmer) Schalter(schalter, "Schalter_" + z.Key, "SchalterGeist", z.Value, z.Value.transform.position + new Vector3(1, 1.3f, 0));
+        foreach (var z in zimmer) Schalter(schalter, "Schalter_" + z.Key, "SchalterGeist", z.Value, new Vector3(z.Value.transform.position.x + 1, 1.3f, z.Value.transform.position.z));
         Schalter(schalter, "Fernseher", "SchalterGeistTV", zimmer["Wohnzimmer"], new Vector3(-8, 1, 4));
 
         Tür("Eingangstür", new Vector3(0, 0, -8), true);
@@ -107,10 +116,13 @@ public static class Haus
         Bau.Obj("Erscheinung", einbildungen).Aus();
     }
 
+    /// <summary>Puts a trigger volume on "Ignore Raycast", so clicks and hover rays pass through it.</summary>
+    static GameObject Ignoriert(this GameObject g) { g.layer = LayerMask.NameToLayer("Ignore Raycast"); return g; }
+
     /// <summary>A room trigger (Zimmer) under parent, named after the room, 3 m high.</summary>
     static GameObject Raum(GameObject parent, string name, float x, float z, float breite, float tiefe)
     {
-        var r = Bau.Obj(name, parent).Bei(x, 1.5f, z).Box(breite, 3, tiefe, true);
+        var r = Bau.Obj(name, parent).Bei(x, 1.5f, z).Box(breite, 3, tiefe, true).Ignoriert();
         r.Mit<Zimmer>();
         return r;
     }
@@ -146,8 +158,8 @@ public static class Haus
         var d = flügel.Mit<door>();
         d.MausFreezeObj = Bau.Obj("Griff", flügel).Bei(wo.x + 0.9f, 1, wo.z);
         if (eingang) Bau.Obj("Eingang", flügel).Tag("EingangsTür").Mit<DoorEigenschaften>().WirklicherEingang = true;
-        Bau.Obj("Vor", rahmen).Bei(wo.x, 1, wo.z - 1).Box(1.5f, 2, 1, true).Mit<TürGriff>().DoorObj = flügel;
-        Bau.Obj("Hinter", rahmen).Bei(wo.x, 1, wo.z + 1).Box(1.5f, 2, 1, true).Mit<TürGriff>().DoorObj = flügel;
+        Bau.Obj("Vor", rahmen).Bei(wo.x, 1, wo.z - 1).Box(1.5f, 2, 1, true).Ignoriert().Mit<TürGriff>().DoorObj = flügel;
+        Bau.Obj("Hinter", rahmen).Bei(wo.x, 1, wo.z + 1).Box(1.5f, 2, 1, true).Ignoriert().Mit<TürGriff>().DoorObj = flügel;
     }
 
     /// <summary>"Gräber" (NamenSammlung) with five graves (tag "Grab") in the garden. Each grave: its name plate, the dug stages,
@@ -176,7 +188,7 @@ public static class Haus
             erde.Mit<SchaufelZiel>().Grab = grab;
             var zone = Bau.Obj("Zone", grab).Tag("BenzinZone").Bei(-8 + i * 4, 0.4f, 14).Box(1.2f, 0.2f, 2.2f);
             zone.Mit<SchaufelZiel>().Grab = grab;
-            var feuer = Bau.Obj("Feuer", grab).Box(1.2f, 1, 2.2f, true);
+            var feuer = Bau.Obj("Feuer", grab).Box(1.2f, 1, 2.2f, true).Ignoriert();
             feuer.View();
             feuer.Mit<SchaufelZiel>().Grab = grab;
             Bau.Obj("Flammen", feuer).Aus().Mit<AudioSource>();

@@ -24,9 +24,9 @@ public static class Prefabs
         ["GeldDrop"] = "GeldDrop",
     };
 
-    /// <summary>The trunk items, by the names Klick picks up and AutoInventar counts.</summary>
+    /// <summary>The trunk items, by the names Klick picks up (or opens the paint and outfit menus with) and AutoInventar counts.</summary>
     static readonly string[] Kofferraum = { "Taschenlampe", "Flinte", "EMF", "Salz", "Kreide", "Bewegungsmelder", "Thermo", "Feuerzeug", "Benzin",
-        "Schaufel", "Katana", "ExoBuch", "Radio", "Weihwasser", "Messer", "Alk", "Teppich", "Koffer", "VideoCamera" };
+        "Schaufel", "Katana", "ExoBuch", "Radio", "Weihwasser", "Messer", "Alk", "Teppich", "Koffer", "VideoCamera", "Dosen", "ModeHeft" };
 
     public static void Registrieren()
     {
@@ -58,8 +58,8 @@ public static class Prefabs
 
     /// <summary>"EigenePreFabs/Spieler_Alle", the networked player (tag "Player"). Child indices the scripts use:
     /// 0 the model (24 outfits of 6 characters with their animators and arm rig), 1 the camera rig (Mausblick; 1/0/6 the held
-    /// first-person items "Inventar", 1/1 the camera animator, 1/1/0 the camera), 2 the own HUD, 10 the creature's voice with
-    /// the outer radio (RadioExtern) as its child 0.</summary>
+    /// first-person items "Inventar", 1/1 the camera animator, 1/1/0 the camera "MainCamera"), 2 the own HUD, 3 the outer items,
+    /// 10 the creature's voice with the outer radio (RadioExtern) as its child 0.</summary>
     static GameObject Spieler()
     {
         var s = new GameObject("Spieler_Alle").Tag("Player");
@@ -123,6 +123,9 @@ public static class Prefabs
         // 2: the own HUD (hidden on the other players' copies).
         var hud = K(s, "HUD");
         var interaktion = K(hud, "Interaktionsmenu", false);
+        // The interaction wheel: one button per dance (movementplayer.Interaktionsfunktion_1..8), bound to the component so each copy dances itself.
+        for (int i = 1; i <= 8; i++)
+            Bau.Ui<Button>("Tanz_" + i, interaktion).onClick.AddListener((UnityEngine.Events.UnityAction)System.Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction), mp, "Interaktionsfunktion_" + i));
         var menü = K(hud, "Menü", false);
         var einblendung = K(hud, "EinblendungGegenstand");
         var einblendText = Bau.Ui<Text>("Text", einblendung).gameObject;
@@ -130,22 +133,24 @@ public static class Prefabs
         var journalBG = K(hud, "JournalBG");
         var damage = K(hud, "DamageObj", false);
         var hauch = K(hud, "Hauch", false);
-        ex.Auszeichnung = K(hud, "Auszeichnung", false);
 
         // 3: the outer items, following the hand of the shown model.
         var außen = K(s, "AußenInventar");
         var außenFolgen = außen.Mit<InventarAußenFollow>();
         außenFolgen.FollowObjekte = new List<GameObject>(mp.SpielerCharakter);
 
-        // 4-12: drop spots, loudness sphere, ground check, fear volumes, fall guard, name tag, voice, sounds, drop anchor.
+        // 4-13: drop spots, loudness sphere, ground check, fear volumes, fall guard, name tag, voice, sounds, drop anchor, ego follow.
         var dropOrte = K(s, "DropLocations");
         var dl = dropOrte.Mit<DropLocation>();
         GameObject Ort(string n, float x, float z) { var o = K(dropOrte, n).An(x, 0.5f, z); o.Mit<MeshRenderer>(); return o; }
         dl.Drop_Vorne = Ort("Drop_Vorne", 0, 1); dl.Drop_Hinten = Ort("Drop_Hinten", 0, -1); dl.Drop_Rechts = Ort("Drop_Rechts", 1, 0); dl.Drop_Links = Ort("Drop_Links", -1, 0);
         dl.Mat_Nichts = Mats(); dl.Mat_Getroffen = Mats(); dl.Mat_Gewählt = Mats();
+        dl.Collider_Frei_Vorne = dl.Collider_Frei_Hinten = dl.Collider_Frei_Rechts = dl.Collider_Frei_Links = true;
+        // The loudness sphere the creature hears: small while silent, grown by MicInput when the player speaks.
         var laut = K(s, "LautheitOBJ").An(0, 1, 0);
+        laut.transform.localScale = Vector3.one * 0.1f;
         var kugel = laut.Mit<SphereCollider>(); kugel.isTrigger = true; kugel.radius = 0.5f;
-        mic.LautheitOBJ = laut; mic.Min_Size = 1; mic.Max_Size = 10; mic.AktuelleSize = 1; mic.MindestLautheit = 1;
+        mic.LautheitOBJ = laut; mic.Min_Size = 0.1f; mic.Max_Size = 10; mic.AktuelleSize = 0.1f; mic.MindestLautheit = 1;
         mic.Stufe1 = 2; mic.Stufe2 = 4; mic.Stufe3 = 6; mic.Stufe4 = 8; mic.Stufe5 = 10; mic.Abglinkgzeit = 1;
         var boden = K(s, "GroundCheck");
         var volumen = K(s, "Volumen");
@@ -153,12 +158,15 @@ public static class Prefabs
         var kalt = K(volumen, "KaltVolume").Mit<Volume>(); kalt.weight = 0;
         var fallSchutz = K(s, "FallSchutz");
         var schild = K(s, "NamensSchild").An(0, 2.2f, 0).Mit<TextMeshPro>();
+        ex.Auszeichnung = K(schild.gameObject, "Auszeichnung", false);
         var stimme = K(s, "Stimme");
         var stimmQuelle = stimme.Mit<AudioSource>();
         var radioAußen = K(stimme, "RadioExtern");
         radioAußen.Mit<PhotonView>(); radioAußen.Mit<AudioSource>();
         var re = radioAußen.Mit<RadioExtern>();
-        re.A_Ort = Klänge(); re.A_Alter = Klänge(); re.A_Geschlecht = Klänge(); re.A_FragtManNicht = Klänge(); re.A_GeistFragtZUrück = Klänge();
+        // The creature's answers last two seconds each: while one plays, StimmerkennungLvL answers no further question.
+        List<AudioClip> Antwort() => new List<AudioClip> { AudioClip.Create("Antwort", 88200, 1, 44100, false) };
+        re.A_Ort = Antwort(); re.A_Alter = Antwort(); re.A_Geschlecht = Antwort(); re.A_FragtManNicht = Antwort(); re.A_GeistFragtZUrück = Antwort();
         var töne = K(s, "Töne");
         var ambient = K(töne, "Ambient").Mit<AudioSource>();
         var schritte = K(töne, "Schritte").Mit<AudioSource>();
@@ -167,13 +175,15 @@ public static class Prefabs
         var egoFolgen = egoCam.Mit<InventarAußenFollow>();
         egoFolgen.FollowObjekte = new List<GameObject>(mp.SpielerCharakter);
         egoFolgen.AußenInventarAktiv = true;
-        // 15: the player's voice in the voice chat and its volume slider (SprachChatSlider) for the other players' pause menu.
+        // 14: the player's voice in the voice chat and its volume slider (SprachChatSlider) for the other players' pause menu.
         var sprachchat = K(s, "Sprachchat");
         var lautstärke = Bau.Ui<Slider>("Lautstärke", sprachchat);
         lautstärke.value = 1;
         var scs = lautstärke.gameObject.Mit<SprachChatSlider>();
         scs.Spieler = s; scs.SpielerAudioSource = sprachchat.Mit<AudioSource>();
-        lautstärke.onValueChanged.AddListener(_ => scs.LautStärkeAnpassenSpieler());
+        // Bound to the component itself (not a closure), so each copy of the prefab moves its own slider's volume.
+        lautstärke.onValueChanged.AddListener((UnityEngine.Events.UnityAction<float>)System.Delegate.CreateDelegate(typeof(UnityEngine.Events.UnityAction<float>), scs,
+            typeof(Prefabs).GetMethod(nameof(LautStärkeGeändert), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)));
 
         // Spieler
         sp.NamensSchild = schild; sp.Anim = mp.Anims[0]; sp.EigenerCharacter = modell; sp.EigeneCam = kamera; sp.Inventar = inventar;
@@ -211,6 +221,9 @@ public static class Prefabs
         return s;
     }
 
+    /// <summary>The voice volume slider's change event (SprachChatSlider has no parameter for the value).</summary>
+    static void LautStärkeGeändert(SprachChatSlider regler, float wert) => regler.LautStärkeAnpassenSpieler();
+
     /// <summary>The label HoverTextSchrift instantiates over an item: a TextMeshPro that removes itself.</summary>
     static GameObject HoverText()
     {
@@ -230,6 +243,8 @@ public static class Prefabs
         ego.Mit<AudioSource>();
         var of = ego.Mit<ObjektFunktion>();
         of.Player = s; of.Außen_Objekt = au; of.Ego_Objekt = ego; of.animator = ego.Mit<Animator>();
+        // The tools' aim passes through the trigger volumes (rooms, door sides, pentagrams), which lie on "Ignore Raycast".
+        of.Triggers = LayerMask.GetMask("Ignore Raycast");
         return of;
     }
 
@@ -244,6 +259,8 @@ public static class Prefabs
         K(si.TL_LichtKegelUV, "UV2").Mit<Light>().enabled = false;
         si.TL_LichtAußen = K(au, "LichtAußen", false); si.TL_LichtAußenUV = K(au, "LichtAußenUV", false);
         si.TL_links = K(g, "TL_links", false); si.TL_links.Mit<AudioSource>();
+        // The lamps' own lights: TLLichtSync switches each by its name from the flags and flickers it while the light is banned.
+        foreach (var (n, o) in new[] { ("TLLicht", e), ("TLLichtUV", e), ("TLLichtLinks", si.TL_links) }) { var l = K(o, n); l.Mit<Light>().enabled = false; l.Mit<TLLichtSync>().Spieler = s; }
         si.TL_links_aussen = K(a, "TL_links_aussen", false);
         // Shotgun: child 0 the shell ejection; muzzles and fire spots inside and outside.
         var fl = Werkzeug(s, g, a, "Flinte", out e, out au, 1); si.Ego_Flinte = e; si.Außen_Flinte = au;
@@ -309,12 +326,13 @@ public static class Prefabs
         Werkzeug(s, g, a, "Messer", out e, out au); si.Ego_Messer = e; si.Außen_Messer = au;
         var alk = Werkzeug(s, g, a, "Alk", out e, out au); si.Ego_Alk = e; si.Außen_Alk = au;
         alk.KameraParent = kameraAnim;
-        Werkzeug(s, g, a, "Teppich", out e, out au); si.Ego_Teppich = e; si.Außen_Teppich = au;
+        // The rug is laid once (its inspector count; ObjektFunktion sets it back to 1 for the next rug after use).
+        Werkzeug(s, g, a, "Teppich", out e, out au).Munition = 1; si.Ego_Teppich = e; si.Außen_Teppich = au;
         Werkzeug(s, g, a, "Koffer", out e, out au); si.Ego_Koffer = e; si.Außen_Koffer = au;
         si.AlleStellenKoffer = K(e, "AlleStellen");
         // Video camera: its zoom poses and the render camera (only on the owner).
         var vk = Werkzeug(s, g, a, "VideoCamera", out e, out au); si.Ego_VideoCam = e; si.Außen_VideoCam = au;
-        vk.KameraBeweglichImInventarObj = K(e, "KameraBeweglich"); vk.KameraNormalPosObj = K(e, "NormalPos"); vk.KameraZoomPosObj = K(e, "ZoomPos").An(0, 0, 0.2f);
+        vk.KameraBeweglichImInventarObj = K(e, "KameraBeweglich"); vk.KameraNormalPosObj = K(e, "NormalPos"); vk.KameraZoomPosObj = K(e, "ZoomPos").An(0.05f, -0.05f, 0.2f); // off on every axis: the zoom moves while all three differ
         vk.Ego_cam = si.Ego_cam; vk.CameraObj = K(e, "Kamera");
         si.VideoKamCam = K(e, "VideoKamCam", false); si.VideoKamCam.Mit<Camera>();
     }
@@ -355,6 +373,8 @@ public static class Prefabs
         gs.Anim = gs.Pool_A_1.transform.GetChild(0).GetComponent<Animator>();
         var sicht = K(k, "Sensor").An(0, 1.5f, 0).Mit<RangeSensor>(); sicht.SensorRange = 8;
         var ohren = K(k, "Ohren").An(0, 1.5f, 0).Mit<RangeSensor>(); ohren.SensorRange = 10;
+        // The ears pick up only the players' layers (Spieler sets all of a player's parts to its "Spieler1".."Spieler6").
+        ohren.DetectsOnLayers = LayerMask.GetMask("Spieler1", "Spieler2", "Spieler3", "Spieler4", "Spieler5", "Spieler6");
         gs.sensor = sicht; gs.Ohren = ohren;
         gs.Auge1 = K(k, "Auge1"); gs.Auge2 = K(k, "Auge2");
         gs.Orb = K(k, "Orb", false); gs.Feuer_obj = K(k, "Feuer", false);
@@ -390,7 +410,8 @@ public static class Prefabs
     // ---- the car ----
 
     /// <summary>"SpawnMainMenu/Auto", the car (it keeps itself across scenes): child 0 the trunk contents (AutoInventar, each
-    /// item two levels below it, clicked by name), the paint (MatChangeTest) and the trunk trigger (KofferraumReturn).</summary>
+    /// item two levels below it, clicked by name), the driver's window "SP", the paint (MatChangeTest) and the trunk trigger
+    /// (KofferraumReturn).</summary>
     static GameObject Auto()
     {
         var auto = new GameObject("Auto");
@@ -399,13 +420,21 @@ public static class Prefabs
         inventar.Mit<PhotonView>(); inventar.Mit<AutoInventar>();
         for (int i = 0; i < Kofferraum.Length; i++)
         {
-            var fach = K(inventar, "Fach_" + Kofferraum[i]).An((i % 5) * 0.3f - 0.6f, 0, (i / 5) * 0.3f);
-            for (int j = 0; j < 6; j++) K(fach, Kofferraum[i], false).Box(0.25f, 0.25f, 0.25f);
+            // Seven compartments a row, 0.2 m apart: every item stays within the 3 m Klick reaches from the menu's spawn.
+            var fach = K(inventar, "Fach_" + Kofferraum[i]).An((i % 7) * 0.2f - 0.6f, 0, (i / 7) * 0.2f);
+            // Klick takes these straight from below the trunk (one level), the others from their compartment (two levels).
+            bool direkt = new[] { "Katana", "ExoBuch", "Weihwasser", "Messer", "Alk", "Teppich", "Koffer", "VideoCamera" }.Contains(Kofferraum[i]);
+            for (int j = 0; j < 6; j++) K(direkt ? inventar : fach, Kofferraum[i], false).Box(0.18f, 0.18f, 0.18f).transform.position = fach.transform.position;
         }
         var lack = auto.Mit<MatChangeTest>();
         auto.Mit<MeshRenderer>().materials = Mats();
         lack.Alle_Mats = Enumerable.Range(1, 10).Select(i => new Material { name = "Lack_" + i }).ToList();
+        // The driver's window: a click on it opens the newspaper in the menu and ends the mission elsewhere.
+        K(auto, "SP").An(-1, 1, 0).Box(0.1f, 0.5f, 0.8f);
+        // The shell boxes at the back of the trunk: a click reloads the shotgun with buckshot or silver (Klick).
+        K(auto, "Nachladen").An(0.45f, 1, -2.45f).Box(0.2f, 0.15f, 0.15f); K(auto, "NachladenSilber").An(-0.45f, 1, -2.45f).Box(0.2f, 0.15f, 0.15f);
         var kofferraum = K(auto, "Kofferraum").An(0, 1, -2.2f).Box(1.2f, 0.6f, 0.6f, true);
+        kofferraum.layer = LayerMask.NameToLayer("Ignore Raycast");
         kofferraum.layer = 2; // "Ignore Raycast": clicks reach the items lying inside the trunk volume
         kofferraum.Mit<MeshRenderer>().materials = Mats();
         lack.KofferRaumObj = kofferraum;
@@ -437,6 +466,8 @@ public static class Prefabs
             var em = d.Mit<Drop_EMF>();
             em.Audio = d.Mit<AudioSource>();
             em.EMFZeigerAußen = d.transform.GetChild(6).gameObject;
+            // Child 10: the field (EMFFeld) in which the creature is sensed, 8 m like the meter's farthest level.
+            var feld = K(d, "EMFFeld"); feld.layer = 2; var kugel = feld.Mit<SphereCollider>(); kugel.isTrigger = true; kugel.radius = 8; feld.Mit<EMFFeld>();
         }
         return d;
     }
@@ -455,9 +486,12 @@ public static class Prefabs
         var b = new GameObject("Bewegungsmelder");
         b.Mit<PhotonView>();
         var bm = b.Mit<BMelder>();
-        bm.Audio = b.Mit<AudioSource>();
+        bm.Audio = b.Mit<AudioSource>(); bm.Audio.clip = new AudioClip();
         bm.Laser = K(b, "Laser").Mit<Light>();
         bm.LaserBeam = K(b, "LaserBeam");
+        // The model is scaled 1/25 (BMelder sizes its box and beam as 25 times the world distance); it snaps to the four
+        // headings within 5 degrees, and its beam passes through the trigger volumes on "Ignore Raycast".
+        b.transform.localScale = Vector3.one / 25; bm.ToleranzFürWinkelberechnung = 5; bm.Triggers = LayerMask.GetMask("Ignore Raycast");
         return b;
     }
 
@@ -476,15 +510,17 @@ public static class Prefabs
         return s;
     }
 
-    /// <summary>"MultiplayerInst/Pentagram": Pentagram on the trigger; child 0 "Penta" (seen by the creature), 1 the active sight,
+    /// <summary>"MultiplayerInst/Pentagram": Pentagram on the trigger; child 0 "Penta" (seen by the creature), 1 the active glow,
     /// 2 the rug on it, 3 "Teppich" (tag "Teppich", child 0 its preview), 4 the decal, 5 the block effect.</summary>
     static GameObject Pentagram()
     {
         var p = new GameObject("Pentagram").Box(2f, 1f, 2f, true);
+        p.layer = LayerMask.NameToLayer("Ignore Raycast");
         p.Mit<PhotonView>();
         var pg = p.Mit<Pentagram>();
-        K(p, "Penta").Box(0.5f, 0.2f, 0.5f, true);
-        pg.PentaSicht = K(p, "PentaSicht", false);
+        // The chalk the creature's sight finds by the name "Penta" is PentaSicht: hidden under the rug and once burnt out.
+        pg.PentaSicht = K(p, "Penta").Box(0.5f, 0.2f, 0.5f, true);
+        K(p, "Aktiv", false);
         K(p, "TeppichDrauf", false);
         var teppich = K(p, "Teppich").Tag("Teppich").Box(1.5f, 0.1f, 1.5f, true);
         K(teppich, "Vorschau", false);

@@ -31,6 +31,7 @@ public static class Szenen
     static void Menü()
     {
         Bau.Obj("PlayerSpawner").Bei(0, 0, 0);
+        Bau.Obj("Boden").Bei(0, -0.1f, 0).Box(40, 0.2f, 40);
         // The car stands in front of the spawn, its trunk towards the player. In the first scene it is placed there (the
         // player joins the room before a networked car could be spawned); it keeps itself, and AutoSpawnTeleport brings it
         // back from the house. SpawnObjectMainMenu spawns a new one only when it is gone.
@@ -39,11 +40,8 @@ public static class Szenen
             var auto = Object.Instantiate(Engine.GetPrefab("SpawnMainMenu/Auto"), new Vector3(0, 0, 4), Quaternion.identity);
             auto.name = "Auto";
             foreach (var v in auto.GetComponentsInChildren<PhotonView>(true)) { v.ViewID = 0; v.ViewID = Bau.SzenenID(); }
-            // In the trunk: the shop magazine "Heft", and the outfit magazine and paint cans, which AutoInventar shows once bought.
-            var inventar = auto.transform.GetChild(0).gameObject;
-            Bau.Obj("Heft", inventar).Bei(0, 1.45f, 1.8f).Box(0.3f, 0.1f, 0.4f);
-            Bau.Obj("ModeHeft", inventar).Bei(0.5f, 1.45f, 1.8f).Box(0.3f, 0.1f, 0.4f).Aus();
-            Bau.Obj("Dosen", inventar).Bei(-0.5f, 1.45f, 1.8f).Box(0.3f, 0.2f, 0.3f).Aus();
+            // In the trunk: the shop magazine "Heft" (the outfit magazine and paint cans come with the car, shown once bought).
+            Bau.Obj("Heft", auto.transform.GetChild(0).gameObject).Bei(0, 1.45f, 1.8f).Box(0.3f, 0.1f, 0.4f);
         }
         var autoSpawn = Bau.Obj("AutoSpawn").Bei(0, 0, 4);
         autoSpawn.Mit<AutoSpawnTeleport>();
@@ -63,6 +61,14 @@ public static class Szenen
         lg.Unten = Bau.Obj("LogoUnten").Bei(0, 3, 5);
         lg.Oben = Bau.Obj("LogoOben").Bei(0, 5, 5);
         lg.Velocity = 0.3f;
+        // Under the logo the studio line and the "rate us" headline: Sprache_Text_intro picks their text by the object's name.
+        var gameBy = Bau.Obj("GameBy", logo).Bei(0, 2.5f, 5);
+        gameBy.Mit<TextMeshPro>();
+        gameBy.Mit<deepl_integration>();
+        gameBy.Mit<Sprache_Text_intro>().TMProBool = true;
+        var bewerte = Bau.Text("BewerteUnsHeadline", logo).gameObject;
+        bewerte.Mit<deepl_integration>();
+        bewerte.Mit<Sprache_Text_intro>();
         // The news panel of the menu; it shows when the news page has text or a stream in the player's language runs.
         var news = Bau.Obj("News");
         var rn = news.Mit<RemoveNewsFromWeb>();
@@ -75,6 +81,9 @@ public static class Szenen
         dosenKamera.Mit<Camera>().enabled = false;
         var licht = Bau.Obj("DosenLicht", dosenKamera);
         licht.Mit<Light>().enabled = false;
+        // Every light keeps its shadows at the quality chosen in the options.
+        licht.Mit<UnityEngine.Rendering.HighDefinition.HDAdditionalLightData>();
+        licht.Mit<AutoLichtUpdater>();
         dosenKamera.Mit<LinkZuDosenLichtUndCam>().Beleuchtung = licht;
     }
 
@@ -370,6 +379,7 @@ public static class Szenen
         var ca = panel.Mit<CreatureAdmin>();
         ca.GeistCreatorGO = creator;
         ca.Drop = Bau.Ui<Dropdown>("Kreatur", panel);
+        ca.Drop.AddOptions(new List<string> { "-" });   // the leading entry KreaturEinstellen skips
         ca.Drop.onValueChanged.AddListener(_ => ca.KreaturEinstellen());
         var debug = Bau.Ui<Toggle>("DebugOptionen", panel);
         var ct = debug.gameObject.Mit<CreatureAdminToggle>();
@@ -535,7 +545,7 @@ public static class Szenen
         liste.Auszublenden = Bau.Obj("Liste", liste.gameObject);
         foreach (var e in new[] { "Taschenlampe", "EMF", "Thermo", "Benzin", "Feuerzeug" })
         {
-            var tk = Bau.Obj(e, liste.Auszublenden).Mit<Tutorial_Kaufen>();
+            var tk = Bau.Obj("Eintrag_" + e, liste.Auszublenden).Mit<Tutorial_Kaufen>();
             Bau.Obj("Grau", tk.gameObject);
             tk.Einzukaufen = e; tk.Shop = kaufen; tk.TM = tk.gameObject.Mit<TextMeshPro>();
         }

@@ -156,7 +156,7 @@ namespace UnityEngine
     /// <summary>Without meshes the shape is the unit cube of the transform (the cube primitive).</summary>
     public class MeshCollider : Collider { public bool convex; }
 
-    /// <summary>Moves its transform by exactly the motion given (no collision response); grounded after a move that did not go up.</summary>
+    /// <summary>Moves its transform by the motion given, stopping a downward move on the solid collider below (no sideways collision); grounded after a move that did not go up.</summary>
     public class CharacterController : Collider
     {
         public Vector3 center;
@@ -170,7 +170,21 @@ namespace UnityEngine
         public CollisionFlags Move(Vector3 motion)
         {
             if (!enabled || !gameObject.activeInHierarchy) return CollisionFlags.None;
+            float unten = bounds.min.y; var start = transform.position;
             transform.position += motion;
+            // Moving down it stands on the highest solid collider top it would pass (the floor), as the engine's controller does.
+            if (motion.y < 0f)
+            {
+                var b = bounds; float boden = float.NegativeInfinity;
+                foreach (var c in Engine.s_Colliders)
+                {
+                    if (ReferenceEquals(c, this) || !c.Usable || c.isTrigger || c.transform.IsChildOf(transform)) continue;
+                    var cb = c.bounds;
+                    if (cb.max.y <= unten + 0.01f && cb.max.y > b.min.y && cb.min.x < b.max.x && cb.max.x > b.min.x && cb.min.z < b.max.z && cb.max.z > b.min.z) boden = Math.Max(boden, cb.max.y);
+                }
+                if (boden > float.NegativeInfinity) transform.position += new Vector3(0, boden - b.min.y, 0);
+            }
+            motion = transform.position - start;
             float dt = Time.deltaTime; velocity = dt > 0 ? motion / dt : Vector3.zero;
             isGrounded = motion.y <= 0f;
             return collisionFlags = isGrounded ? CollisionFlags.Below : CollisionFlags.None;
@@ -276,12 +290,13 @@ namespace UnityEngine
         internal static void Step()
         {
             var live = Engine.s_Colliders.Where(c => c.Usable).ToArray();
+            var box = live.Select(c => c.bounds).ToArray();   // world boxes once per step: pairs whose boxes miss can't overlap
             var now = new Dictionary<long, (Collider, Collider)>();
             for (int i = 0; i < live.Length; i++)
                 for (int j = i + 1; j < live.Length; j++)
                 {
                     Collider a = live[i], b = live[j];
-                    if (!a.isTrigger && !b.isTrigger || ReferenceEquals(a.m_GameObject, b.m_GameObject)) continue;
+                    if (!a.isTrigger && !b.isTrigger || ReferenceEquals(a.m_GameObject, b.m_GameObject) || !box[i].Intersects(box[j])) continue;
                     if (a.m_InstanceID > b.m_InstanceID) { var x = a; a = b; b = x; }
                     if (a.Overlaps(b)) now[((long)a.m_InstanceID << 32) | (uint)b.m_InstanceID] = (a, b);
                 }

@@ -72,18 +72,26 @@ namespace UnityEngine
 
     public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
 
-    /// <summary>The game window: starts full screen at 1920 x 1080 and takes the size and mode last asked for.</summary>
+    /// <summary>The game window: takes the size and mode last asked for and, like Unity, keeps them in PlayerPrefs for the
+    /// next start ("Screenmanager ..." keys); the first start is full screen at 1920 x 1080.</summary>
     public static class Screen
     {
-        public static Resolution currentResolution { get; private set; } = new Resolution { width = 1920, height = 1080 };
-        public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.FullScreenWindow;
+        const string Breite = "Screenmanager Resolution Width", Höhe = "Screenmanager Resolution Height", Modus = "Screenmanager Fullscreen mode";
+        static FullScreenMode mode;
+        public static Resolution currentResolution { get; private set; }
+        public static FullScreenMode fullScreenMode { get => mode; set { mode = value; PlayerPrefs.SetInt(Modus, (int)value); } }
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             currentResolution = new Resolution { width = width, height = height };
+            PlayerPrefs.SetInt(Breite, width); PlayerPrefs.SetInt(Höhe, height);
             fullScreenMode = fullscreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed;
         }
-        static Screen() => Engine.Resetting += ResetState;
-        static void ResetState() { currentResolution = new Resolution { width = 1920, height = 1080 }; fullScreenMode = FullScreenMode.FullScreenWindow; }
+        static Screen() { Engine.Resetting += ResetState; ResetState(); }
+        static void ResetState()
+        {
+            currentResolution = new Resolution { width = PlayerPrefs.GetInt(Breite, 1920), height = PlayerPrefs.GetInt(Höhe, 1080) };
+            mode = (FullScreenMode)PlayerPrefs.GetInt(Modus, (int)FullScreenMode.FullScreenWindow);
+        }
     }
 }
 
