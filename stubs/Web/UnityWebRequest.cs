@@ -54,9 +54,13 @@ namespace UnityEngine.Networking
         readonly CancellationTokenSource cancel = new CancellationTokenSource();
         volatile bool done;
         bool sent;
+        Task task;
+        int sentFrame;
         internal string reason;
 
-        public bool isDone => done;
+        /// <summary>The reply is there from the frame after sending on (the loopback answers at once), so runs repeat
+        /// exactly; a request still running then is waited for up to 30 s.</summary>
+        public bool isDone => sent && UnityEngine.Time.frameCount > sentFrame && (done || task.Wait(30000) && done);
         public Result result { get; private set; } = Result.InProgress;
         public string error { get; private set; }
         public long responseCode { get; private set; }
@@ -88,7 +92,8 @@ namespace UnityEngine.Networking
             if (sent) throw new InvalidOperationException("UnityWebRequest has already been sent; cannot begin request");
             sent = true;
             Interlocked.Increment(ref inFlight);
-            _ = Run();
+            sentFrame = UnityEngine.Time.frameCount;
+            task = Run();
             return new UnityWebRequestAsyncOperation { webRequest = this };
         }
 
