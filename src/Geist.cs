@@ -3420,7 +3420,7 @@ public class Geist : MonoBehaviour
             Agent.Warp(PreTeleportPos_Geist);
             TeleportierterSpieler.transform.GetComponent<Teleport>().TeleportAusTraumland(PreTeleportPos_Spieler);
             transform.GetComponent<PhotonView>().RPC("RPC_BereitsTeleportiert_Bool_Sync", RpcTarget.AllViaServer, false);
-            if (Opfer.transform.GetComponent<Spieler>().Tot != null)
+            if (TeleportierterSpieler.transform.GetComponent<Spieler>().Tot != null)
             {
                 TeleportBackTot();
             }
@@ -3434,7 +3434,7 @@ public class Geist : MonoBehaviour
             Agent.Warp(PreTeleportPos_Geist);
             TeleportierterSpieler.transform.GetComponent<Teleport>().TeleportAusTraumland(PreTeleportPos_Spieler);
             transform.GetComponent<PhotonView>().RPC("RPC_BereitsTeleportiert_Bool_Sync", RpcTarget.AllViaServer, false);
-            if (Opfer.transform.GetComponent<Spieler>().Tot != null)
+            if (TeleportierterSpieler.transform.GetComponent<Spieler>().Tot != null)
             {
                 TeleportBackTot();
             }

@@ -39,6 +39,7 @@ public static class Haus
         Bau.Obj("SpawnGhost").Bei(-6, 0, 2);
         Bau.Obj("PlayerSpawnTP").Bei(60, 0, 60);
         Bau.Obj("GeistSpawnTP").Bei(62, 0, 60);
+        Bau.Obj("BodenTraumland").Bei(61, -0.1f, 61).Box(12, 0.2f, 12).Tag("SetupGround");   // the dream place's ground
         var tp = Bau.Obj("TP_Ort");
         for (int i = 0; i < 4; i++) Bau.Obj("TP_Ort_" + i, tp).Bei(60, 0, 60 + i).Aus();
 
@@ -97,6 +98,15 @@ public static class Haus
         var kl = klopfen.Mit<Klopfen>();
         kl.Audio = klopfen.Mit<AudioSource>();
         kl.Klopf_Sounds = new[] { new AudioClip() };
+
+        // House sounds: the stairs in the bedroom creak (three clips), the clock in the living room ticks (looped) and chimes.
+        var treppe = Bau.Obj("Treppe").Bei(-1.5f, 0, 6).Mit<Treppe>();
+        treppe.Audio = treppe.gameObject.Mit<AudioSource>();
+        treppe.Treppe1 = new AudioClip(); treppe.Treppe2 = new AudioClip(); treppe.Treppe3 = new AudioClip();
+        var uhr = Bau.Obj("Standuhr").Bei(-9, 0, 6);
+        uhr.Mit<AudioSource>();
+        var su = uhr.Mit<Standuhr>();
+        su.Uhr_Laufen = new AudioClip(); su.Uhr_Klingeln = new AudioClip(4);
 
         // What the creature walks to.
         var ziele = Bau.Obj("Ziele");

@@ -189,7 +189,7 @@ public static class Prefabs
         sp.NamensSchild = schild; sp.Anim = mp.Anims[0]; sp.EigenerCharacter = modell; sp.EigeneCam = kamera; sp.Inventar = inventar;
         sp.Cam = cam; sp.Kamera = kamera; sp.FallSchutz = sp.FallSchutzObj = fallSchutz; sp.DamageObj = damage; sp.Hauch = hauch;
         sp.DropLocations = dropOrte; sp.AngstVolume = angst; sp.KaltVolume = kalt; sp.SpielerCollider = cc; sp.SpielBeenden = beenden;
-        // movementplayer (LVLAuswahl stays empty as in the scripts: no src writes it, and it gates the axis movement)
+        // movementplayer (its Start takes LVLAuswahl, the newspaper, from PhotonLobby)
         mp.controller = cc; mp.Anim = mp.Anims[0]; mp.Kamera = halter; mp.Ego_Kamera = kamera; mp.EigenerCharacter = modell; mp.menu = menü;
         mp.speed = 2f; mp.Teilung = 1; mp.groundCheck = boden.transform; mp.groundMask = LayerMask.GetMask("Default");
         mp.Ambient = ambient; mp.SchrittSoundClip = schritte; mp.AnimOverride = new AnimatorOverrideController(); mp.AnimStandard = new RuntimeAnimatorController();
@@ -353,6 +353,8 @@ public static class Prefabs
         var agent = k.Mit<NavMeshAgent>(); agent.speed = 3.5f; agent.stoppingDistance = 0.5f;
         var gs = k.Mit<Geist>();
         gs.Agent = agent;
+        // The inspector's gender: offline the RPCs run at once, so the look is chosen (RPC_GeistTyp) before the drawn gender arrives.
+        gs.Geschlecht = "w";
         var außen = K(k, "Außen");
         gs.Außen = außen;
         GameObject Pool(string n, int kinder)
@@ -368,7 +370,7 @@ public static class Prefabs
         gs.Pool_Formwandler = K(außen, "Pool_Formwandler", false);
         for (int i = 0; i < 6; i++) { var f = K(gs.Pool_Formwandler, "Figur" + i, false); for (int j = 0; j < 4; j++) K(f, "Outfit" + j, false).Mit<Animator>(); }
         // The Dschinn's skin (child 1 of each model) changes during a hunt.
-        foreach (Transform m in gs.Pool_Dschinn.transform) { K(m.gameObject, "Körper"); var haut = K(m.gameObject, "Haut"); haut.Mit<SkinnedMeshRenderer>(); var sc = haut.Mit<SkinChangeJagd>(); sc.Haut = haut.GetComponent<SkinnedMeshRenderer>(); sc.Skin_Normal = sc.Skin_Jagd = new Material(); sc.Skin_Soll = Mats(); }
+        foreach (Transform m in gs.Pool_Dschinn.transform) { K(m.gameObject, "Körper"); var haut = K(m.gameObject, "Haut"); haut.Mit<SkinnedMeshRenderer>(); var sc = haut.Mit<SkinChangeJagd>(); sc.Haut = haut.GetComponent<SkinnedMeshRenderer>(); sc.Skin_Normal = new Material { name = "Haut_Normal" }; sc.Skin_Jagd = new Material { name = "Haut_Jagd" }; sc.Skin_Soll = Mats(); }
         gs.AllePools = außen.transform.Cast<Transform>().Select(t => t.gameObject).ToArray();
         gs.Anim = gs.Pool_A_1.transform.GetChild(0).GetComponent<Animator>();
         var sicht = K(k, "Sensor").An(0, 1.5f, 0).Mit<RangeSensor>(); sicht.SensorRange = 8;
