@@ -31,7 +31,7 @@ public class PhotonLobby : MonoBehaviourPunCallbacks
 
     /// <summary>
     /// The player's money and outfit are read from DataToSave when it spawns, so the room is entered
-    /// only once DataToSave has loaded an existing save file.
+    /// only once DataToSave has loaded an existing save file and Pause has read it.
     /// </summary>
     IEnumerator OfflineStarten()
     {
@@ -39,6 +39,8 @@ public class PhotonLobby : MonoBehaviourPunCallbacks
         {
             DataToSave Speicher = GameObject.FindGameObjectWithTag("SaveSystem").transform.GetComponent<DataToSave>();
             yield return new WaitUntil(() => Speicher.DataDictionary.Count > 0);
+            // A saved game: the first spawn takes the saved name instead of a new game's.
+            GameObject.Find("PauseHUD").transform.GetComponent<Pause>().Laden();
         }
         Photon_OfflineMode = true;
         // Offline mode connects at once and raises OnConnectedToMaster.

@@ -91,6 +91,7 @@ public class LobbyTests
         {
             var spieler = Gespawnt();
             spieler.GetComponent<Spieler>().Kontostand = 4321;
+            spieler.GetComponent<Spieler>().Spielername = "Mara";
             // The player wears outfit 4, "Anzug".
             typeof(Steuerrung).GetMethod("Spieler_Kleidung_Alles").Invoke(spieler.GetComponent<Steuerrung>(), Enumerable.Range(1, 24).Select(n => (object)(n == 4)).ToArray());
             Engine.Step();
@@ -106,6 +107,7 @@ public class LobbyTests
             spieler = Gespawnt();
             Assert.Equal(4321, spieler.GetComponent<Spieler>().Kontostand);
             Assert.Equal("Anzug", spieler.GetComponent<Steuerrung>().Kleidung);
+            Assert.Equal("Mara", spieler.GetComponent<Spieler>().Spielername);
             Assert.Empty(Engine.Exceptions);
         }
     }
