@@ -33,12 +33,10 @@ public class MissionTests
             Assert.True(Spielumgebung.Bis(() => Szene() == "Haus1" && Ich() != null && GameObject.FindWithTag("Geist") != null, 1500));
             Engine.Step(10);
 
-            // The creature wanders.
+            // The creature wanders (its nearest target lies 1.4 m from its spawn; it stops short of it).
             var geist = GameObject.FindWithTag("Geist").GetComponentInParent<Geist>();
             var start = geist.transform.position;
-            Spielumgebung.Bis(() => Vector3.Distance(geist.transform.position, start) > 1, 500);
-            System.IO.File.AppendAllText("/tmp/t8dbg-mine.txt", $"DBG geist {geist.Geist_Typ} {start} {geist.transform.position} todo {geist.ToDo} ziel {(geist.AktuellesZiel ? geist.AktuellesZiel.transform.position.ToString() : "-")} jagd {geist.JagdModus} jobs [{string.Join(",", geist.Jobs)}] ex {string.Join("|", Engine.Exceptions)}\n");
-            Assert.True(Spielumgebung.Bis(() => Vector3.Distance(geist.transform.position, start) > 1, 500));
+            Assert.True(Spielumgebung.Bis(() => Vector3.Distance(geist.transform.position, start) > 0.5f, 500));
 
             // The EMF meter from the trunk, in hand, switched on with the use key.
             var inventar = Ich().GetComponent<SteuerungInventar>();
@@ -62,13 +60,11 @@ public class MissionTests
                 ("BMelder", geist.ReagiertAufBMelder), ("Ghostbox", geist.ReagiertAufGhostBox), ("Fingerprint", geist.GibtFingerabdruck), ("Orb", geist.HatOrb) })
                 if (hat) Knopf("Buch/BuchUI/Beweise/Toggle_" + beweis);
             var typ = buch.AuswahlGeist.GetComponent<Dropdown>();
-            typ.onValueChanged.AddListener(v => System.IO.File.AppendAllText("/tmp/t8dbg-mine.txt", $"DBG wert {v} frame {Time.frameCount} {System.Environment.StackTrace}\n"));
             typ.value = typ.options.FindIndex(o => o.text == buch.AlleKreaturen_String[geist.Geist_Typ_Int]);
             Spielumgebung.Taste(KeyCode.J);
             // Eight right answers and the right creature: what the summary must pay.
             var lohn = Object.FindObjectOfType<fortschritt>();
             int erwartet = geld + 8 * lohn.GeldBeweis + lohn.KorrekterGeist;
-            System.IO.File.AppendAllText("/tmp/t8dbg-mine.txt", $"DBG typ {geist.Geist_Typ} {geist.Geist_Typ_Int} opts [{string.Join(",", typ.options.Select(o => o.text))}] val {typ.value} sp {lohn.Spieler_Typ_Int} {lohn.Spieler_Typ} gi {lohn.Geist_Typ_Int} ev {geist.ReagiertAufEMF}{geist.EMF5}{geist.ReagiertAufTemp}{geist.MinusGrade}{geist.ReagiertAufBMelder}{geist.ReagiertAufGhostBox}{geist.GibtFingerabdruck}{geist.HatOrb}\n");
 
             // Back at the car, the driver's window ends the mission; the summary pays in the menu.
             var fenster = Nächstes("SP").transform.position;
@@ -77,7 +73,6 @@ public class MissionTests
             Assert.True(Spielumgebung.Bis(() => Szene() == "MainMenuAfterStart", 1500));
             Assert.True(Spielumgebung.Bis(() => Object.FindObjectOfType<fortschritt>() == null, 300));
             Assert.True(GameObject.Find("Fazit").transform.GetChild(0).gameObject.activeSelf);
-            System.IO.File.AppendAllText("/tmp/t8dbg-mine.txt", $"DBG geld {DataToSave.Load("Geld", "0")} xp {DataToSave.Load("XP", "0")} ex {string.Join("|", Engine.Exceptions)}\n");
             Assert.Equal(erwartet.ToString(), DataToSave.Load("Geld", "0"));
             Assert.Equal(erwartet, Ich().GetComponent<Spieler>().Kontostand);
             Assert.Equal("30", DataToSave.Load("XP", "0"));
