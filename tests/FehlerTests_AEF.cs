@@ -183,7 +183,7 @@ public class FehlerTestsAEF
     }
 
     /// <summary>The own player, once spawned.</summary>
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Clicks the shown button of that name.</summary>
     static void Knopf(string name)

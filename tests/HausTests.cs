@@ -323,7 +323,7 @@ public class HausTests
     // ---- helpers ----
 
     static string Szene() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
     static Geist Kreatur() => GameObject.FindWithTag("Geist")?.GetComponent<Geist>();
     static string GeistRaum() => GameObject.Find("ZimmerErkennung").GetComponent<AlleZimmer>().GeistImZimmer;
 
@@ -350,24 +350,10 @@ public class HausTests
     }
 
     /// <summary>Turns the player's view onto a point with the mouse (0.1 degree per unit).</summary>
-    static void Blicken(Vector3 ziel)
-    {
-        var ich = Ich();
-        var d = ziel - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - ich.GetComponentInChildren<Mausblick>().xRotation;
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel));
-    }
+    static void Blicken(Vector3 ziel) => Spielumgebung.Blicken(ziel);
 
     /// <summary>Looks at ziel and clicks it with the left button.</summary>
-    static void Klicken(GameObject ziel)
-    {
-        Blicken(ziel.transform.position);
-        Input.HostMouseButton(0, true); Engine.Step();
-        Input.HostMouseButton(0, false); Engine.Step();
-    }
+    static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 
     /// <summary>The right button: uses the held item.</summary>
     static void Benutzen() { Input.HostMouseButton(1, true); Engine.Step(); Input.HostMouseButton(1, false); Engine.Step(); }

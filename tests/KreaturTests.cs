@@ -288,7 +288,7 @@ public class KreaturTests
     // ---- helpers ----
 
     static string Szene() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
     static Geist Kreatur() => GameObject.FindWithTag("Geist")?.GetComponent<Geist>();
 
     /// <summary>Skips the tutorial, picks creature typ in the newspaper (difficulty 2) and starts the mission in Haus1 with the
@@ -308,16 +308,7 @@ public class KreaturTests
     }
 
     /// <summary>Turns the player's view onto a point with the mouse (0.1 degree per unit).</summary>
-    static void Blicken(Vector3 ziel)
-    {
-        var ich = Ich();
-        var d = ziel - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - ich.GetComponentInChildren<Mausblick>().xRotation;
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel));
-    }
+    static void Blicken(Vector3 ziel) => Spielumgebung.Blicken(ziel);
 
     /// <summary>Puts the player at a spot of the floor (room triggers fire as it lands there).</summary>
     static void Gehen(float x, float z) { Ich().transform.position = new Vector3(x, 0, z); Engine.Step(12); }

@@ -477,7 +477,7 @@ public class MenueTests
     };
 
     /// <summary>The local player.</summary>
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").First(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the objects named name, the one nearest to the player.</summary>
     static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
@@ -544,19 +544,5 @@ public class MenueTests
     }
 
     /// <summary>Turns the player's view onto ziel with the mouse and clicks it with the left button.</summary>
-    static void Klicken(GameObject ziel)
-    {
-        var ich = Ich();
-        var blick = ich.GetComponentInChildren<Mausblick>();
-        var d = ziel.transform.position - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - blick.xRotation;
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel.transform.position));
-        Input.HostMouseButton(0, true);
-        Engine.Step();
-        Input.HostMouseButton(0, false);
-        Engine.Step();
-    }
+    static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 }

@@ -83,7 +83,7 @@ public class MissionTests
     static string Szene() => SceneManager.GetActiveScene().name;
 
     /// <summary>The local player, null while none has spawned.</summary>
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the shown objects named name, the one nearest to the player.</summary>
     static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
@@ -122,13 +122,5 @@ public class MissionTests
     }
 
     /// <summary>Turns the player's view onto ziel with the mouse and clicks it with the left button.</summary>
-    static void Klicken(GameObject ziel)
-    {
-        Blick(ziel.transform.position);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel.transform.position));
-        Input.HostMouseButton(0, true);
-        Engine.Step();
-        Input.HostMouseButton(0, false);
-        Engine.Step();
-    }
+    static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 }

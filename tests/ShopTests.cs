@@ -165,7 +165,7 @@ public class ShopTests
     }
 
     /// <summary>The local player.</summary>
-    static GameObject Spieler() => GameObject.FindGameObjectsWithTag("Player").First(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Spieler() => Spielumgebung.Ich();
 
     static AutoInventar Kofferraum() => GameObject.Find("AutoInventar").GetComponent<AutoInventar>();
 
@@ -188,22 +188,7 @@ public class ShopTests
     }
 
     /// <summary>Turns the player's view onto ziel with the mouse and clicks it with the left button.</summary>
-    static void Klicken(GameObject ziel)
-    {
-        var spieler = Spieler();
-        var blick = spieler.GetComponentInChildren<Mausblick>();
-        var d = ziel.transform.position - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(spieler.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - blick.xRotation;
-        // Mouse look turns 0.1 degree per unit of mouse movement at the default sensitivity.
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel.transform.position));
-        Input.HostMouseButton(0, true);
-        Engine.Step();
-        Input.HostMouseButton(0, false);
-        Engine.Step();
-    }
+    static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 
     /// <summary>Clicks a shown UI button, given by its path from the root object.</summary>
     static void Knopf(string pfad)

@@ -274,7 +274,7 @@ public class SpielerTests
     // ---- helpers ----
 
     /// <summary>The local player.</summary>
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").First(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>The shown trunk object of that name.</summary>
     static GameObject ImKofferraum(string name) => GameObject.Find("AutoInventar").GetComponentsInChildren<Transform>().First(t => t.name == name).gameObject;
@@ -318,24 +318,10 @@ public class SpielerTests
     }
 
     /// <summary>Turns the view onto the object with the mouse and points the cursor at it.</summary>
-    static void Zielen(GameObject ziel)
-    {
-        var ich = Ich();
-        var d = ziel.transform.position - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - ich.GetComponentInChildren<Mausblick>().xRotation;
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel.transform.position));
-    }
+    static void Zielen(GameObject ziel) => Spielumgebung.Blicken(ziel.transform.position);
 
     /// <summary>Aims at the object and clicks it with the left button.</summary>
-    static void Klicken(GameObject ziel)
-    {
-        Zielen(ziel);
-        Input.HostMouseButton(0, true); Engine.Step();
-        Input.HostMouseButton(0, false); Engine.Step();
-    }
+    static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 
     /// <summary>How far forward the player goes with the forward key held for 50 frames (Laufen is set meanwhile) until it stands.</summary>
     static float Strecke(GameObject ich)

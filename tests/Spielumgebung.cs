@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using Photon.Pun;
 using UnityEngine;
 using UnityEngine.Networking;
 
@@ -53,6 +55,32 @@ public static class Spielumgebung
         Input.HostKeyDown(taste);
         Engine.Step();
         Input.HostKeyUp(taste);
+        Engine.Step();
+    }
+
+    /// <summary>The local player, null while none has spawned.</summary>
+    public static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
+
+    /// <summary>Turns the local player's view onto a point with the mouse (0.1 degree per unit at the default
+    /// sensitivity) and puts the mouse on it.</summary>
+    public static void Blicken(Vector3 ziel)
+    {
+        var ich = Ich();
+        var d = ziel - Camera.main.transform.position;
+        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
+        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - ich.GetComponentInChildren<Mausblick>().xRotation;
+        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
+        Engine.Step(2);
+        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel));
+    }
+
+    /// <summary>Looks at ziel and clicks it with the left button.</summary>
+    public static void Klicken(GameObject ziel)
+    {
+        Blicken(ziel.transform.position);
+        Input.HostMouseButton(0, true);
+        Engine.Step();
+        Input.HostMouseButton(0, false);
         Engine.Step();
     }
 }

@@ -12,7 +12,7 @@ public class WerkzeugTests : System.IDisposable
     WebStandIn web;
     public void Dispose() => web?.Dispose();
 
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").First(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
     static SteuerungInventar Inventar() => Ich().GetComponent<SteuerungInventar>();
     static Geist Kreatur() => GameObject.FindWithTag("Geist").GetComponent<Geist>();
     static ObjektFunktion Werkzeug(string name) => Ich().GetComponentsInChildren<ObjektFunktion>(true).First(o => o.name == name);
@@ -50,13 +50,7 @@ public class WerkzeugTests : System.IDisposable
     /// <summary>Turns the view onto ziel with the mouse.</summary>
     static void Zielen(Vector3 ziel)
     {
-        var ich = Ich();
-        var d = ziel - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - ich.GetComponentInChildren<Mausblick>().xRotation;
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(ziel));
+        Spielumgebung.Blicken(ziel);
         Engine.Step();
     }
 

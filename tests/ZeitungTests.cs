@@ -290,7 +290,7 @@ public class ZeitungTests
     static ZeitungLevelAuswahl Zeitung() => GameObject.Find("Levelauswahl").GetComponent<ZeitungLevelAuswahl>();
 
     /// <summary>The local player.</summary>
-    static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").First(p => p.GetComponent<PhotonView>().IsMine);
+    static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the objects named name, the one nearest to the player.</summary>
     static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
@@ -392,25 +392,8 @@ public class ZeitungTests
     }
 
     /// <summary>Turns the player's view onto ziel with the mouse and clicks it with the left button.</summary>
-    static void Klicken(GameObject ziel)
-    {
-        Zielen(ziel.transform.position);
-        Input.HostMouseButton(0, true);
-        Engine.Step();
-        Input.HostMouseButton(0, false);
-        Engine.Step();
-    }
+    static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 
     /// <summary>Turns the player's view onto a point with the mouse and puts the mouse on it.</summary>
-    static void Zielen(Vector3 punkt)
-    {
-        var ich = Ich();
-        var blick = ich.GetComponentInChildren<Mausblick>();
-        var d = punkt - Camera.main.transform.position;
-        float gier = Mathf.DeltaAngle(ich.transform.eulerAngles.y, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg);
-        float nick = -Mathf.Atan2(d.y, new Vector2(d.x, d.z).magnitude) * Mathf.Rad2Deg - blick.xRotation;
-        Input.HostMouseDelta(new Vector2(gier, -nick) * 10);
-        Engine.Step(2);
-        Input.HostMousePosition(Camera.main.WorldToScreenPoint(punkt));
-    }
+    static void Zielen(Vector3 punkt) => Spielumgebung.Blicken(punkt);
 }
