@@ -1,21 +1,22 @@
-// Scene builder of the house "Haus1": the objects the scripts look up there.
+// Scene builder of the houses "Haus1" to "Haus8": the objects the scripts look up there.
 using System.Collections.Generic;
 using System.Linq;
 using Photon.Pun;
 using TMPro;
 using UnityEngine;
 
-/// <summary>The haunted house, built as Unity would load it from its scene file. Layout (metres, y up): the floor around the
+/// <summary>The haunted house, built as Unity would load it from its scene file. The houses' own art and layout are not in
+/// the sources: every house the newspaper draws (Haus1 to Haus8) is built with this one layout. Layout (metres, y up): the floor around the
 /// origin; the front door at z = -8 with "Draußen" in front of it; the hall, the bedroom behind it, the living room to the
 /// west and the kitchen to the east; the player's spawn and the car south of the door; the dream place far off.</summary>
 public static class Haus
 {
     public static void Registrieren()
     {
-        Engine.RegisterScene("Haus1", Haus1);
+        for (int n = 1; n <= 8; n++) Engine.RegisterScene("Haus" + n, Haus1);
     }
 
-    /// <summary>"Haus1": spawn points, rooms with switches and fuse, doors, drawer, crucifix, graves, notes, artefacts, the
+    /// <summary>"Haus1" (and every other house): spawn points, rooms with switches and fuse, doors, drawer, crucifix, graves, notes, artefacts, the
     /// creature's targets and haunting objects, the house's voice recognizer and the waiting screen.</summary>
     static void Haus1()
     {

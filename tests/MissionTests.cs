@@ -22,15 +22,14 @@ public class MissionTests
             Spielumgebung.Taste(KeyCode.Escape);
             int geld = int.Parse(DataToSave.Load("Geld", "0"));
 
-            // The newspaper at the driver's window: a mission (its house set to Haus1) is picked and started.
+            // The newspaper at the driver's window: a mission (in whatever house the paper drew) is picked and started.
             Klicken(Nächstes("SP"));
             ZeitungArtikel artikel = null;
             Assert.True(Spielumgebung.Bis(() => (artikel = Object.FindObjectsOfType<ZeitungArtikel>().FirstOrDefault(a => a.Typ != 0)) != null, 200));
-            artikel.LevelName = "Haus1";
             Knopf(artikel.name + "_OL");
             Knopf("GogogoOV");
             Assert.True(Spielumgebung.Bis(() => Szene() == "Loading", 300));
-            Assert.True(Spielumgebung.Bis(() => Szene() == "Haus1" && Ich() != null && GameObject.FindWithTag("Geist") != null, 1500));
+            Assert.True(Spielumgebung.Bis(() => Szene() == artikel.LevelName && Ich() != null && GameObject.FindWithTag("Geist") != null, 1500));
             Engine.Step(10);
 
             // The creature wanders (its nearest target lies 1.4 m from its spawn; it stops short of it).

@@ -51,7 +51,7 @@ public class ZeitungTests
             var z = Zeitung();
             ZeitungArtikel artikel = null;
             Assert.True(Spielumgebung.Bis(() => (artikel = Object.FindObjectsOfType<ZeitungArtikel>().FirstOrDefault(a => a.Typ != 0)) != null, 600));
-            artikel.LevelName = "Haus1";   // the only house built here
+            string hausName = artikel.LevelName;   // whatever house the paper drew: each one is built
             int typ = artikel.Typ;
             Knopf(artikel.name + "_OL");
             Assert.True(GameObject.Find(artikel.name + "_OL").transform.Find("Kreis").gameObject.activeSelf);
@@ -62,9 +62,9 @@ public class ZeitungTests
             var titel = haus.GetChild(0).GetComponent<TextMeshPro>();
             var text = haus.GetChild(1).GetChild(0).GetComponent<Text>();
             var tipp = GameObject.Find("TippText").GetComponent<Text>();
-            Assert.True(Spielumgebung.Bis(() => Szene() == "Haus1", 300));
-            Assert.Equal("Stretford Isle", titel.text);
-            Assert.Equal(z.LevelLadeBildschirmBeschreibung["Haus1"], text.text);
+            Assert.True(Spielumgebung.Bis(() => Szene() == hausName, 300));
+            Assert.Equal(z.LevelLadeBildschirm[hausName], titel.text);
+            Assert.Equal(z.LevelLadeBildschirmBeschreibung[hausName], text.text);
             Assert.Contains(tipp.text, z.LadeTipps);
 
             var creator = Object.FindObjectOfType<GeistCreator>();
