@@ -454,7 +454,7 @@ public static class Szenen
         // The creature dropdown: child 1 holds the caption Beweise copies onto the page.
         var typ = Bau.Ui<Dropdown>("Geisttyp", bw).gameObject;
         Bau.Text("Label", typ);
-        Bau.Text("Auswahl", typ);
+        typ.GetComponent<Dropdown>().captionText = Bau.Text("Auswahl", typ);
         b.Geisttyp = typ;
         bn.AuswahlGeist = typ;
         bn.BeweiseObj = bw;

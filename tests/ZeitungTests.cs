@@ -132,6 +132,8 @@ public class ZeitungTests
             Spielumgebung.Taste(Steuerung.GM.JournalOpen);
             Spielumgebung.Taste(Steuerung.GM.JournalOpen);
             Assert.Equal("Drak", Optionen(auswahl)[auswahl.value]);
+            // The evidence page shows the pick, copied from the dropdown's caption.
+            Assert.Equal("Drak", buch.BeweiseObj.GetComponent<Beweise>().AuswahlAufSeite.GetComponent<Text>().text);
             var f = GameObject.Find("Fortschritt").GetComponent<fortschritt>();
             Assert.Equal((24, true, false), (f.Spieler_Typ_Int, f.Spieler_Fingerprint, f.Spieler_EMF));
             Assert.Empty(Engine.Exceptions);

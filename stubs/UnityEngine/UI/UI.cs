@@ -71,7 +71,7 @@ namespace UnityEngine.UI
         float Clamp(float v) => Mathf.Clamp(v, minValue, maxValue);
     }
 
-    /// <summary>Dropdown: a list of options; setting `value` to another index fires `onValueChanged`.</summary>
+    /// <summary>Dropdown: a list of options; setting `value` to another index shows that option's text in `captionText` and fires `onValueChanged`.</summary>
     public class Dropdown : Selectable
     {
         public class OptionData { public string text; public OptionData() { } public OptionData(string text) { this.text = text; } }
@@ -79,8 +79,12 @@ namespace UnityEngine.UI
         public DropdownEvent onValueChanged = new DropdownEvent();
         public List<OptionData> options = new List<OptionData>();
         [SerializeField] int m_Value;
-        public int value { get => m_Value; set { int v = Mathf.Clamp(value, 0, Mathf.Max(options.Count - 1, 0)); if (m_Value == v) return; m_Value = v; onValueChanged.Invoke(v); } }
-        public void AddOptions(List<string> texts) { foreach (var t in texts) options.Add(new OptionData(t)); }
+        [SerializeField] Text m_CaptionText;
+        public Text captionText { get => m_CaptionText; set { m_CaptionText = value; RefreshShownValue(); } }
+        public int value { get => m_Value; set { int v = Mathf.Clamp(value, 0, Mathf.Max(options.Count - 1, 0)); if (m_Value == v) return; m_Value = v; RefreshShownValue(); onValueChanged.Invoke(v); } }
+        public void AddOptions(List<string> texts) { foreach (var t in texts) options.Add(new OptionData(t)); RefreshShownValue(); }
+        /// <summary>Writes the chosen option's text into the caption (empty without options), as Unity does.</summary>
+        void RefreshShownValue() { if (m_CaptionText != null) m_CaptionText.text = options.Count > 0 ? options[Mathf.Clamp(m_Value, 0, options.Count - 1)].text ?? "" : ""; }
     }
 
     /// <summary>Text entry: setting `text` to something new fires `onValueChanged`.</summary>
