@@ -263,6 +263,38 @@ public class LobbyTests
     }
 
     [Fact]
+    public void ZweiterSpielerKommtUndGehtMitTonUndKofferraum()
+    {
+        using (Spielumgebung.Booten())
+        {
+            var offline = Gespawnt();
+            JoinKlicken();
+            Neuer(offline);
+            // SoundsForJoinAndLeave plays on the first audio source of the scene.
+            var ton = Object.FindObjectOfType<AudioSource>();
+            Assert.True(Spielumgebung.Bis(() => !ton.isPlaying, 100));
+            PhotonNetwork.HostPlayerEnters("Gast");
+            Engine.Step();
+            Assert.True(ton.isPlaying);
+            Assert.Equal(2, PhotonNetwork.CurrentRoom.PlayerCount);
+            Assert.Equal(new[] { PhotonNetwork.NickName, "Gast" }, PhotonNetwork.PlayerList.Select(p => p.NickName));
+            // The guest puts a torch into the trunk: the master's KofferraumReturn books it under the guest's view id.
+            var auto = GameObject.Find("AutoInventar").GetComponent<AutoInventar>();
+            var eigene = auto.Liste_Inventar_Auto_TL.ToList();
+            auto.AddObject_Remote(2001, "Taschenlampe");
+            Assert.True(Spielumgebung.Bis(() => !ton.isPlaying && auto.Liste_Inventar_Auto_TL.Contains("2001"), 100));
+            PhotonNetwork.HostPlayerLeaves("Gast");
+            Engine.Step();
+            Assert.True(ton.isPlaying);
+            Assert.Equal(1, PhotonNetwork.CurrentRoom.PlayerCount);
+            Assert.Single(PhotonNetwork.PlayerList);
+            // The trunk is recounted from the players still in the room: the guest's torch is gone.
+            Assert.Equal(eigene, auto.Liste_Inventar_Auto_TL);
+            Assert.Empty(Engine.Exceptions);
+        }
+    }
+
+    [Fact]
     public void MaustastenBelegenOhneLinkeTaste()
     {
         using (Spielumgebung.Booten())

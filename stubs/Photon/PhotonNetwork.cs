@@ -155,6 +155,26 @@ namespace Photon.Pun
             return true;
         }
 
+        /// <summary>Stand-in only: the host lets a remote player of that name enter the current online room with the next
+        /// actor number; the room's list takes it and OnPlayerEnteredRoom runs at the next dispatch.</summary>
+        public static void HostPlayerEnters(string nickName)
+        {
+            if (CurrentRoom == null || offline) throw new InvalidOperationException("No online room to enter.");
+            var room = CurrentRoom;
+            var player = new Player(++room.LastActorNr, false) { NickName = nickName };
+            Answer(() => { room.Players[player.ActorNumber] = player; Callbacks<IInRoomCallbacks>(c => c.OnPlayerEnteredRoom(player)); });
+        }
+
+        /// <summary>Stand-in only: the remote player of that name leaves the current room; the room's list drops it and
+        /// OnPlayerLeftRoom runs at the next dispatch.</summary>
+        public static void HostPlayerLeaves(string nickName)
+        {
+            var player = CurrentRoom?.Players.Values.FirstOrDefault(p => !p.IsLocal && p.NickName == nickName);
+            if (player == null) throw new InvalidOperationException("No remote player " + nickName + " in the room.");
+            var room = CurrentRoom;
+            Answer(() => { room.Players.Remove(player.ActorNumber); Callbacks<IInRoomCallbacks>(c => c.OnPlayerLeftRoom(player)); });
+        }
+
         /// <summary>Loads the scene through the engine's scene loader.</summary>
         public static void LoadLevel(string levelName) => SceneManager.LoadScene(levelName);
 

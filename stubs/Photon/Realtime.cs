@@ -38,7 +38,7 @@ namespace Photon.Realtime
         public Hashtable CustomRoomProperties;
     }
 
-    /// <summary>One client in a room. The stand-in has only the local one.</summary>
+    /// <summary>One client in a room: the local one, or a remote one the host lets in (PhotonNetwork.HostPlayerEnters).</summary>
     public class Player
     {
         public int ActorNumber { get; internal set; }
@@ -80,12 +80,13 @@ namespace Photon.Realtime
         public virtual int PlayerCount { get; internal set; }
     }
 
-    /// <summary>The room the local player is in; it is the room's master client.</summary>
+    /// <summary>The room the local player is in; it is the room's master client. Actor numbers count up and are not reused.</summary>
     public class Room : RoomInfo
     {
         public Dictionary<int, Player> Players { get; } = new Dictionary<int, Player>();
         public int MasterClientId { get; internal set; }
         public override int PlayerCount => Players.Count;
+        internal int LastActorNr = 1;
 
         internal Room(string name, RoomOptions o)
         {
