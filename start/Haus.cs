@@ -15,8 +15,8 @@ public static class Haus
         Engine.RegisterScene("Haus1", Haus1);
     }
 
-    /// <summary>"Haus1": spawn points, rooms with switches and fuse, doors, drawer, crucifix, graves, notes, artefacts, the
-    /// creature's targets and haunting objects, the house's voice recognizer and the waiting screen.</summary>
+    /// <summary>"Haus1": spawn points, rooms with switches and fuse, doors (one locked for show), drawer, crucifix, graves, notes,
+    /// artefacts, the creature's targets and haunting objects, the house's voice recognizer and the waiting screen.</summary>
     static void Haus1()
     {
         // The house's recognizer takes over from the menu's one (view 667) while the house is loaded.
@@ -70,6 +70,12 @@ public static class Haus
 
         Tür("Eingangstür", new Vector3(0, 0, -8), true);
         Tür("Schlafzimmertür", new Vector3(0, 0, 0), false);
+        // A locked decorative door at the back of the kitchen: a click on its wing plays the frame's locked sound (DoorClosed).
+        var deko = Bau.Obj("Hintertür").Bei(6, 0, 8);
+        deko.View();
+        var dc = deko.Mit<DoorClosed>();
+        dc.AudioS = deko.Mit<AudioSource>(); dc.Türverschlossen = new AudioClip();
+        Bau.Obj("doorWingDeko", deko).Bei(6.5f, 1, 8).Box(1, 2, 0.1f);
 
         var kommode = Bau.Obj("Kommode").Bei(-9, 0.5f, -6);
         var schublade = Bau.Obj("Schublade", kommode).Box(0.6f, 0.2f, 0.5f);
@@ -196,7 +202,8 @@ public static class Haus
             gb.AnzündenSound = new AudioClip(); gb.FeuerSound = new AudioClip();
             var erde = Bau.Obj("Erde", grab).Tag("Grab_Erde").Box(1, 0.3f, 2);
             erde.Mit<SchaufelZiel>().Grab = grab;
-            var zone = Bau.Obj("Zone", grab).Tag("BenzinZone").Bei(-8 + i * 4, 0.4f, 14).Box(1.2f, 0.2f, 2.2f);
+            // The zone lies over the open grave's earth (stage 2), so it does not cover the earth the shovel digs before.
+            var zone = Bau.Obj("Zone", gb.StufenObjekte[2]).Tag("BenzinZone").Bei(-8 + i * 4, 0.4f, 14).Box(1.2f, 0.2f, 2.2f);
             zone.Mit<SchaufelZiel>().Grab = grab;
             var feuer = Bau.Obj("Feuer", grab).Box(1.2f, 1, 2.2f, true).Ignoriert();
             feuer.View();

@@ -69,7 +69,7 @@ public static class Prefabs
         var schussQuelle = s.Mit<AudioSource>();
         var sp = s.Mit<Spieler>(); var mp = s.Mit<movementplayer>(); var st = s.Mit<Steuerrung>(); var si = s.Mit<SteuerungInventar>();
         var kl = s.Mit<Klick>(); var hv = s.Mit<HoverTextSchrift>(); var mic = s.Mit<MicInput>();
-        s.Mit<Teleport>(); var ex = s.Mit<ExperteAuszeichnung>(); s.Mit<deepl_integration>();
+        s.Mit<Teleport>(); var ex = s.Mit<ExperteAuszeichnung>(); s.Mit<deepl_integration>(); s.Mit<ChangeName>();
 
         // 0: the model. Characters in SpielerCharakter order, each with its 4 outfits; one arm rig serves them all.
         var modell = K(s, "Modell");
@@ -146,8 +146,10 @@ public static class Prefabs
         dl.Drop_Vorne = Ort("Drop_Vorne", 0, 1); dl.Drop_Hinten = Ort("Drop_Hinten", 0, -1); dl.Drop_Rechts = Ort("Drop_Rechts", 1, 0); dl.Drop_Links = Ort("Drop_Links", -1, 0);
         dl.Mat_Nichts = Mats(); dl.Mat_Getroffen = Mats(); dl.Mat_Gewählt = Mats();
         dl.Collider_Frei_Vorne = dl.Collider_Frei_Hinten = dl.Collider_Frei_Rechts = dl.Collider_Frei_Links = true;
-        // The loudness sphere the creature hears: small while silent, grown by MicInput when the player speaks.
-        var laut = K(s, "LautheitOBJ").An(0, 1, 0);
+        // The loudness sphere the creature hears: small while silent, grown by MicInput when the player speaks. It sits at the
+        // camera (the mouth), so the camera's rays start inside it and pass it: Spieler moves every part onto the player's layer,
+        // which the creature's ears listen on, so the "Ignore Raycast" layer would not stay on it.
+        var laut = K(s, "LautheitOBJ").An(0, 1.6f, 0);
         laut.transform.localScale = Vector3.one * 0.1f;
         var kugel = laut.Mit<SphereCollider>(); kugel.isTrigger = true; kugel.radius = 0.5f;
         mic.LautheitOBJ = laut; mic.Min_Size = 0.1f; mic.Max_Size = 10; mic.AktuelleSize = 0.1f; mic.MindestLautheit = 1;
@@ -170,6 +172,7 @@ public static class Prefabs
         var töne = K(s, "Töne");
         var ambient = K(töne, "Ambient").Mit<AudioSource>();
         var schritte = K(töne, "Schritte").Mit<AudioSource>();
+        schritte.clip = new AudioClip();   // the step sound plays this clip while no ground kind is set (Bodenart)
         var dropPunkt = K(s, "DropPunkt").An(0, 0.5f, 0.8f);
         var egoCam = K(s, "EgoCam");
         var egoFolgen = egoCam.Mit<InventarAußenFollow>();
@@ -299,8 +302,10 @@ public static class Prefabs
         Werkzeug(s, g, a, "Benzin", out e, out au); si.Ego_Benzin = e; si.Außen_Benzin = au;
         Werkzeug(s, g, a, "Schaufel", out e, out au); si.Ego_Schaufel = e; si.Außen_Schaufel = au;
         Werkzeug(s, g, a, "Katana", out e, out au); si.Ego_Katana = e; si.Außen_Katana = au;
-        // Exorcism book: the voice recognizer with its four text parts.
+        // Exorcism book: the voice recognizer with its four text parts. It starts shown, so Stimmerkennung's Start builds the
+        // recognizer at spawn (SteuerungInventar hides the book on its first frame and starts the recognizer on the first hold).
         Werkzeug(s, g, a, "ExoBuch", out e, out au); si.Ego_Exobuch = e; si.Außen_Exobuch = au;
+        e.SetActive(true);
         e.Mit<PhotonView>();
         var stk = e.Mit<Stimmerkennung>(); stk.Spieler = s;
         var exo = e.Mit<ExoBuch>();
@@ -353,6 +358,7 @@ public static class Prefabs
         var agent = k.Mit<NavMeshAgent>(); agent.speed = 3.5f; agent.stoppingDistance = 0.5f;
         var gs = k.Mit<Geist>();
         gs.Agent = agent;
+        gs.Artefakte_aktiv = 3;   // the three artefacts the master places (Artefakte counts down from here as they are found)
         // The inspector's gender: offline the RPCs run at once, so the look is chosen (RPC_GeistTyp) before the drawn gender arrives.
         gs.Geschlecht = "w";
         var außen = K(k, "Außen");
@@ -422,8 +428,9 @@ public static class Prefabs
         inventar.Mit<PhotonView>(); inventar.Mit<AutoInventar>();
         for (int i = 0; i < Kofferraum.Length; i++)
         {
-            // Seven compartments a row, 0.2 m apart: every item stays within the 3 m Klick reaches from the menu's spawn.
-            var fach = K(inventar, "Fach_" + Kofferraum[i]).An((i % 7) * 0.2f - 0.6f, 0, (i / 7) * 0.2f);
+            // Seven compartments a row, 0.2 m apart, the rows stacked 0.2 m above each other, so no item stands in front of
+            // another: every item stays within the 3 m Klick reaches from the menu's spawn.
+            var fach = K(inventar, "Fach_" + Kofferraum[i]).An((i % 7) * 0.2f - 0.6f, (i / 7) * 0.2f, 0);
             // Klick takes these straight from below the trunk (one level), the others from their compartment (two levels).
             bool direkt = new[] { "Katana", "ExoBuch", "Weihwasser", "Messer", "Alk", "Teppich", "Koffer", "VideoCamera" }.Contains(Kofferraum[i]);
             for (int j = 0; j < 6; j++) K(direkt ? inventar : fach, Kofferraum[i], false).Box(0.18f, 0.18f, 0.18f).transform.position = fach.transform.position;
@@ -506,6 +513,7 @@ public static class Prefabs
         var sv = s.Mit<SalzVerbindung>();
         sv.SalzVerbindungPrefab = Vorschau("MittelSalzhaufen"); sv.MaximaleSalzDistanz = 4; sv.Nutzungsdauer = 10;
         var feld = K(s, "Feld").Box(0.6f, 1f, 0.6f, true);
+        feld.layer = LayerMask.NameToLayer("Ignore Raycast");
         feld.Mit<PhotonView>(); feld.Mit<SalzHaufenCollision>();
         K(feld, "Fußabdruck", false);
         K(s, "Haufen"); K(s, "Zertreten", false);
@@ -539,6 +547,7 @@ public static class Prefabs
     static GameObject SpinnenNetz()
     {
         var n = new GameObject("SpinnenNetz").Box(1f, 2f, 1f, true);
+        n.layer = LayerMask.NameToLayer("Ignore Raycast");
         n.Mit<PhotonView>();
         K(n, "Netz");
         var sn = n.Mit<SpinnenNetz>();

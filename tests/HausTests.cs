@@ -110,6 +110,11 @@ public class HausTests
             var g = Kreatur();
             var tür = GameObject.Find("Eingangstür").transform.Find("doorWing").GetComponent<door>();
             var zu = tür.transform.localRotation;
+            // The locked decorative door only plays its locked sound.
+            var deko = GameObject.Find("doorWingDeko");
+            Gehen(deko.transform.position.x, deko.transform.position.z - 2);
+            Klicken(deko);
+            Assert.True(deko.transform.parent.GetComponent<AudioSource>().isPlaying);
             Gehen(0, -5);
             Gehen(0.3f, -7);   // behind the door (inside): pulling the mouse back opens it
             Ziehen(tür, -3);
@@ -262,6 +267,7 @@ public class HausTests
             Gehen(0, -6);
             Lesen("exorcizamus te omnis immundus spiritus");   // the creature walks free
             Assert.Equal(0, g.Exorzismus_Stufe);
+            Assert.Equal(Color.red, Ich().GetComponent<SteuerungInventar>().Ego_Exobuch.GetComponent<ExoBuch>().Part1.GetComponent<TextMeshPro>().color);   // heard at the first hold
             Spielumgebung.Taste(KeyCode.Alpha1);
             Blicken(new Vector3(0, 0, -4));
             Benutzen();

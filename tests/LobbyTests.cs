@@ -80,6 +80,7 @@ public class LobbyTests
             Assert.True(PhotonNetwork.InRoom && PhotonNetwork.IsMasterClient);
             Assert.False(GameObject.Find("PhotonNetzwerk").GetComponent<PhotonLobby>().Photon_OfflineMode);
             Assert.Single(GameObject.FindGameObjectsWithTag("Player"));
+            Assert.Equal("ActorNumber " + PhotonNetwork.LocalPlayer.ActorNumber, Spielumgebung.Ich().name);   // ChangeName
             Assert.Empty(Engine.Exceptions);
         }
     }

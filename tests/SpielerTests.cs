@@ -105,8 +105,7 @@ public class SpielerTests
             Assert.Equal(150, ich.Kontostand);
             Spielumgebung.Taste(Steuerung.GM.DropCash);
             Assert.Equal(50, ich.Kontostand);
-            // A step back and a click on a bundle brings its money back.
-            Input.HostKeyDown(Steuerung.GM.Backward); Engine.Step(15); Input.HostKeyUp(Steuerung.GM.Backward); Engine.Step(2);
+            // A click on a bundle at one's feet brings its money back.
             Klicken(bündel[0]);
             Engine.Step(3);
             Assert.Equal(150, ich.Kontostand);
@@ -120,7 +119,7 @@ public class SpielerTests
     {
         using (Spielumgebung.Booten())
         {
-            Besitzen("TL", "Schaufel");
+            Besitzen("TL", "EMF", "Schaufel");   // the EMF meter's compartment lies in front of the shovel's
             var si = Ich().GetComponent<SteuerungInventar>();
             foreach (var n in new[] { "Taschenlampe", "Schaufel" })
                 Klicken(ImKofferraum(n));
@@ -330,6 +329,7 @@ public class SpielerTests
         Input.HostKeyDown(Steuerung.GM.Forward);
         Engine.Step(50);
         Assert.True(ich.GetComponent<movementplayer>().Laufen);
+        Assert.True(ich.GetComponent<movementplayer>().SchrittSoundClip.isPlaying);
         Input.HostKeyUp(Steuerung.GM.Forward);
         Engine.Step(25);
         return Vector3.Distance(vorher, ich.transform.position);

@@ -171,8 +171,9 @@ public class ZeitungTests
         using (Spielumgebung.Booten())
         {
             Engine.Step(10);
-            HausStarten(1);
+            var geist = HausStarten(1);
             var artefakte = Object.FindObjectOfType<Artefakte>();
+            Assert.Equal(3, geist.Artefakte_aktiv);   // the three placed artefacts count from the start
             var artefakt = artefakte.Gewählter_artefakt_0_Obj;
             var p = artefakt.transform.position;
             Gehen(p.x, p.z - 2);
@@ -181,6 +182,7 @@ public class ZeitungTests
             Assert.True(artefakt == null);
             var f = GameObject.Find("Fortschritt").GetComponent<fortschritt>();
             Assert.Equal(1, f.Artefakte);
+            Assert.Equal(2, geist.Artefakte_aktiv);
             // Without a banishing the creature must be named right, or the pay is void; the ghost lacks three evidence.
             Kreaturwahl("Ghost");
             int lohn = f.KorrekterGeist + 3 * f.GeldBeweis;
@@ -362,8 +364,8 @@ public class ZeitungTests
         Engine.Step(3);
     }
 
-    /// <summary>The front edge of a grave's earth, which the shovel reaches from 3 m below the zone the salt and petrol go on.</summary>
-    static Vector3 Erde(Vector3 grab) => new Vector3(grab.x, 0.05f, grab.z - 0.99f);
+    /// <summary>The middle of a grave's earth, where the shovel is aimed from 3 m before the grave.</summary>
+    static Vector3 Erde(Vector3 grab) => new Vector3(grab.x, 0.15f, grab.z);
 
     /// <summary>Lights the lighter in hand and drops it into the grave from its edge.</summary>
     static void Anzünden(SteuerungInventar inventar, Vector3 grab)
