@@ -215,8 +215,9 @@ public class Drop_EMF : MonoBehaviour
         }
         else
         {
-            // Without a Geist component on the found object the reader shows nothing.
-            if (Geist.transform.GetComponent<Geist>())
+            // Without a ghost (menu, Loading) or a Geist component on the found object the reader
+            // shows nothing.
+            if (Geist != null && Geist.transform.GetComponent<Geist>())
             {
                 // All four ghost flags must hold for any reading: it reacts to EMF, shows
                 // evidence, is not destroyed and shows EMF.
@@ -447,7 +448,7 @@ public class Drop_EMF : MonoBehaviour
                 // the lookup DistanzZumGeist keeps its previous value.
                 if (Geist == null)
                 {
-                    Geist = GameObject.FindGameObjectWithTag("Geist").transform.gameObject;
+                    Geist = GameObject.FindGameObjectWithTag("Geist");
                 }
                 else
                 {

@@ -4493,7 +4493,9 @@ public class Geist : MonoBehaviour
                     if (SchaltetSicherungAus)
                     {
                         var obj = sensor.GetDetectedByName("SchalterGeistSicherung")[UnityEngine.Random.Range(0, sensor.GetDetectedByName("SchalterGeistSicherung").Count)];
-                        if (obj.transform.parent.transform.parent.transform.GetComponent<Sicherung>().Verfügbar)
+                        // The creature only puts the fuse out; one that is out stays so until a
+                        // player switches it on.
+                        if (obj.transform.parent.transform.parent.transform.GetComponent<Sicherung>().Verfügbar && obj.transform.parent.transform.parent.transform.GetComponent<Sicherung>().SicherungAn)
                         {
                             if (UnityEngine.Random.value > 0.5)
                             {

@@ -497,10 +497,13 @@ public class GeistCreator : MonoBehaviour
                         {//Nachweiscodedoku: Kreatur:Nonne
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
                             // This type is always female: gender 0 is sent to everyone and passed
-                            // on to the creature directly below.
+                            // on to the creature directly below. Online the RPC comes back after
+                            // the spawn, when ChooseNames keeps the names, so the master applies
+                            // it at once and the names are drawn for that gender.
                             if (PhotonNetwork.IsMasterClient)
                             {
                                 transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
+                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
                             }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
@@ -613,6 +616,7 @@ public class GeistCreator : MonoBehaviour
                             if (PhotonNetwork.IsMasterClient)
                             {
                                 transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
+                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
                             }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
@@ -675,6 +679,7 @@ public class GeistCreator : MonoBehaviour
                             if (PhotonNetwork.IsMasterClient)
                             {
                                 transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
+                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
                             }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// On the hover label prefab of HoverTextSchrift. A label its player no longer holds as AktuellerText
-/// (a newer label replaced it, or the player is gone) is destroyed after Zeit seconds.
+/// (a newer label replaced it, or the player is gone), or held while the player looks at nothing, is
+/// destroyed after Zeit seconds.
 /// </summary>
 public class HoverTextDestNachZeit : MonoBehaviour
 {
@@ -14,7 +15,8 @@ public class HoverTextDestNachZeit : MonoBehaviour
     void Update()
     {
         if (DieserSpieler == null
-            || (SpielerHover != null && DieserSpieler.transform.GetComponent<HoverTextSchrift>().AktuellerText != gameObject))
+            || (SpielerHover != null && (DieserSpieler.transform.GetComponent<HoverTextSchrift>().AktuellerText != gameObject
+                || DieserSpieler.transform.GetComponent<HoverTextSchrift>().AngesehenesObj == null)))
         {
             Zeit = Zeit - Time.deltaTime;
             if (Zeit <= 0)

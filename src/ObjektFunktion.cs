@@ -1108,16 +1108,18 @@ public class ObjektFunktion : MonoBehaviour
             if (this.gameObject.name == "EMFInnen")
             {
                 // FindGameObjectWithTag returns null if there is no ghost; in scenes without one
-                // (menu, Loading) the meter then reads nothing this frame.
+                // (menu, Loading) the meter then reads nothing, but it can still be used and dropped.
                 if (Geist == null)
                 {
                     Geist = GameObject.FindGameObjectWithTag("Geist");
-                    if (Geist == null) return;
                 }
                 // Child indices are fixed: 6 is the needle, 9 holds the lamps with "off" at even
                 // and "on" at odd index, 2 and 3 are the on and off display.
                 EMFZeiger = transform.GetChild(6).gameObject;
-                DistanzZumGeist = Vector3.Distance(Geist.transform.position, transform.position);
+                if (Geist != null)
+                {
+                    DistanzZumGeist = Vector3.Distance(Geist.transform.position, transform.position);
+                }
                 LampeAn1 = transform.GetChild(9).transform.GetChild(1).transform.gameObject;
                 LampeAus1 = transform.GetChild(9).transform.GetChild(0).transform.gameObject;
 
@@ -1185,7 +1187,7 @@ public class ObjektFunktion : MonoBehaviour
                         Audio.Play();
                     }
 
-                    if (Geist.transform.GetComponent<Geist>() as Component != null)
+                    if (Geist != null && Geist.transform.GetComponent<Geist>() as Component != null)
                     {
                         if (Geist.transform.GetComponent<Geist>().ReagiertAufEMF == true && Geist.transform.GetComponent<Geist>().ZeigtBeweise == true && Geist.transform.GetComponent<Geist>().Zerstört == false && Geist.transform.GetComponent<Geist>().ZeigtEMF == true)
                         {
@@ -1468,7 +1470,7 @@ public class ObjektFunktion : MonoBehaviour
             {
                 if (Geist == null)
                 {
-                    Geist = GameObject.FindGameObjectWithTag("Geist").transform.gameObject;
+                    Geist = GameObject.FindGameObjectWithTag("Geist");
                 }
 
                 if (Input.GetKeyDown(Steuerung.GM.UseObject))
@@ -1528,7 +1530,7 @@ public class ObjektFunktion : MonoBehaviour
 
 
 
-                    if (GeistInDeinemZimmer == true && Geist.transform.GetComponent<Geist>().Zerstört == false)
+                    if (GeistInDeinemZimmer == true && Geist != null && Geist.transform.GetComponent<Geist>().Zerstört == false)
                     {
                         if (Geist.transform.GetComponent<Geist>().ReagiertAufTemp == true && Geist.transform.GetComponent<Geist>().ZeigtBeweise == true)
                         {
@@ -2017,12 +2019,12 @@ public class ObjektFunktion : MonoBehaviour
                             {
                                 if (Geist == null)
                                 {
-                                    Geist = GameObject.FindGameObjectWithTag("Geist").transform.gameObject;
+                                    Geist = GameObject.FindGameObjectWithTag("Geist");
                                 }
 
                                 // The player is marked only against a ghost with Alk, but the
                                 // drunk camera and post-processing apply on any use.
-                                if (Geist.transform.GetComponent<Geist>().Alk == true)
+                                if (Geist != null && Geist.transform.GetComponent<Geist>().Alk == true)
                                 {
                                     Player.transform.GetComponent<Spieler>().alkoholisiert = true;
                                 }

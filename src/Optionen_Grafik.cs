@@ -18,6 +18,17 @@ public class Optionen_Grafik : MonoBehaviour
     public string Sprache_Buffer;
 
     /// <summary>
+    /// The sliders show the levels in force, which are the saved ones (Optionen_Steuerung applies
+    /// the quality level at start, OptionenBuffer holds the shadow level), without their handlers,
+    /// so opening the page saves nothing.
+    /// </summary>
+    void Start()
+    {
+        GrafikSlider.SetValueWithoutNotify(QualitySettings.GetQualityLevel());
+        SchattenSlider.SetValueWithoutNotify(GameObject.Find("Spracheinstellungen").transform.GetComponent<OptionenBuffer>().SchattenQuali);
+    }
+
+    /// <summary>
     /// A language change requests all level names again; the labels follow the sliders and the
     /// names as they arrive.
     /// </summary>

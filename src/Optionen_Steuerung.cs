@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Mouse sensitivity option on the pause menu object. Mausblick takes mouseSensitivity over while
@@ -10,7 +11,9 @@ public class Optionen_Steuerung : MonoBehaviour
 
     /// <summary>
     /// Read from the file, because this object exists before DataToSave has loaded it; otherwise
-    /// the default would replace the saved value in Mausblick.
+    /// the default would replace the saved value in Mausblick. The saved graphics level is applied
+    /// here too, as the graphics options (Optionen_Grafik) are closed at start. The slider only
+    /// shows the value: its handler would save before DataToSave has loaded the file.
     /// </summary>
     void Start()
     {
@@ -20,6 +23,11 @@ public class Optionen_Steuerung : MonoBehaviour
         {
             mouseSensitivity = float.Parse(Daten.DataDictionary["MausEmpfindlichkeit"]);
         }
+        if (Daten != null && Daten.DataDictionary.ContainsKey("Grafik_allgemein"))
+        {
+            QualitySettings.SetQualityLevel(int.Parse(Daten.DataDictionary["Grafik_allgemein"]));
+        }
+        transform.Find("Pause/Optionen/Mausempfindlichkeit").GetComponent<Slider>().SetValueWithoutNotify(mouseSensitivity);
     }
 
     /// <summary>

@@ -7,7 +7,8 @@ using Photon.Pun;
 /// The fuse box "Sicherung_Fuse". While SicherungAn is false every Lichtschalter stays off and
 /// players' clicks on switches do nothing. LichterAn holds the switches that are switched on (kept
 /// by Lichtschalter.RPC_Licht); they go dark with the fuse and light up again when it is switched
-/// back on. Players (Klick) and the creature (Geist) flip it with SicherungBenutzen.
+/// back on. Players (Klick) flip it with SicherungBenutzen; the creature (Geist) uses it only while it
+/// is on, so it only ever puts it out.
 /// </summary>
 public class Sicherung : MonoBehaviour
 {

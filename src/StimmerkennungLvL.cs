@@ -758,12 +758,13 @@ public class StimmerkennungLvL : MonoBehaviour
     public void SpracherkennungStarten()
     {
         // The component on view 666 takes over from the one on view 667. It copies view 667's
-        // TestGO, stops view 667's recognizer and deactivates that object, so only one recognizer
-        // listens. OnDestroy reverses this.
+        // TestGO, stops view 667's recognizer, detaches view 667's handler and deactivates that
+        // object, so only one recognizer listens and one handler answers. OnDestroy reverses this.
         if (transform.GetComponent<PhotonView>().ViewID == 666)
         {
             TestGO = PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().TestGO;
             PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().keywordRecognizerNew.Stop();
+            PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().keywordRecognizerNew.OnPhraseRecognized -= PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().WortErkannt;
             PhotonNetwork.GetPhotonView(667).gameObject.SetActive(false);
 
             // If this component has no recognizer yet, it reuses view 667's recognizer. That
@@ -1194,13 +1195,15 @@ public class StimmerkennungLvL : MonoBehaviour
 
     /// <summary>
     /// Gives recognition back to view 667 when the view 666 component goes away: it reactivates
-    /// that object and restarts its recognizer.
+    /// that object, hands the recognizer back to view 667's handler and restarts it.
     /// </summary>
     private void OnDestroy()
     {
         if (transform.GetComponent<PhotonView>().ViewID == 666)
         {
             PhotonNetwork.GetPhotonView(667).gameObject.SetActive(true);
+            keywordRecognizerNew.OnPhraseRecognized -= WortErkannt;
+            PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().keywordRecognizerNew.OnPhraseRecognized += PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().WortErkannt;
 
             PhotonNetwork.GetPhotonView(667).transform.GetComponent<StimmerkennungLvL>().keywordRecognizerNew.Start();    
         }

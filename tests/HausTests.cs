@@ -21,6 +21,7 @@ public class HausTests
             Assert.Equal(1, SpeechHost.Say("hello"));
             Engine.Step(2);
             Assert.True(g.AggroLevel >= vorher + 4 * g.AggroZufallBonus);
+            Assert.True(g.AggroLevel < vorher + 8 * g.AggroZufallBonus);   // once: the menu's handler no longer answers too
 
             Gehen(0, -15);
             Nehmen("Radio", KeyCode.Alpha1);
@@ -129,7 +130,7 @@ public class HausTests
     {
         using (Spielumgebung.Booten())
         {
-            Betreten(1);   // the ghost leaves switches and fuse alone
+            Betreten(8);   // the nightmare blows fuses, but has no power yet
             var schalter = GameObject.Find("Schalter_Flur").transform.Find("SchalterGeist").GetComponent<Lichtschalter>();
             var sicherung = GameObject.Find("Sicherung_Fuse").GetComponent<Sicherung>();
             var flur = GameObject.Find("ZimmerErkennung").transform.Find("Flur").GetComponent<Zimmer>();
@@ -145,6 +146,11 @@ public class HausTests
             Klicken(hebel);   // back on: the light that was on comes back
             Assert.True(sicherung.SicherungAn);
             Assert.True(schalter.Lichtan && schalter.Beleuchtung.activeSelf);
+            // Held by the fuse with power and the dice seeded to win, the creature puts it out, and it stays out.
+            var g = Kreatur();
+            g.Macht_Verwendbar = 100;
+            Assert.True(Spielumgebung.Bis(() => { Random.InitState(3); Halten(g, 3, -7); return !sicherung.SicherungAn; }, 100));
+            Assert.False(Spielumgebung.Bis(() => { Random.InitState(3); Halten(g, 3, -7); return sicherung.SicherungAn; }, 100));
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -185,6 +185,7 @@ public class LobbyTests
             var p = OptionenÖffnen();
             p.Optionen.GetComponentsInChildren<Slider>(true).First(s => s.name == "Mausempfindlichkeit").value = 200;
             p.Optionen.GetComponentsInChildren<Slider>(true).First(s => s.name == "SchattenSlider").value = 1;
+            p.Optionen.GetComponentsInChildren<Slider>(true).First(s => s.name == "GrafikSlider").value = 1;
             Engine.Step(2);
             var licht = GameObject.Find("DosenLicht");
             Assert.Equal(LightShadowResolution.Low, licht.GetComponent<Light>().shadowResolution);
@@ -198,6 +199,10 @@ public class LobbyTests
             Assert.Equal(200, spieler.GetComponentInChildren<Mausblick>().mouseSensitivity);
             Assert.Equal(1, GameObject.Find("Spracheinstellungen").GetComponent<OptionenBuffer>().SchattenQuali);
             Assert.Equal(LightShadowResolution.Low, GameObject.Find("DosenLicht").GetComponent<Light>().shadowResolution);
+            // The saved graphics level is in force and the sliders show the saved values.
+            Assert.Equal(1, QualitySettings.GetQualityLevel());
+            var regler = OptionenÖffnen().Optionen.GetComponentsInChildren<Slider>(true);
+            Assert.Equal(new[] { 1f, 1f, 200f }, new[] { "GrafikSlider", "SchattenSlider", "Mausempfindlichkeit" }.Select(n => regler.First(s => s.name == n).value));
             Assert.Empty(Engine.Exceptions);
         }
     }

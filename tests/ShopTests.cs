@@ -117,6 +117,17 @@ public class ShopTests
             Engine.Step(3);
             Assert.True(drop == null);
             Assert.Single(Gezeigt("Taschenlampe"));
+            // The EMF meter and the thermometer, switched on where no creature is, go back the same way.
+            Kaufen("EMF", "Thermo");
+            foreach (var name in new[] { "EMF", "Thermo" })
+            {
+                Klicken(Gezeigt(name).First());
+                Spielumgebung.Taste(KeyCode.Alpha1);
+                Input.HostMouseButton(1, true); Engine.Step(); Input.HostMouseButton(1, false); Engine.Step();
+                Spielumgebung.Taste(KeyCode.G);
+                GameObject.FindGameObjectsWithTag("Drop").Single(d => d.name == name).transform.position = GameObject.Find("Kofferraum").transform.position;
+            }
+            Assert.True(Spielumgebung.Bis(() => Kofferraum().Liste_Inventar_Auto_EMF.Count == 1 && Kofferraum().Liste_Inventar_Auto_Thermo.Count == 1, 200));
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -165,6 +165,10 @@ public class SpielerTests
             Assert.True(Spielumgebung.Bis(() => hv.AktuellerText != null, 30));
             Assert.Equal("Taschenlampe", hv.AktuellerText.GetComponent<TMPro.TextMeshPro>().text);
             Assert.True(hv.HandHover.activeSelf);
+            var schrift = hv.AktuellerText;
+            Input.HostMouseDelta(new Vector2(0, 900));   // up into the empty sky: the label goes within its time
+            Engine.Step(40);
+            Assert.True(schrift == null);
             // The door (not held), a light switch and the drawer, each from a step away.
             Stehen(0, -10);
             Zielen(GameObject.Find("Eingangstür").transform.Find("doorWing").gameObject);

@@ -275,9 +275,13 @@ public class ZeitungTests
             Klicken(Nächstes("Join"));
             Assert.True(Spielumgebung.Bis(() => !PhotonNetwork.OfflineMode && PhotonNetwork.InRoom, 300));
             Engine.Step(30);
-            // The Yuki Onna is always female: her spawn sends the gender once more, which must not redraw the names.
-            var geist = HausStarten(14);
+            // A male roll, as picking an article rolls again.
+            Random.InitState(1);
+            Object.FindObjectOfType<GeistCreator>().SucheExtern();
+            // The Baba Yaga is always female: her spawn sends the gender once more, which must not redraw the names.
+            var geist = HausStarten(22);
             Engine.Step(60);
+            Assert.Contains(geist.Vorname, Object.FindObjectOfType<GeistCreator>().W_Vornamen_Liste_Original);
             Assert.Contains(GameObject.FindGameObjectsWithTag("Grab"), g => g.GetComponent<Grab>().Vorname == geist.Vorname && g.GetComponent<Grab>().Nachname == geist.Nachname);
             Assert.Equal(geist.Vorname, GameObject.Find("AlleZettel").GetComponent<ZettelMaster>().Vorname);
             Assert.Empty(Engine.Exceptions);

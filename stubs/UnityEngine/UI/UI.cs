@@ -60,7 +60,7 @@ namespace UnityEngine.UI
         public bool isOn { get => m_IsOn; set { if (m_IsOn == value) return; m_IsOn = value; onValueChanged.Invoke(value); } }
     }
 
-    /// <summary>Slider: `value` is kept within min and max; a new value fires `onValueChanged`.</summary>
+    /// <summary>Slider: `value` is kept within min and max; a new value fires `onValueChanged` (not through `SetValueWithoutNotify`).</summary>
     public class Slider : Selectable
     {
         public class SliderEvent : UnityEvent<float> { }
@@ -68,6 +68,7 @@ namespace UnityEngine.UI
         public float minValue, maxValue = 1f;
         [SerializeField] float m_Value;
         public float value { get => m_Value; set { float v = Clamp(value); if (m_Value == v) return; m_Value = v; onValueChanged.Invoke(v); } }
+        public void SetValueWithoutNotify(float input) => m_Value = Clamp(input);
         float Clamp(float v) => Mathf.Clamp(v, minValue, maxValue);
     }
 
