@@ -8,6 +8,7 @@ using UnityEngine.UI;
 public class Optionen_Steuerung : MonoBehaviour
 {
     public float mouseSensitivity;
+    public Slider MausSlider;
 
     /// <summary>
     /// Read from the file, because this object exists before DataToSave has loaded it; otherwise
@@ -27,7 +28,7 @@ public class Optionen_Steuerung : MonoBehaviour
         {
             QualitySettings.SetQualityLevel(int.Parse(Daten.DataDictionary["Grafik_allgemein"]));
         }
-        transform.Find("Pause/Optionen/Mausempfindlichkeit").GetComponent<Slider>().SetValueWithoutNotify(mouseSensitivity);
+        MausSlider.SetValueWithoutNotify(mouseSensitivity);
     }
 
     /// <summary>

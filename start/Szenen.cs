@@ -275,7 +275,7 @@ public static class Szenen
         aa.DynamicResObj = GameObject.Find("DynamicResolution");
         skalierung.onValueChanged.AddListener(_ => aa.WertAnpassen());
 
-        Schieber("Mausempfindlichkeit", opt, 1, 300, maus.MausEmpfindlichkeitÄndern);
+        maus.MausSlider = Schieber("Mausempfindlichkeit", opt, 1, 300, maus.MausEmpfindlichkeitÄndern);
 
         // Key bindings: TastenBelegungUI sits on the label of each button and knows the control by the button's name.
         var tasten = Bau.Obj("Tasten", opt);
