@@ -23,6 +23,9 @@ public static class Szenen
         // The game's install folder holds StreamingAssets; SprachenRessource writes the localisation table there.
         System.IO.Directory.CreateDirectory(System.IO.Path.Combine(Application.dataPath, "StreamingAssets"));
         Dauerhaft();
+        // The local language database: rebuilt from the server's table at the start, it reads the column of the language
+        // "Spracheinstellungen" holds.
+        Bau.Obj("SimpleDB").Mit<SimpleDB>();
         Menü();
     }
 
@@ -55,6 +58,7 @@ public static class Szenen
         TutorialZone("TutorialKofferraum", 0, 1.2f, 1);
         TutorialZone("TutorialFahrertür", -1.2f, 0, 15);
         Bau.Obj("Karte").Tag("Map");
+        Bau.Obj("Cursor").Mit<CursorChanger>().cursor = new Texture2D();   // the menu's cursor, a blank placeholder
         var logo = Bau.Obj("Logo").Bei(0, 3, 5);
         logo.Mit<MeshRenderer>();
         var lg = logo.Mit<Logo>();
@@ -178,6 +182,7 @@ public static class Szenen
         var pr = raum.Mit<PhotonRoom>();
         pr.StimmerkennungObj = stimme;
         pr.NameInput = Bau.Text("NameInput", hauptmenü, "Name");
+        pr.NameDesNeuenSpielers = "Name";
         pr.PausenMenu = pause.transform.GetChild(0).gameObject;
         pr.LvLStarts = new GameObject[0];
     }
@@ -199,10 +204,16 @@ public static class Szenen
         var seite = Bau.Obj("Pause", pause).Aus();
         var hud = seite.Mit<PauseHUD>();
         p.PauseChild = seite;
-        Bau.Felder(hud, seite, "SchriftAuftragBeenden", "SchriftLeaveLobby", "spracherkennung_result_Text", "PausenMenu_Button_1", "PausenMenu_Button_2",
-            "PausenMenu_Button_3", "PausenMenu_Button_4", "PausenMenu_Button_5", "PausenMenu_Button_6", "PausenMenu_Button_7", "PausenMenu_Einblendungen_Sonstiges");
+        Bau.Felder(hud, seite, "spracherkennung_result_Text", "PausenMenu_Button_1", "PausenMenu_Button_2", "PausenMenu_Button_3", "PausenMenu_Button_4",
+            "PausenMenu_Button_5", "PausenMenu_Button_6", "PausenMenu_Button_7", "PausenMenu_Einblendungen_Sonstiges");
+        // Button 1 ends the mission (the return to the menu that the car window starts, by the player who opened the pause), button
+        // 2 leaves the online lobby; each carries the text PauseHUD greys.
+        Bau.Felder(hud, hud.PausenMenu_Button_1, "SchriftAuftragBeenden");
+        Bau.Felder(hud, hud.PausenMenu_Button_2, "SchriftLeaveLobby");
         hud.SchriftAuftragBeenden.Mit<Text>();
         hud.SchriftLeaveLobby.Mit<Text>();
+        hud.PausenMenu_Button_1.Mit<Button>().onClick.AddListener(() => p.Spieler.GetComponent<Klick>().BackToMM());
+        hud.PausenMenu_Button_2.Mit<Button>().onClick.AddListener(p.LeaveLobbyPause);
         p.Optionen = Optionen(seite, pause.GetComponent<Optionen_Steuerung>());
         Bau.Knopf("OptionenKnopf", seite, () => p.Optionen.SetActive(true));
         // The community vote: its button (shown while a vote runs) opens and closes the vote window beside the page.
@@ -248,8 +259,8 @@ public static class Szenen
         return pause;
     }
 
-    /// <summary>The options page of the pause menu (Pause.Optionen): graphics, screen mode, render scale, mouse, key bindings,
-    /// voice chat and language, each control wired to its handler.</summary>
+    /// <summary>The options page of the pause menu (Pause.Optionen): graphics, screen mode, render scale, mouse, progress reset, key
+    /// bindings, voice chat and language, each control wired to its handler.</summary>
     static GameObject Optionen(GameObject seite, Optionen_Steuerung maus)
     {
         var opt = Bau.Obj("Optionen", seite).Aus();
@@ -276,6 +287,7 @@ public static class Szenen
         skalierung.onValueChanged.AddListener(_ => aa.WertAnpassen());
 
         Schieber("Mausempfindlichkeit", opt, 1, 300, maus.MausEmpfindlichkeitÄndern);
+        Bau.Knopf("SpielstandZurücksetzen", opt, DataToSave.DeleteSaveGame);
 
         // Key bindings: TastenBelegungUI sits on the label of each button and knows the control by the button's name.
         var tasten = Bau.Obj("Tasten", opt);
@@ -290,8 +302,9 @@ public static class Szenen
             knopf.onClick.AddListener(() => tb.StartAssignment(taste));
         }
 
+        // The voice chat settings sit on "PauseHUD", which stays active, so push-to-talk is read while the options are closed.
         var chat = Bau.Obj("SprachChat", opt);
-        var sc = chat.Mit<SprachChatOptionen>();
+        var sc = seite.transform.parent.gameObject.Mit<SprachChatOptionen>();
         sc.SprachChatToggle = Bau.Ui<Toggle>("SprachChat", chat);
         sc.PTTToggle = Bau.Ui<Toggle>("PushToTalk", chat);
         sc.SprachChatToggle.onValueChanged.AddListener(_ => sc.SprachChatFunktion());
@@ -462,7 +475,7 @@ public static class Szenen
         bn.Notes = Bau.Ui<InputField>("Notizen", b.TextBereich);
         bn.Notes.onValueChanged.AddListener(_ => bn.Text_Senden());
         bn.TextImBuchObj = Bau.Text("TextImBuch", b.TextBereich).gameObject;
-        Bau.Obj("TutorialSchritt", bw).Mit<Tutorial_Stats>().Parent = bw;
+        Bau.Obj("TutorialSchritt", demo.Seiten[20]).Mit<Tutorial_Stats>().Parent = bw;   // on the evidence page; its name check reads "Beweise"
         // The stats spread (pages 22/23): profile, kills, mastery, events and the player photo with one child per outfit.
         var stats = Bau.Obj("Stats", demo.Seiten[22]);
         var st = stats.Mit<Stats>();

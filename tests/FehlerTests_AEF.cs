@@ -101,17 +101,18 @@ public class FehlerTestsAEF
             }
             Assert.True(lauf > 0 && Time.frameCount - lauf >= 10);
 
-            // A name typed in the main menu names the player spawned next (going online) and is saved for the game.
+            // Without a typed name (the field's "Name" counts as none) the first player is named "Trottel", shows it and saves it;
+            // the player spawned next (going online) takes the saved name.
             Assert.True(Spielumgebung.Bis(() => Ich() != null, 300));
             var alt = Ich();
-            GameObject.Find("RoomController").GetComponent<PhotonRoom>().NameInput.text = "Anna";
-            Engine.Step(5);
+            Assert.True(Spielumgebung.Bis(() => alt.GetComponent<Spieler>().NamensSchild.text == "Trottel", 100));
+            Assert.Equal("Trottel", DataToSave.Load("SpielerName", ""));
             Spielumgebung.Taste(KeyCode.Tab);             // the cursor locks for mouse look
             Input.HostMouseDelta(new Vector2(1800, 0));   // turn round to the "Join" spot and click it
             Engine.Step(2);
             Input.HostMouseButton(0, true); Engine.Step(); Input.HostMouseButton(0, false);
             Assert.True(Spielumgebung.Bis(() => Ich() != null && Ich() != alt, 300));
-            Assert.Equal("Anna", DataToSave.Load("SpielerName", ""));
+            Assert.Equal("Trottel", Ich().GetComponent<Spieler>().Spielername);
 
             // In Spanish, "estupido" is one of the insults that anger the creature by 5 steps instead of 4.
             Engine.Step(5);

@@ -242,17 +242,19 @@ public class LobbyTests
         {
             var offline = Gespawnt();
             var p = PauseMenü();
-            // In the offline room there is no lobby to leave.
-            p.LeaveLobbyPause();
+            // In the offline room there is no lobby to leave; the pause page's leave-lobby button does nothing.
+            Spielumgebung.Taste(KeyCode.Escape);
+            Knopf(p.PauseChild, "PausenMenu_Button_2");
             Engine.Step(5);
             Assert.True(PhotonNetwork.OfflineMode);
             Assert.Same(offline, Eigener());
+            Spielumgebung.Taste(KeyCode.Escape);
 
             JoinKlicken();
             var online = Neuer(offline);
             online.GetComponent<Spieler>().Kontostand = 1234;
             Spielumgebung.Taste(KeyCode.Escape);
-            p.LeaveLobbyPause();
+            Knopf(p.PauseChild, "PausenMenu_Button_2");
             Neuer(online);
             Assert.True(PhotonNetwork.OfflineMode && PhotonNetwork.InRoom);
             Assert.False(p.PauseChild.activeSelf);

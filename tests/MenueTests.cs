@@ -92,10 +92,10 @@ public class MenueTests
             Spielumgebung.Taste(KeyCode.J);
             Assert.Equal(12, t.AktuelleAufgabe);
             Weiter(t);
-            Spielumgebung.Taste(KeyCode.J); Spielumgebung.Taste(KeyCode.J);   // the evidence page shows again
+            Blättern(10);   // the evidence page
             Assert.Equal(13, t.AktuelleAufgabe);
             Weiter(t);
-            Blättern(11);
+            Blättern(1);
             Assert.Equal(14, t.AktuelleAufgabe);
             Weiter(t);
             Spielumgebung.Taste(KeyCode.Escape);
@@ -354,8 +354,14 @@ public class MenueTests
             Assert.Equal(0.3f, Ich().transform.Find("Sprachchat").GetComponent<AudioSource>().volume);
             Spielumgebung.Neustart();
             Engine.Step(10);
-            OptionenÖffnen();
+            // With the menus closed, the saved push-to-talk opens the microphone only while the key is held.
             mikro = GameObject.Find("PhotonVoice").GetComponent<Recorder>();
+            Assert.False(mikro.TransmitEnabled);
+            Input.HostKeyDown(KeyCode.V); Engine.Step();
+            Assert.True(mikro.TransmitEnabled);
+            Input.HostKeyUp(KeyCode.V); Engine.Step();
+            Assert.False(mikro.TransmitEnabled);
+            OptionenÖffnen();
             chat = Object.FindObjectOfType<SprachChatOptionen>();
             Assert.True(chat.PTTToggle.isOn);
             Assert.False(mikro.TransmitEnabled);
@@ -380,7 +386,8 @@ public class MenueTests
             DataToSave.Save("XP", "900");
             DataToSave.Save("Experte_Geist", "30");
             DataToSave.Save("Tutorial_Abgeschlossen", "1");
-            DataToSave.DeleteSaveGame();
+            OptionenÖffnen();
+            Knopf("SpielstandZurücksetzen");   // the options page's reset button
             Engine.Step(5);
             Spielumgebung.Neustart();
             Engine.Step(5);
@@ -441,25 +448,26 @@ public class MenueTests
     {
         using (var web = Spielumgebung.Booten())
         {
-            string vorher = Directory.GetCurrentDirectory();
-            string ordner = Path.Combine(Path.GetTempPath(), "sprachdb-" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(ordner);
-            Directory.SetCurrentDirectory(ordner);   // SimpleDB keeps Sprachen.db in the working directory
-            try
-            {
-                Spielumgebung.WebFertig();
-                web.SeedTranslation("18Yo?", "EN", "You like our game?");
-                web.SeedTranslation("18Yo?", "DE", "Gefällt dir unser Spiel?");
-                var db = new GameObject("SimpleDB").AddComponent<SimpleDB>();
-                Spielumgebung.WebFertig();
-                Assert.True(Spielumgebung.Bis(() => db.DBAktuell.ContainsKey("18Yo?"), 300));
-                Assert.True(File.Exists(Path.Combine(ordner, "Sprachen.db")));
-                Assert.Equal("You like our game?", db.DBAktuell["18Yo?"]);
-                GameObject.Find("Spracheinstellungen").GetComponent<spracheinstellungen>().SpracheWählen("Deutsch");
-                Assert.True(Spielumgebung.Bis(() => db.DBAktuell.TryGetValue("18Yo?", out var s) && s == "Gefällt dir unser Spiel?", 300));
-                Assert.Empty(Engine.Exceptions);
-            }
-            finally { Directory.SetCurrentDirectory(vorher); }
+            // The server's table before the menu's SimpleDB asks for it at the start.
+            web.SeedTranslation("18Yo?", "EN", "You like our game?");
+            web.SeedTranslation("18Yo?", "DE", "Gefällt dir unser Spiel?");
+            Spielumgebung.WebFertig();
+            var db = GameObject.Find("SimpleDB").GetComponent<SimpleDB>();
+            Assert.True(Spielumgebung.Bis(() => db.DBAktuell.ContainsKey("18Yo?"), 300));
+            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Sprachen.db")));   // in the data folder
+            Assert.Equal("You like our game?", db.DBAktuell["18Yo?"]);
+            GameObject.Find("Spracheinstellungen").GetComponent<spracheinstellungen>().SpracheWählen("Deutsch");
+            Assert.True(Spielumgebung.Bis(() => db.DBAktuell.TryGetValue("18Yo?", out var s) && s == "Gefällt dir unser Spiel?", 300));
+            Engine.Step(10);
+            // The next start finds the file, rebuilds it from the server and reads the saved language's column.
+            Spielumgebung.Neustart();
+            Spielumgebung.WebFertig();
+            db = GameObject.Find("SimpleDB").GetComponent<SimpleDB>();
+            Assert.True(db.dbFileFound);
+            Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "Sprachen.db")));
+            Engine.Step(10);
+            Assert.Equal("Gefällt dir unser Spiel?", db.DBAktuell["18Yo?"]);
+            Assert.Empty(Engine.Exceptions);
         }
     }
 

@@ -242,8 +242,9 @@ public class SpielerTests
             Assert.True(Spielumgebung.Bis(() => (lampe = GameObject.FindGameObjectsWithTag("Drop").FirstOrDefault(d => d.name == "Taschenlampe")) != null, 150));
             Assert.Equal(18.5f, lampe.transform.position.x, 2);
             Assert.Empty(si.Inventar);
-            // Back in the menu (the driver's window's handler) the player lives again.
-            ich.GetComponent<Klick>().BackToMM();
+            // Alone and dead, the pause page's end-mission button brings the player back to the menu, living again.
+            Spielumgebung.Taste(KeyCode.Escape);
+            Knopf("PausenMenu_Button_1");
             Assert.True(Spielumgebung.Bis(() => SceneManager.GetActiveScene().name == "MainMenuAfterStart" && !ich.gestorben, 1500));
             Assert.Equal(100, ich.HP);
             Assert.True(ich.GetComponent<Klick>().enabled && ich.GetComponentInChildren<Mausblick>().enabled && ich.GetComponent<CharacterController>().enabled);

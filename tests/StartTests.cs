@@ -12,6 +12,7 @@ public class StartTests
             Engine.Step(60);
             Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             Assert.NotNull(GameObject.Find("Levelauswahl").GetComponent<ZeitungLevelAuswahl>());
+            Assert.Same(Object.FindObjectOfType<CursorChanger>().cursor, Cursor.texture);   // the menu's cursor
             Assert.Empty(Engine.Exceptions);
             DataToSave.Save("Geld", "1234");
             Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "SaveData.ppp")));

@@ -9,13 +9,15 @@ namespace Mono.Data.Sqlite
         public SqliteConnection() { }
         public SqliteConnection(string connectionString) : base(Translate(connectionString)) { }
 
-        /// <summary>"URI=file:Sprachen.db;Version=3" becomes "Data Source=Sprachen.db"; Mono-only keys are dropped.</summary>
+        /// <summary>"URI=file:Sprachen.db;Version=3" becomes "Data Source=Sprachen.db"; Mono-only keys are dropped. Mono keeps no pool:
+        /// Close closes the file, so a file deleted and made again after it is a new one.</summary>
         static string Translate(string cs) => string.Join(";", (cs ?? "").Split(';')
             .Select(p => p.Trim())
             .Where(p => p.Length > 0 && !p.StartsWith("Version=", System.StringComparison.OrdinalIgnoreCase))
             .Select(p => p.StartsWith("URI=", System.StringComparison.OrdinalIgnoreCase)
                 ? "Data Source=" + (p.Substring(4).StartsWith("file:") ? p.Substring(9) : p.Substring(4))
-                : p));
+                : p)
+            .Append("Pooling=False"));
 
         public new SqliteCommand CreateCommand() => new SqliteCommand { Connection = this };
     }

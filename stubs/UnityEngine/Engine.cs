@@ -42,7 +42,7 @@ namespace UnityEngine
         /// <summary>Raised at the end of Reset so other stand-ins can clear their own static state.</summary>
         public static event Action Resetting;
 
-        /// <summary>Data folder (env STANDIN_DATA_DIR, default ~/.standin-data): PlayerPrefs file, persistentDataPath, dataPath.</summary>
+        /// <summary>Data folder (env STANDIN_DATA_DIR, default ~/.standin-data): PlayerPrefs file, persistentDataPath, dataPath, working folder.</summary>
         public static string DataPath
         {
             get
@@ -70,6 +70,9 @@ namespace UnityEngine
             QuitRequested = false; s_QuitHandled = false;
             Time.ResetState(); Input.ResetState(); Random.InitState(0); PlayerPrefs.Reload(); Cursor.ResetState(); Debug.ResetState();
             SceneManager.ResetEvents(); Application.ResetState();
+            // The player runs in the game's folder: a relative file (SimpleDB's Sprachen.db, through SQLite or System.IO) lands in
+            // the data folder, never in the checkout.
+            Directory.SetCurrentDirectory(DataPath);
             Resetting?.Invoke();
         }
         static void MarkDestroyed(GameObject g)
