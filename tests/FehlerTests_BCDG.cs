@@ -205,8 +205,7 @@ public class FehlerTestsBCDG
     static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the objects named name, the one nearest to the player.</summary>
-    static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
-        .OrderBy(t => Vector3.Distance(t.position, Ich().transform.position)).First().gameObject;
+    static GameObject Nächstes(string name) => Spielumgebung.Nächstes(name);
 
     /// <summary>The save holds one bought item of that kind (and a finished tutorial); the game starts again with it.</summary>
     static void Besitzen(params string[] schlüssel)

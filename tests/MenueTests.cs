@@ -488,18 +488,10 @@ public class MenueTests
     static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the objects named name, the one nearest to the player.</summary>
-    static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
-        .OrderBy(t => Vector3.Distance(t.position, Ich().transform.position)).First().gameObject;
+    static GameObject Nächstes(string name) => Spielumgebung.Nächstes(name);
 
     /// <summary>Clicks a shown UI button, by name or by its path from a root object.</summary>
-    static void Knopf(string pfad)
-    {
-        var teile = pfad.Split('/');
-        var t = GameObject.Find(teile[0]).transform;
-        if (teile.Length > 1) t = t.Find(string.Join("/", teile.Skip(1)));
-        Assert.True(t.gameObject.activeInHierarchy, pfad + " is not shown");
-        t.GetComponent<Button>().onClick.Invoke();
-    }
+    static void Knopf(string pfad) => Spielumgebung.Knopf(pfad);
 
     /// <summary>Turns the journal's pages forward.</summary>
     static void Blättern(int mal)

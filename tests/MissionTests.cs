@@ -85,17 +85,12 @@ public class MissionTests
     static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the shown objects named name, the one nearest to the player.</summary>
-    static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
-        .OrderBy(t => Vector3.Distance(t.position, Ich().transform.position)).First().gameObject;
+    static GameObject Nächstes(string name) => Spielumgebung.Nächstes(name);
 
     /// <summary>Clicks a shown UI button, given by its path from the root object.</summary>
     static void Knopf(string pfad)
     {
-        var teile = pfad.Split('/');
-        var t = GameObject.Find(teile[0]).transform;
-        if (teile.Length > 1) t = t.Find(string.Join("/", teile.Skip(1)));
-        Assert.True(t.gameObject.activeInHierarchy, pfad + " is not shown");
-        t.GetComponent<Button>().onClick.Invoke();
+        Spielumgebung.Knopf(pfad);
         Engine.Step();
     }
 

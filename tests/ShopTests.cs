@@ -202,11 +202,5 @@ public class ShopTests
     static void Klicken(GameObject ziel) => Spielumgebung.Klicken(ziel);
 
     /// <summary>Clicks a shown UI button, given by its path from the root object.</summary>
-    static void Knopf(string pfad)
-    {
-        var teile = pfad.Split('/');
-        var knopf = GameObject.Find(teile[0]).transform.Find(string.Join("/", teile.Skip(1)));
-        Assert.True(knopf.gameObject.activeInHierarchy, pfad + " is not shown");
-        knopf.GetComponent<Button>().onClick.Invoke();
-    }
+    static void Knopf(string pfad) => Spielumgebung.Knopf(pfad);
 }

@@ -4,6 +4,8 @@ using System.Linq;
 using Photon.Pun;
 using UnityEngine;
 using UnityEngine.Networking;
+using UnityEngine.UI;
+using Xunit;
 
 /// <summary>Boots the game through the start's builders in a fresh data folder; tests run one at a time.</summary>
 public static class Spielumgebung
@@ -60,6 +62,20 @@ public static class Spielumgebung
 
     /// <summary>The local player, null while none has spawned.</summary>
     public static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
+
+    /// <summary>Of the objects named name, the one nearest to the local player.</summary>
+    public static GameObject Nächstes(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
+        .OrderBy(t => Vector3.Distance(t.position, Ich().transform.position)).First().gameObject;
+
+    /// <summary>Clicks a shown UI button, by name or by its path from a root object.</summary>
+    public static void Knopf(string pfad)
+    {
+        var teile = pfad.Split('/');
+        var t = GameObject.Find(teile[0]).transform;
+        if (teile.Length > 1) t = t.Find(string.Join("/", teile.Skip(1)));
+        Assert.True(t.gameObject.activeInHierarchy, pfad + " is not shown");
+        t.GetComponent<Button>().onClick.Invoke();
+    }
 
     /// <summary>Turns the local player's view onto a point with the mouse (0.1 degree per unit at the default
     /// sensitivity) and puts the mouse on it.</summary>

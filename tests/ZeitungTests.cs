@@ -301,8 +301,7 @@ public class ZeitungTests
     static GameObject Ich() => Spielumgebung.Ich();
 
     /// <summary>Of the objects named name, the one nearest to the player.</summary>
-    static GameObject Nächstes(string name) => Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
-        .OrderBy(t => Vector3.Distance(t.position, Ich().transform.position)).First().gameObject;
+    static GameObject Nächstes(string name) => Spielumgebung.Nächstes(name);
 
     /// <summary>Puts the player at a spot of the floor (a trigger by moving the transform).</summary>
     static void Gehen(float x, float z)
