@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Holds the chosen shadow quality (0 off to 4 very high) on the object "Spracheinstellungen";
-/// every AutoLichtUpdater applies it to its light. Optionen_Grafik changes it.
+/// every AutoLichtUpdater applies it to its light. Optionen_Grafik changes it. At start it also
+/// puts the saved graphics level in force.
 /// </summary>
 public class OptionenBuffer : MonoBehaviour
 {
@@ -19,6 +20,12 @@ public class OptionenBuffer : MonoBehaviour
         if (Daten != null && Daten.DataDictionary.ContainsKey("Grafik_Schatten"))
         {
             SchattenQuali = int.Parse(Daten.DataDictionary["Grafik_Schatten"]);
+        }
+        // The saved graphics level is applied here, as the graphics options (Optionen_Grafik) are
+        // closed at start.
+        if (Daten != null && Daten.DataDictionary.ContainsKey("Grafik_allgemein"))
+        {
+            QualitySettings.SetQualityLevel(int.Parse(Daten.DataDictionary["Grafik_allgemein"]));
         }
     }
 }

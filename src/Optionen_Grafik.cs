@@ -18,9 +18,9 @@ public class Optionen_Grafik : MonoBehaviour
     public string Sprache_Buffer;
 
     /// <summary>
-    /// The sliders show the levels in force, which are the saved ones (Optionen_Steuerung applies
-    /// the quality level at start, OptionenBuffer holds the shadow level), without their handlers,
-    /// so opening the page saves nothing.
+    /// The sliders show the levels in force, which are the saved ones (OptionenBuffer applies the
+    /// quality level at start and holds the shadow level), without their handlers, so opening the
+    /// page saves nothing.
     /// </summary>
     void Start()
     {

@@ -12,9 +12,8 @@ public class Optionen_Steuerung : MonoBehaviour
 
     /// <summary>
     /// Read from the file, because this object exists before DataToSave has loaded it; otherwise
-    /// the default would replace the saved value in Mausblick. The saved graphics level is applied
-    /// here too, as the graphics options (Optionen_Grafik) are closed at start. The slider only
-    /// shows the value: its handler would save before DataToSave has loaded the file.
+    /// the default would replace the saved value in Mausblick. The slider only shows the value: its
+    /// handler would save before DataToSave has loaded the file.
     /// </summary>
     void Start()
     {
@@ -23,10 +22,6 @@ public class Optionen_Steuerung : MonoBehaviour
         if (Daten != null && Daten.DataDictionary.ContainsKey("MausEmpfindlichkeit"))
         {
             mouseSensitivity = float.Parse(Daten.DataDictionary["MausEmpfindlichkeit"]);
-        }
-        if (Daten != null && Daten.DataDictionary.ContainsKey("Grafik_allgemein"))
-        {
-            QualitySettings.SetQualityLevel(int.Parse(Daten.DataDictionary["Grafik_allgemein"]));
         }
         MausSlider.SetValueWithoutNotify(mouseSensitivity);
     }

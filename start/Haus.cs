@@ -6,9 +6,10 @@ using TMPro;
 using UnityEngine;
 
 /// <summary>The haunted house, built as Unity would load it from its scene file. The houses' own art and layout are not in
-/// the sources: every house the newspaper draws (Haus1 to Haus8) is built with this one layout. Layout (metres, y up): the floor around the
-/// origin; the front door at z = -8 with "Draußen" in front of it; the hall, the bedroom behind it, the living room to the
-/// west and the kitchen to the east; the player's spawn and the car south of the door; the dream place far off.</summary>
+/// the sources: every house the newspaper draws (Haus1 to Haus8) is built with this one layout. Layout (metres, y up): the
+/// floor around the origin; the front door at z = -8 with "Draußen" in front of it; the hall, the bedroom behind it, the
+/// living room to the west and the kitchen to the east; the player's spawn and the car south of the door; the dream place
+/// far off.</summary>
 public static class Haus
 {
     public static void Registrieren()
