@@ -16,6 +16,11 @@ public class DataToSave : MonoBehaviour
     public Dictionary<string, string> DataDictionary = new Dictionary<string, string>();
 
     /// <summary>
+    /// Set once the first load has been applied, or on a first start the legacy PlayerPrefs copied.
+    /// </summary>
+    public bool SetupFertig;
+
+    /// <summary>
     /// The saved dictionary is read at once, so a Save made before SetupWait finishes (e.g.
     /// DynamicResolution's "Skalierung" in its Start) adds to the save instead of overwriting it.
     /// </summary>
@@ -145,17 +150,22 @@ public class DataToSave : MonoBehaviour
     /// </summary>
     public IEnumerator SetupWait()
     {
-        // Waiting for the end of the frame moves loading out of the frame that started it. Start
-        // and every AddToDataDictionary call start this coroutine, so several loads can be pending
-        // at once.
-        yield return new WaitForEndOfFrame();
-
+        // Whether a file exists is read in the frame that started the load, so a first start is
+        // still seen as one when another script saves in that frame (DynamicResolution's
+        // "Skalierung" in its Start). Waiting for the end of the frame moves loading out of that
+        // frame. Start and every AddToDataDictionary call start this coroutine, so several loads
+        // can be pending at once.
         SaveDate data = SaveSystem.LoadData();
+
+        yield return new WaitForEndOfFrame();
 
         yield return new WaitForEndOfFrame();
 
         if (data != null)
         {
+            // Read again, as a save made while this load was pending (the migration below) has
+            // written newer values.
+            data = SaveSystem.LoadData();
             // This works on the component under the "SaveSystem" tag rather than on this instance.
             // Only that object's dictionary is the one Load and Save use.
             if (GameObject.FindGameObjectWithTag("SaveSystem").transform.GetComponent<DataToSave>().DataDictionary != null)
@@ -176,7 +186,9 @@ public class DataToSave : MonoBehaviour
         else
         {
             Debug.Log("NeuesSpeicherSystem: Keine Daten geladen. Starte PlayerPrefsToPPP");
-        }       
+            PlayerPrefsToPPP();
+        }
+        SetupFertig = true;
     }
 
     /// <summary>

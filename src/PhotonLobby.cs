@@ -31,17 +31,15 @@ public class PhotonLobby : MonoBehaviourPunCallbacks
 
     /// <summary>
     /// The player's money and outfit are read from DataToSave when it spawns, so the room is entered
-    /// only once DataToSave has loaded an existing save file and Pause has read it.
+    /// only once DataToSave has loaded the save file, or on a first start copied the legacy
+    /// PlayerPrefs into it, and Pause has read it.
     /// </summary>
     IEnumerator OfflineStarten()
     {
-        if (SaveSystem.LoadData() != null)
-        {
-            DataToSave Speicher = GameObject.FindGameObjectWithTag("SaveSystem").transform.GetComponent<DataToSave>();
-            yield return new WaitUntil(() => Speicher.DataDictionary.Count > 0);
-            // A saved game: the first spawn takes the saved name instead of a new game's.
-            GameObject.Find("PauseHUD").transform.GetComponent<Pause>().Laden();
-        }
+        DataToSave Speicher = GameObject.FindGameObjectWithTag("SaveSystem").transform.GetComponent<DataToSave>();
+        yield return new WaitUntil(() => Speicher.SetupFertig);
+        // The first spawn takes the saved name instead of a new game's.
+        GameObject.Find("PauseHUD").transform.GetComponent<Pause>().Laden();
         Photon_OfflineMode = true;
         // Offline mode connects at once and raises OnConnectedToMaster.
         PhotonNetwork.OfflineMode = true;

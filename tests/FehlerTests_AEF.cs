@@ -1,5 +1,6 @@
 using System.Linq;
 using Photon.Pun;
+using Steamworks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -101,18 +102,19 @@ public class FehlerTestsAEF
             }
             Assert.True(lauf > 0 && Time.frameCount - lauf >= 10);
 
-            // Without a typed name (the field's "Name" counts as none) the first player is named "Trottel", shows it and saves it;
-            // the player spawned next (going online) takes the saved name.
+            // On a first start the save takes the Steam persona name; the first player shows it, and the player spawned next
+            // (going online) takes the saved name too.
+            string name = SteamFriends.GetPersonaName();
             Assert.True(Spielumgebung.Bis(() => Ich() != null, 300));
             var alt = Ich();
-            Assert.True(Spielumgebung.Bis(() => alt.GetComponent<Spieler>().NamensSchild.text == "Trottel", 100));
-            Assert.Equal("Trottel", DataToSave.Load("SpielerName", ""));
+            Assert.True(Spielumgebung.Bis(() => alt.GetComponent<Spieler>().NamensSchild.text == name, 100));
+            Assert.Equal(name, DataToSave.Load("SpielerName", ""));
             Spielumgebung.Taste(KeyCode.Tab);             // the cursor locks for mouse look
             Input.HostMouseDelta(new Vector2(1800, 0));   // turn round to the "Join" spot and click it
             Engine.Step(2);
             Input.HostMouseButton(0, true); Engine.Step(); Input.HostMouseButton(0, false);
             Assert.True(Spielumgebung.Bis(() => Ich() != null && Ich() != alt, 300));
-            Assert.Equal("Trottel", Ich().GetComponent<Spieler>().Spielername);
+            Assert.Equal(name, Ich().GetComponent<Spieler>().Spielername);
 
             // In Spanish, "estupido" is one of the insults that anger the creature by 5 steps instead of 4.
             Engine.Step(5);
@@ -240,7 +242,9 @@ public class FehlerTestsAEF
     /// through the Loading scene into Haus1; the house's random draws start from saat.</summary>
     static Geist InsHaus(int typ, int grad, int saat = 1)
     {
+        // The player moves itself to the spawn 0.2 s after it appears; the house loads after that.
         Assert.True(Spielumgebung.Bis(() => Ich() != null, 300));
+        Engine.Step(10);
         var z = GameObject.Find("Levelauswahl").GetComponent<ZeitungLevelAuswahl>();
         Assert.True(Spielumgebung.Bis(() => z.LadeTipps.Count > 0, 300));
         z.AusgewählterTyp = typ;
