@@ -145,8 +145,8 @@ public class DataToSave : MonoBehaviour
 
     /// <summary>
     /// Loads the save file and replaces this component's dictionary with the loaded one. When no
-    /// file exists, the dictionary already in memory is left as it is, so values set before loading
-    /// are kept.
+    /// file exists, the legacy PlayerPrefs are copied into the dictionary already in memory, so
+    /// values set before loading that they do not hold are kept.
     /// </summary>
     public IEnumerator SetupWait()
     {
