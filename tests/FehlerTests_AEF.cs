@@ -242,9 +242,7 @@ public class FehlerTestsAEF
     /// through the Loading scene into Haus1; the house's random draws start from saat.</summary>
     static Geist InsHaus(int typ, int grad, int saat = 1)
     {
-        // The player moves itself to the spawn 0.2 s after it appears; the house loads after that.
-        Assert.True(Spielumgebung.Bis(() => Ich() != null, 300));
-        Engine.Step(10);
+        Spielumgebung.AmSpawn();
         var z = GameObject.Find("Levelauswahl").GetComponent<ZeitungLevelAuswahl>();
         Assert.True(Spielumgebung.Bis(() => z.LadeTipps.Count > 0, 300));
         z.AusgewählterTyp = typ;

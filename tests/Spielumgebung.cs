@@ -63,6 +63,14 @@ public static class Spielumgebung
     /// <summary>The local player, null while none has spawned.</summary>
     public static GameObject Ich() => GameObject.FindGameObjectsWithTag("Player").FirstOrDefault(p => p.GetComponent<PhotonView>().IsMine);
 
+    /// <summary>Waits for the local player and the 0.2 s after which it moves itself to the spawn; a house loaded sooner
+    /// would have it look for the spawn in the Loading scene.</summary>
+    public static void AmSpawn()
+    {
+        Assert.True(Bis(() => Ich() != null, 300));
+        Engine.Step(10);
+    }
+
     /// <summary>Of the objects named name, the one nearest to the local player.</summary>
     public static GameObject Nächstes(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == name)
         .OrderBy(t => Vector3.Distance(t.position, Ich().transform.position)).First().gameObject;

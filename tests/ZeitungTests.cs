@@ -327,9 +327,7 @@ public class ZeitungTests
     /// <summary>Starts Haus1 with a creature of that type the way the newspaper's start button does, and waits for the creature.</summary>
     static Geist HausStarten(int typ, int schwierigkeit = 1)
     {
-        // The player moves itself to the spawn 0.2 s after it appears; the house loads after that.
-        Assert.True(Spielumgebung.Bis(() => Ich() != null, 300));
-        Engine.Step(10);
+        Spielumgebung.AmSpawn();
         var z = Zeitung();
         z.AusgewählterTyp = typ;
         z.AusgewähltesLVL = "Haus1";
