@@ -22,9 +22,16 @@ public class AuflösungAnpassen : MonoBehaviour
     {
         Wert = transform.GetComponent<Slider>().value;
         WertText.text = Wert.ToString();
-        // Called from the slider's change event; DynamicResObj must be found by then or this
-        // throws.
-        DynamicResObj.transform.GetComponent<DynamicResolution>().Festlegen_WertInOptionen(Wert);
+        // Called from the slider's change event; DynamicResObj is looked up here if Update has
+        // not found it yet.
+        if (DynamicResObj == null)
+        {
+            DynamicResObj = GameObject.Find("DynamicResolution");
+        }
+        if (DynamicResObj != null)
+        {
+            DynamicResObj.transform.GetComponent<DynamicResolution>().Festlegen_WertInOptionen(Wert);
+        }
     }
 
     /// <summary>
