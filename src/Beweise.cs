@@ -99,14 +99,15 @@ public class Beweise : MonoBehaviour
 
         if (Bool)
         {
-            // The page is checked again only before the wait, so a page turn during the delay can
-            // still show the controls on the wrong page until the fallback in Update hides them.
+            // The page is checked before and again after the wait, so a page turn during the delay
+            // does not show the controls on the wrong page.
             if (AktuelleSeite == BeweiseSeite)
             {
                 AuswahlAufSeiteString = Geisttyp.transform.GetChild(1).transform.GetComponent<Text>().text;
                 AuswahlAufSeite.transform.GetComponent<Text>().text = AuswahlAufSeiteString;
 
                 yield return new WaitForSeconds(DauerBisEinblenden);
+                if (AktuelleSeite != BeweiseSeite) yield break;
                 EMF.SetActive(true);
                 EMF5.SetActive(true);
                 Temperatur.SetActive(true);
