@@ -87,6 +87,7 @@ public class DemoCrazy : MonoBehaviour
     {
         if (IstAbstimmBerechtigt)
         {
+            IstAbstimmBerechtigt = false;
             StartCoroutine(VoteFor_Abstimmung(SteamUser.GetSteamID().ToString(), ZählerAbstimmung, "Option_1"));
             StartCoroutine(VoteForAbstimmer(SteamUser.GetSteamID().ToString(), DataToSave.Load("SpielerName", "spielername"), "Option_1"));
         }
@@ -95,6 +96,7 @@ public class DemoCrazy : MonoBehaviour
     {
         if (IstAbstimmBerechtigt)
         {
+            IstAbstimmBerechtigt = false;
             StartCoroutine(VoteFor_Abstimmung(SteamUser.GetSteamID().ToString(), ZählerAbstimmung, "Option_2"));
             StartCoroutine(VoteForAbstimmer(SteamUser.GetSteamID().ToString(), DataToSave.Load("SpielerName", "spielername"), "Option_2"));
         }
@@ -103,6 +105,7 @@ public class DemoCrazy : MonoBehaviour
     {
         if (IstAbstimmBerechtigt)
         {
+            IstAbstimmBerechtigt = false;
             StartCoroutine(VoteFor_Abstimmung(SteamUser.GetSteamID().ToString(), ZählerAbstimmung, "Option_3"));
             StartCoroutine(VoteForAbstimmer(SteamUser.GetSteamID().ToString(), DataToSave.Load("SpielerName", "spielername"), "Option_3"));
         }
