@@ -361,6 +361,7 @@ public class Drop_EMF : MonoBehaviour
                         // The reset runs only while some on-lamp is lit, so an idle reader doesn't
                         // repeat the SetActive calls every frame; the needle returns to ZeigerMin
                         // together with the lamps.
+                        EMFZeigerAußen.transform.localRotation = Quaternion.Euler(0f,ZeigerMin,0f);
                         LampeAn1.SetActive(false);
                         LampeAus1.SetActive(true);
                         LampeAn2.SetActive(false);
@@ -381,6 +382,7 @@ public class Drop_EMF : MonoBehaviour
             {
                 // The found object has no Geist component, so everything is reset on every frame
                 // without any check.
+                EMFZeigerAußen.transform.localRotation = Quaternion.Euler(0f,ZeigerMin,0f);
                 LampeAn1.SetActive(false);
                 LampeAus1.SetActive(true);
                 LampeAn2.SetActive(false);
