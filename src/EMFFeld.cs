@@ -36,7 +36,7 @@ public class EMFFeld : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        if(other.tag == "Geist")
+        if(other.tag == "Geist" || other.gameObject.name == "Geist")
         {
             // On leaving, the distance is set to 500; Geist keeps the last object.
             DistanzZumGeist = 500;
