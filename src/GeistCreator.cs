@@ -351,6 +351,7 @@ public class GeistCreator : MonoBehaviour
     public void RPC_Geschlecht(int RPC_ZufallGeschlecht)
     {
         ZufallGeschlecht = RPC_ZufallGeschlecht;
+        ZufallGeschlecht_Buffer = RPC_ZufallGeschlecht;
         if (PhotonNetwork.IsMasterClient)
         {
 
@@ -400,7 +401,7 @@ public class GeistCreator : MonoBehaviour
                 ZufallGeschlecht = 1;
             else
                 ZufallGeschlecht = 0;
-            // The buffer holds the last rolled value. Update compares against it to notice a
+            // The buffer holds the last rolled or received value. Update compares against it to notice a
             // gender that was changed some other way.
             ZufallGeschlecht_Buffer = ZufallGeschlecht;
             transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, ZufallGeschlecht);
@@ -416,8 +417,8 @@ public class GeistCreator : MonoBehaviour
     {
         if (PhotonNetwork.IsMasterClient)
         {
-            // Whenever the gender no longer matches the last roll, for example after an
-            // RPC_Geschlecht call, the master starts a new roll.
+            // Whenever the gender no longer matches the last roll or RPC_Geschlecht value, the
+            // master starts a new roll.
             if (ZufallGeschlecht_Buffer != ZufallGeschlecht)
             {
                 StartCoroutine(WarteDannNeuesGeschlecht(1));
@@ -539,6 +540,11 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 8)//Nachtmahr
                         {//Nachweiscodedoku: Kreatur:Nachtmahr
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
+                            if (PhotonNetwork.IsMasterClient)
+                            {
+                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
+                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
+                            }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -662,6 +668,11 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 20)//Domowoj
                         {//Nachweiscodedoku: Kreatur:Domowok
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
+                            if (PhotonNetwork.IsMasterClient)
+                            {
+                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
+                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
+                            }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -696,6 +707,11 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 24)//Drak
                         {//Nachweiscodedoku: Kreatur:Drak
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
+                            if (PhotonNetwork.IsMasterClient)
+                            {
+                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
+                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
+                            }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -711,6 +727,11 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 26)//Phantom
                         {//Nachweiscodedoku: Kreatur:Phantom
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
+                            if (PhotonNetwork.IsMasterClient)
+                            {
+                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
+                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
+                            }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -740,6 +761,11 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 30)//Arachne
                         {//Nachweiscodedoku: Kreatur:Arachne
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
+                            if (PhotonNetwork.IsMasterClient)
+                            {
+                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
+                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
+                            }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -755,6 +781,11 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 32)//Ghul
                         {//Nachweiscodedoku: Kreatur:Ghul
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
+                            if (PhotonNetwork.IsMasterClient)
+                            {
+                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
+                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
+                            }
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
