@@ -36,6 +36,7 @@ public class MicInput : MonoBehaviour {
 
     //mic initialization
     void InitMic() {
+        if (Microphone.devices.Length == 0) return;
         if (_device == null) _device = Microphone.devices[0];
         // Looping 999-second clip at 44100 Hz.
         _clipRecord = Microphone.Start(_device, true, 999, 44100);
