@@ -303,10 +303,16 @@ public class PhotonChangeRegion : MonoBehaviour
                 // same region.
                 PhotonNetwork.Disconnect();
                 PhotonNetwork.PhotonServerSettings.AppSettings.FixedRegion = regionShort;
-                PhotonNetwork.ConnectToRegion(regionShort);
-                PhotonLobbyObj.transform.GetComponent<PhotonLobby>().ChangeRoom();
+                StartCoroutine(NachTrennungVerbinden(regionShort));
             }
         }
+    }
+
+    private IEnumerator NachTrennungVerbinden(string regionShort)
+    {
+        yield return new WaitUntil(() => !PhotonNetwork.IsConnected);
+        PhotonNetwork.ConnectToRegion(regionShort);
+        PhotonLobbyObj.transform.GetComponent<PhotonLobby>().ChangeRoom();
     }
 
     
