@@ -92,7 +92,7 @@ public class RadioStimmerkennung : MonoBehaviour
         #region SprachErkennung-StartAction
 
         // On copies this client does not own, the recognizer is stopped and the component disables
-        // itself, so only the owner listens. This happens only once a recognizer exists.
+        // itself, so only the owner listens. No recognizer is built for these copies.
         if (transform.GetComponent<PhotonView>().IsMine == false)
         {
             if (keywordRecognizer2 != null)
@@ -101,8 +101,9 @@ public class RadioStimmerkennung : MonoBehaviour
                 {
                     keywordRecognizer2.Stop();
                 }
-                transform.GetComponent<RadioStimmerkennung>().enabled = false;
             }
+            transform.GetComponent<RadioStimmerkennung>().enabled = false;
+            return;
         }
         int CountActions = actions.Count;
 
