@@ -18,9 +18,9 @@ public class SalzVorschauGrabMaterialChange : MonoBehaviour
 
     void Update()
     {
-        if(AkutelleMats != new List<Material>(transform.GetComponent<MeshRenderer>().materials))
+        if(AkutelleMats != new List<Material>(transform.GetComponent<MeshRenderer>().sharedMaterials))
         {
-            AkutelleMats = new List<Material>(transform.GetComponent<MeshRenderer>().materials);
+            AkutelleMats = new List<Material>(transform.GetComponent<MeshRenderer>().sharedMaterials);
         }
 
         if (GrabParent.transform.GetComponent<Grab>().SalzVorschau_aktiv == true)
@@ -30,7 +30,7 @@ public class SalzVorschauGrabMaterialChange : MonoBehaviour
                 List<Material> NewMatlist = new List<Material>();
                 NewMatlist.Add(GrabParent.transform.GetComponent<Grab>().Salz_Vorschau);
                 // The array is set to a single material, so any other material slots are dropped.
-                transform.GetComponent<MeshRenderer>().materials = NewMatlist.ToArray();
+                transform.GetComponent<MeshRenderer>().sharedMaterials = NewMatlist.ToArray();
             }
         }
         else
@@ -39,7 +39,7 @@ public class SalzVorschauGrabMaterialChange : MonoBehaviour
             {
                 List<Material> NewMatlist = new List<Material>();
                 NewMatlist.Add(GrabParent.transform.GetComponent<Grab>().Salz_Normal);
-                transform.GetComponent<MeshRenderer>().materials = NewMatlist.ToArray();
+                transform.GetComponent<MeshRenderer>().sharedMaterials = NewMatlist.ToArray();
             }
         }
     }

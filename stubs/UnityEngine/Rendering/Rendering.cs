@@ -27,7 +27,7 @@ namespace UnityEngine
     /// <summary>Font asset placeholder.</summary>
     public class Font : Object { }
 
-    /// <summary>Draws its materials; like Unity, reading `material`/`materials` gives this renderer its own copies.</summary>
+    /// <summary>Draws its materials; like Unity, reading `material`/`materials` gives this renderer its own copies, `sharedMaterials` the assets themselves.</summary>
     public class Renderer : Component
     {
         public bool enabled = true;
@@ -35,6 +35,7 @@ namespace UnityEngine
 
         public Material material => mats.Length > 0 ? Own(0) : null;
         public Material[] materials { get { for (int i = 0; i < mats.Length; i++) Own(i); return (Material[])mats.Clone(); } set => mats = (Material[])value.Clone(); }
+        public Material[] sharedMaterials { get => (Material[])mats.Clone(); set => mats = (Material[])value.Clone(); }
 
         Material Own(int i)
         {
