@@ -43,9 +43,26 @@ sealed class SaveDateBinder : SerializationBinder
         if (assemblyName.StartsWith("mscorlib") &&
             (typeName == "System.String" || typeName.StartsWith("System.Collections.Generic.")))
         {
-            return System.Type.GetType(typeName + ", " + assemblyName);
+            System.Type type = System.Type.GetType(typeName + ", " + assemblyName);
+            if (IsAllowed(type))
+            {
+                return type;
+            }
         }
         throw new SerializationException("Unerlaubter Typ im Speicherstand: " + typeName);
+    }
+
+    private static bool IsAllowed(System.Type type)
+    {
+        if (type == null) return false;
+        if (type.IsArray) return IsAllowed(type.GetElementType());
+        if (type == typeof(string)) return true;
+        if (type.IsNested || type.Namespace != "System.Collections.Generic" || type.Assembly != typeof(string).Assembly) return false;
+        foreach (System.Type arg in type.GetGenericArguments())
+        {
+            if (!IsAllowed(arg)) return false;
+        }
+        return true;
     }
 }
 
