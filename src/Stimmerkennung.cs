@@ -83,6 +83,7 @@ public class Stimmerkennung : MonoBehaviour
             // This subscribes WortErkannt to the recognizer built just above.
             // SpracherkennungEingerichtet then stops a second setup and a second subscription.
             keywordRecognizer.OnPhraseRecognized += WortErkannt;
+            keywordRecognizer.Start();
      
             SpracherkennungEingerichtet = true;
         }
