@@ -815,6 +815,7 @@ public class StimmerkennungLvL : MonoBehaviour
 
         keywordRecognizerNew.Start();
 
+        keywordRecognizerNew.OnPhraseRecognized -= WortErkannt;
         keywordRecognizerNew.OnPhraseRecognized += WortErkannt;
 
         // Marks setup as done. Update then only restarts a stopped recognizer instead of
@@ -873,6 +874,11 @@ public class StimmerkennungLvL : MonoBehaviour
     {
         if (!actions.ContainsKey("is someone here"))
         {
+            // Phrases already registered keep their handler. The block below fills a new
+            // dictionary, and the registered phrases are merged back into it afterwards.
+            var vorhandeneActions = actions;
+            actions = new Dictionary<string, System.Action>();
+
             // DE
 
             actions.Add("wo bist du", Ort);
@@ -1137,6 +1143,11 @@ public class StimmerkennungLvL : MonoBehaviour
             actions.Add("monja", GeistFragtZUrück);
             actions.Add("demonio", GeistFragtZUrück);
             actions.Add("pesadilla", GeistFragtZUrück);
+
+            foreach (var eintrag in vorhandeneActions)
+            {
+                actions[eintrag.Key] = eintrag.Value;
+            }
         }
 
         // Same view 666/667 takeover as in SpracherkennungStarten, applied to the enlarged keyword
@@ -1177,6 +1188,7 @@ public class StimmerkennungLvL : MonoBehaviour
             {
                 if (keywordRecognizerNew.Keywords != actions.Keys.ToArray())
                 {
+                    keywordRecognizerNew.Dispose();
                     keywordRecognizerNew = new KeywordRecognizer(actions.Keys.ToArray(), ConfidenceLevel.Low);    
                 }
             }
@@ -1190,6 +1202,7 @@ public class StimmerkennungLvL : MonoBehaviour
 
         keywordRecognizerNew.Start();
 
+        keywordRecognizerNew.OnPhraseRecognized -= WortErkannt;
         keywordRecognizerNew.OnPhraseRecognized += WortErkannt;
     }
 
