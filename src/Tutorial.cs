@@ -189,7 +189,10 @@ public class Tutorial : MonoBehaviour
             string replacementText = HinweisAufDisplay.text.Replace("\\n", "\n");
             HinweisAufDisplay.text = replacementText;
         }
-        HinweisBG.SetActive(true);
+        if (HinweisAktiv)
+        {
+            HinweisBG.SetActive(true);
+        }
     }
 
 
