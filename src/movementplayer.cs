@@ -716,9 +716,12 @@ public class movementplayer : MonoBehaviour
         if (Geschlecht_Buffer != Geschlecht)
         {
             Geschlecht_Buffer = Geschlecht;
-            // AllBufferedViaServer stores the call on the server, so players who join later also
-            // receive the current choice. Every change adds another buffered call.
-            transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, Geschlecht);
+            // Only the owner broadcasts. OthersBuffered stores the call on the server, so players
+            // who join later also receive the current choice. Every change adds another buffered call.
+            if (transform.GetComponent<PhotonView>().IsMine == true)
+            {
+                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.OthersBuffered, Geschlecht);
+            }
             Anim = Anims[Geschlecht];
             transform.GetComponent<Spieler>().Anim = Anims[Geschlecht];
             gameObject.transform.GetComponent<SteuerungInventar>().WechselPosObj();
@@ -1677,7 +1680,7 @@ public class movementplayer : MonoBehaviour
         {
             // Keyboard movement applies only to the local owner, while every menu is closed and
             // the player is not dead.
-            if (PV.IsMine == true && Menu_Pause.activeSelf == false && Menu_Join.activeSelf == false && Menu_Levelauswahl.activeSelf == false && Menu_Journal.activeSelf == false && Menu_Kauf.activeSelf == false && Menu_Kleidung.activeSelf == false && Menu_AutoFarbe.activeSelf == false && transform.GetComponent<Spieler>().gestorben == false)
+            if (PV.IsMine == true && Menu_Pause.activeSelf == false && Menu_Join.activeSelf == false && Menu_Levelauswahl.activeSelf == false && Menu_Journal.activeSelf == false && Menu_Kauf.activeSelf == false && Menu_Kleidung.activeSelf == false && Menu_AutoFarbe.activeSelf == false && WarteAufMitSpielerMenu_Bool == true && transform.GetComponent<Spieler>().gestorben == false)
             {
                 if (Input.GetKey(Steuerung.GM.Forward))
                 {
