@@ -270,8 +270,10 @@ public class ZeitungTests
         }
     }
 
-    [Fact]
-    public void WeiblicheKreaturTraegtOnlineDenNamenIhresGrabes()
+    [Theory]
+    [InlineData(22, 0)]
+    [InlineData(8, 1)]
+    public void KreaturMitFestemGeschlechtTraegtOnlineDenNamenIhresGrabes(int typ, int geschlecht)
     {
         using (Spielumgebung.Booten())
         {
@@ -279,13 +281,19 @@ public class ZeitungTests
             Klicken(Nächstes("Join"));
             Assert.True(Spielumgebung.Bis(() => !PhotonNetwork.OfflineMode && PhotonNetwork.InRoom, 300));
             Engine.Step(30);
-            // A male roll, as picking an article rolls again.
-            Random.InitState(1);
-            Object.FindObjectOfType<GeistCreator>().SucheExtern();
-            // The Baba Yaga is always female: her spawn sends the gender once more, which must not redraw the names.
-            var geist = HausStarten(22);
+            // A roll of the other gender, as picking an article rolls again.
+            var creator = Object.FindObjectOfType<GeistCreator>();
+            for (int seed = 1; creator.ZufallGeschlecht == geschlecht; seed++)
+            {
+                Random.InitState(seed);
+                creator.SucheExtern();
+            }
+            // The Baba Yaga is always female and the Nachtmahr always male: the spawn sends the gender once more,
+            // and the names must be drawn for it.
+            var geist = HausStarten(typ);
             Engine.Step(60);
-            Assert.Contains(geist.Vorname, Object.FindObjectOfType<GeistCreator>().W_Vornamen_Liste_Original);
+            Assert.Equal(geschlecht == 0 ? "w" : "m", geist.Geschlecht);
+            Assert.Contains(geist.Vorname, geschlecht == 0 ? creator.W_Vornamen_Liste_Original : creator.M_Vornamen_Liste_Original);
             Assert.Contains(GameObject.FindGameObjectsWithTag("Grab"), g => g.GetComponent<Grab>().Vorname == geist.Vorname && g.GetComponent<Grab>().Nachname == geist.Nachname);
             Assert.Equal(geist.Vorname, GameObject.Find("AlleZettel").GetComponent<ZettelMaster>().Vorname);
             Assert.Empty(Engine.Exceptions);
