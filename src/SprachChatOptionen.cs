@@ -57,7 +57,7 @@ public class SprachChatOptionen : MonoBehaviour
 
     /// <summary>
     /// Chooses the Photon microphone whose name matches Unity's first device and restarts recording
-    /// so the choice takes effect. With no microphone, Microphone.devices[0] throws.
+    /// so the choice takes effect. With no microphone there is no device name to log.
     /// </summary>
     public IEnumerator  MikroEinrichten() 
     {
@@ -83,6 +83,7 @@ public class SprachChatOptionen : MonoBehaviour
         
         PhotonNetworkObj.transform.GetComponent<Recorder>().RestartRecording(false);
         yield return new WaitForEndOfFrame();
+        if (Microphone.devices.Length == 0) yield break;
         Debug.Log("SprachChat Unity verwendet folgendes Mikro: " + Microphone.devices[0]);
         Debug.Log("SprachChat Photon verwendet folgendes Mikro: " + PhotonNetworkObj.transform.GetComponent<Recorder>().PhotonMicrophoneDeviceId.ToString());
             
