@@ -92,6 +92,9 @@ public class MenueTests
             Spielumgebung.Taste(KeyCode.J);
             Assert.Equal(12, t.AktuelleAufgabe);
             Weiter(t);
+            // Closed within its first second, the hint keeps its background hidden.
+            Engine.Step(60);
+            Assert.False(t.HinweisBG.activeSelf);
             Blättern(10);   // the evidence page
             Assert.Equal(13, t.AktuelleAufgabe);
             Weiter(t);
@@ -183,6 +186,7 @@ public class MenueTests
             Assert.Equal("3", chart.MedValueObj.GetComponent<Text>().text);
             Assert.Equal(250f, chart.AlleBars[1].transform.GetChild(0).GetComponent<RectTransform>().sizeDelta.y);
             Knopf("Option_2");
+            Knopf("Option_2");   // a second click before the server's answer sends no second vote
             Spielumgebung.WebFertig(); Spielumgebung.WebFertig();
             Assert.Equal(new[] { 2, 7, 1 }, web.CurrentElection.Votes);
             Assert.Equal("7", d.Obj_Option_2_Votes.text);
