@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 3: the scripts that talk to the web, Steam and Photon stand-ins, driven from the start.</summary>
+/// <summary>The scripts that talk to the web, Steam and Photon stand-ins, driven from the start.</summary>
 public class AussenweltTests
 {
     static string Sprachdatei => Path.Combine(Application.dataPath, "StreamingAssets", "LocalizationText.xml");

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 8: one whole mission from the menu to the pay, through the devices and the scripts' own handlers.</summary>
+/// <summary>One whole mission from the menu to the pay, through the devices and the scripts' own handlers.</summary>
 public class MissionTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 5: the shop on "Heft", the clothes on "ModeHeft", the paint on "Dosen" and the car trunk.</summary>
+/// <summary>The shop on "Heft", the clothes on "ModeHeft", the paint on "Dosen" and the car trunk.</summary>
 public class ShopTests
 {
     [Fact]

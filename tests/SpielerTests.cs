@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 10, the player and the inventory: walking, looking, the wheel, journal, cursor, hover, death, fear, money, items.</summary>
+/// <summary>The player and the inventory: walking, looking, the wheel, journal, cursor, hover, death, fear, money, items.</summary>
 public class SpielerTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine.Networking;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Issue 10, the tools: owned (as the save holds purchases), taken from the car's trunk in Haus1 and used with the
+/// <summary>The tools: owned (as the save holds purchases), taken from the car's trunk in Haus1 and used with the
 /// use key and the mouse against the creature.</summary>
 public class WerkzeugTests : System.IDisposable
 {

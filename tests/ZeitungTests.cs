@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 6: the newspaper's missions, the loading screen, the creature with its graves and notes, the journal's
+/// <summary>The newspaper's missions, the loading screen, the creature with its graves and notes, the journal's
 /// evidence, banishing at the grave, the summary with pay, the artefacts.</summary>
 public class ZeitungTests
 {

@@ -9,8 +9,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Issue 9, the mended slips of parts B (languages), C (inventory and trunk), D (controls) and G (the rest).</summary>
-public class FehlerTestsBCDG
+/// <summary>The mended slips of the languages, the inventory and trunk, the controls and the rest.</summary>
+public class FehlerTestsSpracheInventarSteuerung
 {
     [Fact]
     public void AbstimmungstextMitSonderzeichenKommtGanzAnUndGehtBereinigtZumServer()

@@ -7,9 +7,9 @@ using UnityEngine.UI;
 using UnityEngine.Windows.Speech;
 using Xunit;
 
-/// <summary>Issue 9, parts A (creature, artefacts), E (voice, newspaper, room) and F (player, journal): each mended slip seen
+/// <summary>The creature and artefacts, the voice, newspaper and rooms, the player and journal: each mended slip seen
 /// failing through the job it stopped.</summary>
-public class FehlerTestsAEF
+public class FehlerTestsKreaturZeitungSpieler
 {
     [Fact]
     public void KreaturZahltMachtNurFuerWasSieTut()
