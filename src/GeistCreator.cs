@@ -390,6 +390,20 @@ public class GeistCreator : MonoBehaviour
     }
 
     /// <summary>
+    /// Master only: a type with a fixed gender sends it to everyone. Online the RPC comes back after
+    /// the spawn, when ChooseNames keeps the names, so the master applies it at once and the names
+    /// are drawn for that gender.
+    /// </summary>
+    void FestesGeschlecht(int G)
+    {
+        if (PhotonNetwork.IsMasterClient)
+        {
+            transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, G);
+            if (ZufallGeschlecht != G) { RPC_Geschlecht(G); }
+        }
+    }
+
+    /// <summary>
     /// Master only: rolls a gender at 50/50 and keeps it in ZufallGeschlecht_Buffer. The RPC is
     /// sent before the wait, so Sekunden only delays the end of the coroutine, not the roll.
     /// </summary>
@@ -401,8 +415,8 @@ public class GeistCreator : MonoBehaviour
                 ZufallGeschlecht = 1;
             else
                 ZufallGeschlecht = 0;
-            // The buffer holds the last rolled or received value. Update compares against it to notice a
-            // gender that was changed some other way.
+            // The buffer holds the last rolled or received value. Update compares against it to
+            // notice a gender that was changed some other way.
             ZufallGeschlecht_Buffer = ZufallGeschlecht;
             transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, ZufallGeschlecht);
         }
@@ -498,14 +512,8 @@ public class GeistCreator : MonoBehaviour
                         {//Nachweiscodedoku: Kreatur:Nonne
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
                             // This type is always female: gender 0 is sent to everyone and passed
-                            // on to the creature directly below. Online the RPC comes back after
-                            // the spawn, when ChooseNames keeps the names, so the master applies
-                            // it at once and the names are drawn for that gender.
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
-                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
-                            }
+                            // on to the creature directly below.
+                            FestesGeschlecht(0);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -540,11 +548,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 8)//Nachtmahr
                         {//Nachweiscodedoku: Kreatur:Nachtmahr
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
-                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
-                            }
+                            FestesGeschlecht(1);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -619,11 +623,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 14)//Yuki Onna
                         {//Nachweiscodedoku: Kreatur:Yuki Onna
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
-                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
-                            }
+                            FestesGeschlecht(0);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -668,11 +668,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 20)//Domowoj
                         {//Nachweiscodedoku: Kreatur:Domowok
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
-                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
-                            }
+                            FestesGeschlecht(1);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -687,11 +683,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 22)//Baba Yaga
                         {//Nachweiscodedoku: Kreatur:Baba Yaga
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
-                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
-                            }
+                            FestesGeschlecht(0);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -707,11 +699,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 24)//Drak
                         {//Nachweiscodedoku: Kreatur:Drak
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
-                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
-                            }
+                            FestesGeschlecht(1);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -727,11 +715,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 26)//Phantom
                         {//Nachweiscodedoku: Kreatur:Phantom
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
-                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
-                            }
+                            FestesGeschlecht(1);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -761,11 +745,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 30)//Arachne
                         {//Nachweiscodedoku: Kreatur:Arachne
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 0);
-                                if (ZufallGeschlecht != 0) { RPC_Geschlecht(0); }
-                            }
+                            FestesGeschlecht(0);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
@@ -781,11 +761,7 @@ public class GeistCreator : MonoBehaviour
                         if (Typ == 32)//Ghul
                         {//Nachweiscodedoku: Kreatur:Ghul
                             PhotonNetwork.CleanRpcBufferIfMine(transform.GetComponent<PhotonView>());
-                            if (PhotonNetwork.IsMasterClient)
-                            {
-                                transform.GetComponent<PhotonView>().RPC("RPC_Geschlecht", RpcTarget.AllBufferedViaServer, 1);
-                                if (ZufallGeschlecht != 1) { RPC_Geschlecht(1); }
-                            }
+                            FestesGeschlecht(1);
                             Geist = PhotonNetwork.Instantiate(System.IO.Path.Combine("EigenePreFabs", "Kreatur"), new Vector3(SpawnGhost.transform.position.x, SpawnGhost.transform.position.y, SpawnGhost.transform.position.z), Quaternion.LookRotation(SpawnGhost.transform.position));
 
                             GetComponent<PhotonView>().RPC("RPC_RenameGhost", RpcTarget.AllBufferedViaServer);
