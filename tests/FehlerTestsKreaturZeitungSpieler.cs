@@ -117,12 +117,7 @@ public class FehlerTestsKreaturZeitungSpieler
             Assert.Equal(name, Ich().GetComponent<Spieler>().Spielername);
 
             // In Spanish, "estupido" is one of the insults that anger the creature by 5 steps instead of 4.
-            Engine.Step(5);
-            Spielumgebung.Taste(KeyCode.Escape);
-            Knopf("OptionenKnopf");
-            Knopf("Spanisch");
-            Spielumgebung.Taste(KeyCode.Escape);
-            Spielumgebung.Taste(KeyCode.Escape);
+            Sprache("Spanisch");
             var g = InsHaus(1, 1);
             Gehen(0, -4, 20);
             Takt(0);
@@ -153,12 +148,7 @@ public class FehlerTestsKreaturZeitungSpieler
 
             // In French the creature list of the journal is rebuilt once all 19 names are in.
             Assert.True(Spielumgebung.Bis(() => Ich() != null, 300));
-            Engine.Step(5);
-            Spielumgebung.Taste(KeyCode.Escape);
-            Knopf("OptionenKnopf");
-            Knopf("Französisch");
-            Spielumgebung.Taste(KeyCode.Escape);
-            Spielumgebung.Taste(KeyCode.Escape);
+            Sprache("Französisch");
             Engine.Step(60);
             Assert.Equal(namen.Select(n => "FR " + n), buch.AlleKreaturen.Keys);
 
@@ -193,6 +183,17 @@ public class FehlerTestsKreaturZeitungSpieler
     {
         Object.FindObjectsOfType<Button>().First(b => b.name == name).onClick.Invoke();
         Engine.Step();
+    }
+
+    /// <summary>Picks the game's language with its button on the pause menu's options page and closes both again.</summary>
+    static void Sprache(string knopf)
+    {
+        Engine.Step(5);
+        Spielumgebung.Taste(KeyCode.Escape);
+        Knopf("OptionenKnopf");
+        Knopf(knopf);
+        Spielumgebung.Taste(KeyCode.Escape);
+        Spielumgebung.Taste(KeyCode.Escape);
     }
 
     /// <summary>Puts the own player at (x, 0, z) and lets frames run (room triggers, fear).</summary>
