@@ -894,9 +894,9 @@ public class BuchNotizen : MonoBehaviour
             GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Orb = Orb;
 
             GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Typ= GewählterGeist;
-            // Throws KeyNotFoundException if the chosen text is not a key of AlleKreaturen, for
-            // example before the translated maps have been built.
-            GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Typ_Int= AlleKreaturen[GewählterGeist];
+            // A text that is not a key of AlleKreaturen, for example before the translated maps
+            // have been built, counts as 0 (not selected).
+            AlleKreaturen.TryGetValue(GewählterGeist, out GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Typ_Int);
         }
     }
     // Local
@@ -1531,7 +1531,8 @@ public class BuchNotizen : MonoBehaviour
         if (GameObject.Find("Fortschritt") != null)
         {
             GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Typ = GewählterGeist;
-            GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Typ_Int = AlleKreaturen[GewählterGeist];
+            // As in BeweiseSenden, a text this client has no key for counts as 0.
+            AlleKreaturen.TryGetValue(GewählterGeist, out GameObject.Find("Fortschritt").transform.GetComponent<fortschritt>().Spieler_Typ_Int);
         }
         // Refreshes the creature page for the newly selected entry.
         BeweiseObj.transform.GetComponent<Beweise>().GeistAufSeiteAnpassen();

@@ -3509,7 +3509,7 @@ public class Geist : MonoBehaviour
                 {
                     Jobs.Add("NeuesZiel");
                 }
-                
+                WarteAufAufgabe = false;
             }
             else
             {
@@ -4271,7 +4271,8 @@ public class Geist : MonoBehaviour
                             }
 
 
-                            if (GesehenerSpieler != GesehenerSpielerSensor.gameObject)
+                            // During a hunt the switch below sets the new player and victim.
+                            if (GesehenerSpieler != GesehenerSpielerSensor.gameObject && !JagdModus)
                             {
                                 GesehenerSpieler = GesehenerSpielerSensor.gameObject;
                             }

@@ -2198,10 +2198,9 @@ public class ObjektFunktion : MonoBehaviour
 
                     if (KameraBereitsGezoomt == false)
                     {
-                        // All three axes must differ, rounded to thousandths, to keep moving; once
-                        // any axis matches the move stops, even if the others have not arrived.
-                        if (Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.x * 1000) != Mathf.Round(KameraZoomPosObj.transform.localPosition.x * 1000) &&
-                     Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.y * 1000) != Mathf.Round(KameraZoomPosObj.transform.localPosition.y * 1000) &&
+                        // The camera keeps moving while any axis differs, rounded to thousandths.
+                        if (Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.x * 1000) != Mathf.Round(KameraZoomPosObj.transform.localPosition.x * 1000) ||
+                     Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.y * 1000) != Mathf.Round(KameraZoomPosObj.transform.localPosition.y * 1000) ||
                      Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.z * 1000) != Mathf.Round(KameraZoomPosObj.transform.localPosition.z * 1000))
                         {
                             // LerpAngle is used on positions too; it gives the same result as Lerp
@@ -2243,8 +2242,8 @@ public class ObjektFunktion : MonoBehaviour
 
                     if (KameraBereitsGezoomt == true)
                     {
-                        if (Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.x * 1000) != Mathf.Round(KameraNormalPosObj.transform.localPosition.x * 1000) && 
-                            Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.y * 1000) != Mathf.Round(KameraNormalPosObj.transform.localPosition.y * 1000) && 
+                        if (Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.x * 1000) != Mathf.Round(KameraNormalPosObj.transform.localPosition.x * 1000) || 
+                            Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.y * 1000) != Mathf.Round(KameraNormalPosObj.transform.localPosition.y * 1000) || 
                             Mathf.Round(KameraBeweglichImInventarObj.transform.localPosition.z * 1000) != Mathf.Round(KameraNormalPosObj.transform.localPosition.z * 1000))
                         {
                             KameraBeweglichImInventarObj.transform.localPosition = new Vector3(Mathf.LerpAngle(KameraBeweglichImInventarObj.transform.localPosition.x, KameraNormalPosObj.transform.localPosition.x, Time.deltaTime * 3), 

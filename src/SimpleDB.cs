@@ -61,7 +61,7 @@ public class SimpleDB : MonoBehaviour
 
         string Response = www.text;
 
-        if (www.text != "")
+        if (Response.Contains("INSERT INTO Sprachen VALUES"))
         {
             if (dbFileFound == true)
             {
@@ -315,7 +315,7 @@ public class SimpleDB : MonoBehaviour
                 while (reader.Read())
                 {
                     Debug.Log("ReadLocalDBnew: " + reader.GetString(1));
-                    if (reader.GetString(reader.GetOrdinal(Sprache)) != "")
+                    if (!reader.IsDBNull(reader.GetOrdinal(Sprache)) && reader.GetString(reader.GetOrdinal(Sprache)) != "")
                     {
                         DBAktuell.Add(reader.GetString(1), reader.GetString(reader.GetOrdinal(Sprache)));
                         Debug.Log("ReadLocalDB_Language: Eintrag in Dictionary: Ordinal von Sprache " + Sprache + ": " + reader.GetOrdinal(Sprache).ToString());

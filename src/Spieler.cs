@@ -1785,7 +1785,7 @@ public class Spieler : MonoBehaviour
                             siehtGeist = true;
                         }
                     }
-                    else
+                    else if (Geist.transform.GetComponent<Geist>().Alk)
                     {
                         if (Geist.transform.GetComponent<Geist>().AggroLevel < 100)
                         {
@@ -1962,6 +1962,7 @@ public class Spieler : MonoBehaviour
 
         if(Inventar != null)
         {
+            Inventar.transform.GetChild(2).transform.GetChild(2).transform.GetComponent<Button>().onClick.RemoveListener(ExitGame);
             Inventar.transform.GetChild(2).transform.GetChild(2).transform.GetComponent<Button>().onClick.AddListener(ExitGame);
         }
 

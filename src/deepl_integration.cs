@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 using UnityEngine;
 using UnityEngine.Networking;
@@ -453,22 +454,11 @@ public class deepl_integration : MonoBehaviour
 
             //Schriftart-Sektionen
 
-            //wenn beides nicht eingestellt ist...
-            if(!Bool_SchriftArt_Variante_1 && !Bool_SchriftArt_Variante_2 && !Bool_SchriftArt_Variante_3){
+            //wenn keine Variante eingestellt ist, auch keine für Journal oder Zeitung...
+            if(!Bool_SchriftArt_Variante_1 && !Bool_SchriftArt_Variante_2 && !Bool_SchriftArt_Variante_3
+                && !Bool_SchriftArt_Journal_Variante_1 && !Bool_SchriftArt_Journal_Variante_2 && !Bool_SchriftArt_Journal_Variante_3
+                && !Bool_SchriftArt_Zeitung_Variante_1 && !Bool_SchriftArt_Zeitung_Variante_2 && !Bool_SchriftArt_Zeitung_Variante_3){
                 Bool_SchriftArt_Variante_1 = true;
-            }
-
-            //Für Journal
-            //wenn beides nicht eingestellt ist...
-            if(!Bool_SchriftArt_Journal_Variante_1 && !Bool_SchriftArt_Journal_Variante_2 && !Bool_SchriftArt_Journal_Variante_3){
-                Bool_SchriftArt_Journal_Variante_1 = true;
-            }
-
-
-            //Für Zeitung
-            //wenn beides nicht eingestellt ist...
-            if(!Bool_SchriftArt_Zeitung_Variante_1 && !Bool_SchriftArt_Zeitung_Variante_2 && !Bool_SchriftArt_Zeitung_Variante_3){
-                Bool_SchriftArt_Zeitung_Variante_1 = true;
             }
 
             //Für MinFontSize für alle
@@ -490,10 +480,9 @@ public class deepl_integration : MonoBehaviour
         
 
             // The fonts are assigned in a fixed order: plain, Journal, then Zeitung, with variants
-            // 1 to 3 in each. Because the defaults above always turn on a Journal and a Zeitung
-            // variant, the last active assignment decides the font, and it is compared only
-            // against the currently set font, so the assignment repeats each frame when several
-            // variants are active.
+            // 1 to 3 in each. Only a text with no variant set gets the plain default, so a Journal
+            // or Zeitung text keeps its own font. If several variants are set, the last active
+            // one decides, and the assignment repeats each frame.
             if(SprachObj != null){
 
                 //Änderung der Schriftart, falls Bool_SchriftArt_Variante_1 true ist.
@@ -611,15 +600,15 @@ public class deepl_integration : MonoBehaviour
         Debug.Log("FrageBeiDeepL: Text: " + www.text);
         
         string tempÜbersetzung = www.text;
-        // The response is expected to hold at least 58 characters of fixed prefix, then the
-        // translation, then 4 trailing characters. Shorter responses throw, which ends the
-        // coroutine. For a 70-character response, the text kept is the 8 characters from position
-        // 58 to 65.
+        // A failed request ends the coroutine here. A reply holds 58 characters of fixed prefix,
+        // then the translation, then 4 trailing characters. For a 70-character response, the text
+        // kept is the 8 characters from position 58 to 65.
+        if(www.error != null){ Debug.Log(www.error); yield break; }
         ErsterTeil = tempÜbersetzung.Substring(0, 58);
         // Replace removes every occurrence of the first 58 characters, not only the leading one.
         ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
         ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-        FinalerString = ZweiterTeil; 
+        FinalerString = Regex.Unescape(ZweiterTeil);
 
 
         yield return new WaitForEndOfFrame();
@@ -664,10 +653,11 @@ public class deepl_integration : MonoBehaviour
                     
                     // Same slicing rule as FrageBeiDeepL: a fixed 58-character head and a
                     // 4-character tail are removed.
+                    if(www.error != null){ Debug.Log(www.error); yield break; }
                     string ErsterTeilTMP = www.text.Substring(0, 58);
                     string ZwischenTeilTMP = www.text.Replace(ErsterTeilTMP, ""); 
                     string ZweiterTeilTMP = ZwischenTeilTMP.Substring(0, ZwischenTeilTMP.Length - 4); 
-                    string FinalerStringTMP = ZweiterTeilTMP; 
+                    string FinalerStringTMP = Regex.Unescape(ZweiterTeilTMP);
                     
                     yield return new WaitForEndOfFrame();
                     Debug.Log("FrageBeiDeepL: final: " + FinalerStringTMP);
@@ -697,10 +687,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL: URL: " + url.Replace(DeepLAuthKey, "***"));
                     Debug.Log("FrageBeiDeepL: Text: " + www.text);
                     
+                    if(www.error != null){ Debug.Log(www.error); yield break; }
                     string ErsterTeilTMP = www.text.Substring(0, 58);
                     string ZwischenTeilTMP = www.text.Replace(ErsterTeilTMP, ""); 
                     string ZweiterTeilTMP = ZwischenTeilTMP.Substring(0, ZwischenTeilTMP.Length - 4); 
-                    string FinalerStringTMP = ZweiterTeilTMP; 
+                    string FinalerStringTMP = Regex.Unescape(ZweiterTeilTMP);
                     
                     yield return new WaitForEndOfFrame();
                     Debug.Log("FrageBeiDeepL: final: " + FinalerStringTMP);
@@ -730,10 +721,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL: URL: " + url.Replace(DeepLAuthKey, "***"));
                     Debug.Log("FrageBeiDeepL: Text: " + www.text);
                     
+                    if(www.error != null){ Debug.Log(www.error); yield break; }
                     string ErsterTeilTMP = www.text.Substring(0, 58);
                     string ZwischenTeilTMP = www.text.Replace(ErsterTeilTMP, ""); 
                     string ZweiterTeilTMP = ZwischenTeilTMP.Substring(0, ZwischenTeilTMP.Length - 4); 
-                    string FinalerStringTMP = ZweiterTeilTMP; 
+                    string FinalerStringTMP = Regex.Unescape(ZweiterTeilTMP);
                     
                     yield return new WaitForEndOfFrame();
                     Debug.Log("FrageBeiDeepL: final: " + FinalerStringTMP);
@@ -763,10 +755,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL: URL: " + url.Replace(DeepLAuthKey, "***"));
                     Debug.Log("FrageBeiDeepL: Text: " + www.text);
                     
+                    if(www.error != null){ Debug.Log(www.error); yield break; }
                     string ErsterTeilTMP = www.text.Substring(0, 58);
                     string ZwischenTeilTMP = www.text.Replace(ErsterTeilTMP, ""); 
                     string ZweiterTeilTMP = ZwischenTeilTMP.Substring(0, ZwischenTeilTMP.Length - 4); 
-                    string FinalerStringTMP = ZweiterTeilTMP; 
+                    string FinalerStringTMP = Regex.Unescape(ZweiterTeilTMP);
                     
                     yield return new WaitForEndOfFrame();
                     Debug.Log("FrageBeiDeepL: final: " + FinalerStringTMP);
@@ -795,10 +788,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL: URL: " + url.Replace(DeepLAuthKey, "***"));
                     Debug.Log("FrageBeiDeepL: Text: " + www.text);
                     
+                    if(www.error != null){ Debug.Log(www.error); yield break; }
                     string ErsterTeilTMP = www.text.Substring(0, 58);
                     string ZwischenTeilTMP = www.text.Replace(ErsterTeilTMP, ""); 
                     string ZweiterTeilTMP = ZwischenTeilTMP.Substring(0, ZwischenTeilTMP.Length - 4); 
-                    string FinalerStringTMP = ZweiterTeilTMP; 
+                    string FinalerStringTMP = Regex.Unescape(ZweiterTeilTMP);
                     
                     yield return new WaitForEndOfFrame();
                     Debug.Log("FrageBeiDeepL: final: " + FinalerStringTMP);
@@ -827,10 +821,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("FrageBeiDeepL: URL: " + url.Replace(DeepLAuthKey, "***"));
                     Debug.Log("FrageBeiDeepL: Text: " + www.text);
                     
+                    if(www.error != null){ Debug.Log(www.error); yield break; }
                     string ErsterTeilTMP = www.text.Substring(0, 58);
                     string ZwischenTeilTMP = www.text.Replace(ErsterTeilTMP, ""); 
                     string ZweiterTeilTMP = ZwischenTeilTMP.Substring(0, ZwischenTeilTMP.Length - 4); 
-                    string FinalerStringTMP = ZweiterTeilTMP; 
+                    string FinalerStringTMP = Regex.Unescape(ZweiterTeilTMP);
                     
                     yield return new WaitForEndOfFrame();
                     Debug.Log("FrageBeiDeepL: final: " + FinalerStringTMP);
@@ -852,8 +847,8 @@ public class deepl_integration : MonoBehaviour
 
     //Diese Funktion codiert den gegebenen Text...
     public string Codiert(string OriginalX){
-        // Null, empty and a single space give "error666". Any other one-character text throws on
-        // OriginalX[1].
+        // Null, empty and a single space give "error666". A one-character text uses its only
+        // character as first, second and last.
         if(OriginalX != "" && OriginalX != null && OriginalX != " "){
             if(OriginalX.Contains("\n")){
                 // Newlines become 'x' one for one, so the length and the end characters do not
@@ -861,7 +856,7 @@ public class deepl_integration : MonoBehaviour
                 OriginalX = OriginalX.Replace("\n", "x");
             }
             char erster = OriginalX[0];
-            char zweiter = OriginalX[1];
+            char zweiter = OriginalX[OriginalX.Length > 1 ? 1 : 0];
             char dritter = OriginalX[OriginalX.Length - 1];
             string codiertOriginalX = "";
             // The markers are checked in order and only the first match counts, so "10 of 1/2"
@@ -1295,10 +1290,11 @@ public class deepl_integration : MonoBehaviour
                                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text);
                                     
                                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                                    string tempFinalerString = ZweiterTeil; 
+                                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString);
                                     TextAusDeepLGeholt = true;
@@ -1358,10 +1354,11 @@ public class deepl_integration : MonoBehaviour
                                 Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text);
                                     
                                 string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                                if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                                 string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                                 string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                                 string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                                string tempFinalerString = ZweiterTeil; 
+                                string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                                 Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString);
                                 TextAusDeepLGeholt = true;
@@ -1415,12 +1412,13 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4);
-                    // Only this path turns literal backslash-n from the service into real line
-                    // breaks.
-                    string tempFinalerString = ZweiterTeil.Replace("\\n","\n"); 
+                    // The reply's JSON escapes, such as a line break or a quote, become plain
+                    // characters.
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil); 
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -1466,10 +1464,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -1527,10 +1526,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -1647,10 +1647,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -1865,10 +1866,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2029,10 +2031,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2100,10 +2103,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2165,10 +2169,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("TranslateZeitung deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2223,10 +2228,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2304,10 +2310,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2396,10 +2403,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: TranslateStringZettel FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: TranslateStringZettel FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2468,10 +2476,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2531,10 +2540,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2632,10 +2642,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;
@@ -2736,10 +2747,11 @@ public class deepl_integration : MonoBehaviour
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: Text: " + webRequestDeepL.downloadHandler.text + " (Codierung " + codierteForm + ")");
                                     
                     string tempÜbersetzung = webRequestDeepL.downloadHandler.text;
+                    if(webRequestDeepL.result != UnityWebRequest.Result.Success){ Debug.Log(webRequestDeepL.error); yield break; }
                     string ErsterTeil = tempÜbersetzung.Substring(0, 58);
                     string ZwischenTeil = tempÜbersetzung.Replace(ErsterTeil, ""); 
                     string ZweiterTeil = ZwischenTeil.Substring(0, ZwischenTeil.Length - 4); 
-                    string tempFinalerString = ZweiterTeil; 
+                    string tempFinalerString = Regex.Unescape(ZweiterTeil);
 
                     Debug.Log("deepl_integration string test: FrageBeiDeepL: final: " + tempFinalerString + " (Codierung " + codierteForm + ")");
                     TextAusDeepLGeholt = true;

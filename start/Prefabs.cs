@@ -337,7 +337,7 @@ public static class Prefabs
         si.AlleStellenKoffer = K(e, "AlleStellen");
         // Video camera: its zoom poses and the render camera (only on the owner).
         var vk = Werkzeug(s, g, a, "VideoCamera", out e, out au); si.Ego_VideoCam = e; si.Außen_VideoCam = au;
-        vk.KameraBeweglichImInventarObj = K(e, "KameraBeweglich"); vk.KameraNormalPosObj = K(e, "NormalPos"); vk.KameraZoomPosObj = K(e, "ZoomPos").An(0.05f, -0.05f, 0.2f); // off on every axis: the zoom moves while all three differ
+        vk.KameraBeweglichImInventarObj = K(e, "KameraBeweglich"); vk.KameraNormalPosObj = K(e, "NormalPos"); vk.KameraZoomPosObj = K(e, "ZoomPos").An(0, 0, 0.2f); // straight ahead of the normal position
         vk.Ego_cam = si.Ego_cam; vk.CameraObj = K(e, "Kamera");
         si.VideoKamCam = K(e, "VideoKamCam", false); si.VideoKamCam.Mit<Camera>();
     }

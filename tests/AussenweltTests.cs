@@ -54,8 +54,8 @@ public class AussenweltTests
         Assert.Equal("<Sprachen/>", File.ReadAllText(Sprachdatei));
         Assert.Contains(log, m => m.StartsWith("Cannot resolve destination host") || m.StartsWith("Cannot connect to destination host") || m.StartsWith("HTTP/1.1 "));
         Assert.DoesNotContain(log, m => m.StartsWith("DownloadLNG: Webseite erreicht"));
-        // Offline, deepl_integration's own unchecked reply parsing may throw; SprachenRessource must not.
-        Assert.DoesNotContain(Engine.Exceptions, e => e.ToString().Contains("SprachenRessource"));
+        // Offline, neither the language table nor a failed translation request throws.
+        Assert.Empty(Engine.Exceptions);
     }
 
     [Fact]

@@ -161,6 +161,9 @@ public class FehlerTestsKreaturZeitungSpieler
             Gehen(0, -7);
             Assert.True(Spielumgebung.Bis(() => t.HinweisBG.activeSelf, 200));
             Assert.Contains("\nWhen you have lit the grave", t.HinweisAufDisplay.text);
+            // A pick from a player in another language names a creature this journal has no key for: it counts as none.
+            buch.GetComponent<PhotonView>().RPC("RPC_WähleGeist", RpcTarget.All, buch.OR_String_Geist, 1);
+            Assert.Equal(0, GameObject.Find("Fortschritt").GetComponent<fortschritt>().Spieler_Typ_Int);
 
             // A dead player stops its interaction animation once, not again every frame.
             var sp = Ich().GetComponent<Spieler>();

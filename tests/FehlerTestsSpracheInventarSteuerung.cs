@@ -15,7 +15,7 @@ public class FehlerTestsSpracheInventarSteuerung
     [Fact]
     public void AbstimmungstextMitSonderzeichenKommtGanzAnUndGehtBereinigtZumServer()
     {
-        const string text = "Hexe & Golem's 50% +1\nNeu";
+        const string text = "Hexe & \"Golem's\" 50% +1\nNeu";
         using (var web = Spielumgebung.Booten())
         {
             web.SeedElection(new Election { Number = 2, Title = "Wahl", Description = text, From = System.DateTime.UtcNow.AddDays(-1),
@@ -27,8 +27,10 @@ public class FehlerTestsSpracheInventarSteuerung
             Assert.True(Spielumgebung.Bis(() => { Spielumgebung.WebFertig(); return web.Translation(code, "EN") != null; }, 20));
             // The text reaches the translation service whole (escaped in the address)...
             Assert.Equal(text, d.Obj_Abstimmung_Beschreibung.text);
-            // ... and every clean-up rule applies to what is stored on the server ("&" to a space, "'" escaped).
-            Assert.Equal("Hexe   Golem's 50% +1\nNeu", web.Translation(code, "EN"));
+            // ... and every clean-up rule applies to what is stored on the server ("&" to a space, '"' to "-", "'" escaped).
+            Assert.Equal("Hexe   -Golem's- 50% +1\nNeu", web.Translation(code, "EN"));
+            // A one-character text gets a key of its own.
+            Assert.Equal("1xxx", d.GetComponent<deepl_integration>().Codiert("X"));
             Assert.Empty(Engine.Exceptions);
         }
     }

@@ -23,6 +23,13 @@ public class KreaturTests
                 Assert.True(Vector3.Distance(g.transform.position, ziel.transform.position) <= g.Agent.stoppingDistance + 0.1f);
                 Assert.Contains("NeuesZiel", g.Jobs);
             }
+            // With nothing to do for 30 seconds it sets out again, each time its queue runs empty.
+            for (int i = 0; i < 2; i++)
+            {
+                g.Jobs.Clear();
+                Assert.True(Spielumgebung.Bis(() => g.Jobs.Count > 0, 2400));
+                Assert.Contains("NeuesZiel", g.Jobs);
+            }
             Assert.Empty(Engine.Exceptions);
         }
     }
@@ -55,6 +62,7 @@ public class KreaturTests
             var ich = Ich().GetComponent<Spieler>();
             Gehen(0, -4);
             Jagd(g, 0, 3);
+            Assert.Equal(132433719, ich.Cam.cullingMask);   // from aggression 100 a sober player's camera shows the creature's own layer
             Assert.True(g.Sichtbar);
             Assert.Equal(14, g.Chosen_Aussehen.layer);
             Assert.True(Spielumgebung.Bis(() => ich.HP < 100, 300));

@@ -424,6 +424,9 @@ public class MenueTests
                 Spielumgebung.WebFertig();
             }
             Assert.Equal("Gefällt dir unser Spiel?", GameObject.Find("BewerteUnsHeadline").GetComponent<Text>().text);
+            // A text with no font variant set takes the plain one, not the journal's or the newspaper's.
+            Assert.Same(GameObject.Find("Spracheinstellungen").GetComponent<spracheinstellungen>().SchriftArt_Variante_1,
+                GameObject.Find("BewerteUnsHeadline").GetComponent<Text>().font);
             Assert.Equal("Ein Spiel von Lantern Gate Studios", GameObject.Find("GameBy").GetComponent<TextMeshPro>().text);
             Assert.Empty(Engine.Exceptions);
         }

@@ -11,6 +11,7 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) => calls.Add(call);
+        public void RemoveListener(UnityAction call) => calls.RemoveAll(c => c.Equals(call));
         public void Invoke() { foreach (var c in calls.ToArray()) c(); }
     }
 
