@@ -696,9 +696,10 @@ public class fortschritt : MonoBehaviour
                 {
                     FazitObj.transform.GetComponent<Fazit>().Ref_Geist_Aggro.text = Geist_Aggro;
                     FazitObj.transform.GetComponent<Fazit>().Ref_Geist_Bewegung.text = Geist_Bewegung;
-                    // Geist_Typ_Int is used directly as an index into the book's creature list, so
-                    // it must be within that list's range.
-                    FazitObj.transform.GetComponent<Fazit>().Ref_Geist_Typ.text = GameObject.Find("Buch").transform.GetComponent<BuchNotizen>().AlleKreaturen_String[Geist_Typ_Int];
+                    // Geist_Typ_Int is looked up in the book's translated creature names; while
+                    // they are not built (no translation reached the game) no name is shown.
+                    GameObject.Find("Buch").transform.GetComponent<BuchNotizen>().AlleKreaturen_String.TryGetValue(Geist_Typ_Int, out string GeistTypName);
+                    FazitObj.transform.GetComponent<Fazit>().Ref_Geist_Typ.text = GeistTypName;
                     if (Geist_Schwierigkeit_Int == 1)
                     {
                         xp_bonus = xp_bonus + 0;

@@ -168,6 +168,21 @@ public class ZeitungTests
     }
 
     [Fact]
+    public void OhneUebersetzteNamenZahltDasFazitDennoch()
+    {
+        // Without the web no translation arrives, so the journal never builds its creature names.
+        using (Spielumgebung.Booten(web: false))
+        {
+            Engine.Step(10);
+            HausStarten(9, 2).Angezündet();
+            Zurück();
+            Assert.Equal(("700", "890"), (Object.FindObjectOfType<Fazit>().Ref_AlterKontostand.text, Object.FindObjectOfType<Fazit>().Ref_NeuerKontostand.text));
+            Assert.Equal("890", DataToSave.Load("Geld", ""));
+            Assert.DoesNotContain(Engine.Exceptions, e => e is System.Collections.Generic.KeyNotFoundException);
+        }
+    }
+
+    [Fact]
     public void GefundenesArtefaktZaehltZurBezahlung()
     {
         using (Spielumgebung.Booten())
