@@ -1785,6 +1785,8 @@ public class Spieler : MonoBehaviour
                             siehtGeist = true;
                         }
                     }
+                    // Hiding here is for the creature only drunk players see; the others follow the
+                    // threshold above.
                     else if (Geist.transform.GetComponent<Geist>().Alk)
                     {
                         if (Geist.transform.GetComponent<Geist>().AggroLevel < 100)
