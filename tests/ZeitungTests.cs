@@ -176,7 +176,8 @@ public class ZeitungTests
             Engine.Step(10);
             HausStarten(9, 2).Angezündet();
             Zurück();
-            Assert.Equal(("700", "890"), (Object.FindObjectOfType<Fazit>().Ref_AlterKontostand.text, Object.FindObjectOfType<Fazit>().Ref_NeuerKontostand.text));
+            var fazit = Object.FindObjectOfType<Fazit>();
+            Assert.Equal(("700", "890"), (fazit.Ref_AlterKontostand.text, fazit.Ref_NeuerKontostand.text));
             Assert.Equal("890", DataToSave.Load("Geld", ""));
             Assert.DoesNotContain(Engine.Exceptions, e => e is System.Collections.Generic.KeyNotFoundException);
         }
